@@ -1,0 +1,19 @@
+using BelneTo.DEM.Core;
+using BelneTo.DEM.Core.Models;
+using BelneTo.DEM.Core.ViewModels;
+using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
+using BelneTo.Rest.CardDataAPI.DataContracts.Models;
+using BelneTo.Rest.UserDataAPI.DataContracts.Models;
+
+namespace BelneTo.DEM.AccountData.Usecases.CardLimits
+{
+    /// <summary>
+    /// Period over which a card limit is counted; unknow = 0 when none is given.
+    /// </summary>
+    public enum Period
+    {
+        unknow = 0,
+        daily = 1,
+        monthly = 2,
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace BelneTo.DEM.Components.Templates
+{
+   /// <summary>
+   /// Empty TemplatedView subclass with no members of its own.
+   /// </summary>
+   public class Template : TemplatedView
+    {
+        public Template()
+        {
+        }
+    }
+}

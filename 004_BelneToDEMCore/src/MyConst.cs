@@ -1,0 +1,10 @@
+namespace BelneTo.DEM.Core
+{
+    public class MyConst : Constants
+    {
+        public MyConst()
+        {
+            this.ColorDark = "EdgeBlue";
+        }
+    }
+}

@@ -1,0 +1,66 @@
+namespace BelneTo.DEM.Foundation.Services {
+    using System.Linq;
+    using System.Threading.Tasks;
+
+    using BelneTo.DEM.Core;
+    using BelneTo.DEM.Core.Services;
+    using BelneTo.Rest.Common.Context;
+    using BelneTo.Rest.Common.DataContracts;
+    using BelneTo.Rest.DialogAPI.DataContracts.Models;
+    using BelneTo.Rest.DialogAPI.DataContracts.Models.UI;
+    using BelneTo.Rest.DialogAPI.DataContracts.UriParams;
+
+    /// <summary>
+    /// Loads every FAQ category in one page, sorted by ascending category id, and stores it in
+    /// application state.
+    /// </summary>
+    public class FaqCategoriesSyncService : ISyncService, IApplicationService {
+        protected readonly IConfiguration config;
+        protected readonly ICache cache;
+        protected readonly IDebugService logger;
+        protected readonly IConnectivity connection;
+        protected readonly IApplicationState appState;
+
+        public string Method => "FaqCategoriesSyncService";
+
+        public int Priority => 90;
+
+        public FaqCategoriesSyncService(IConfiguration config,
+                                        ICache cache,
+                                        IDebugService logger,
+                                        IConnectivity connection,
+                                        IApplicationState appState) {
+            this.config = config;
+            this.cache = cache;
+            this.logger = logger;
+            this.connection = connection;
+            this.appState = appState;
+        }
+
+
+        /// <inheritdoc />
+        public virtual async Task SyncAsync() {
+            var ctx = new ClientInvocationContext {
+                APIUrl = this.config.FactoryConfig_API_Endpoint,
+                PreferredClientCulture = this.config.FactoryConfig_API_ClientCulture
+            };
+            var applicationTypeList = appState.GetData<System.Collections.Generic.List<ApplicationType>>();
+            // The matched application type is not used below; SingleOrDefault still throws if two
+            // entries share the name.
+            var mobileApp = applicationTypeList?.Where(t => t.Name == appState.ApplicationType)?.SingleOrDefault();
+            // The application id sent is always 1, whatever the menu contains.
+            var applicationTypeId = 1;
+            using (var rs = new RequestService(this.config, this.cache, this.logger, ctx, this.connection)) {
+                var param = new FAQCategoriesGetListUriParams { ApplicationId = applicationTypeId };
+                // A page size of int.MaxValue with page 1 asks for all categories in a single
+                // response.
+                var result = await rs.GetAsync<Categories, FAQCategoriesGetListUriParams>(new RequestData<FAQCategoriesGetListUriParams>("v1/dialog/faq/categories",
+                                                                                                                   param, new BelneTo.Rest.Common.DataContracts.Paging() { PageSize = int.MaxValue, PageNumber = 1 }, new BelneTo.Rest.Common.DataContracts.Sorting() { SortBy = "category-id", SortOrder = "asc" }));
+                if (result.HasData()) {
+                    // The save is not awaited, so a failure in storing is not seen here.
+                    appState?.SetDataAsync(result.Data);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using BelneTo.DEM.Core.Data;
+using BelneTo.DEM.Core.Data.Helpers;
+using BelneTo.DEM.Core.Extensions;
+using BelneTo.DEM.Core.Misc;
+using BelneTo.DEM.Core.Pages;
+using BelneTo.DEM.Payment.Data;
+using BelneTo.Rest.Data;
+
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class TemplateBeneficiaryDetailPage : UsecaseContentPage
+	{
+
+		/// <summary>
+		/// Takes no arguments; the template or payee to show comes later through the binding
+		/// context.
+		/// </summary>
+		public TemplateBeneficiaryDetailPage ()
+		{
+			// Builds the list, its footer of actions and the translated title declared in the
+			// XAML; the list reads Data.DisplayCollection from the binding context.
+			InitializeComponent ();
+		}
+	}
+}

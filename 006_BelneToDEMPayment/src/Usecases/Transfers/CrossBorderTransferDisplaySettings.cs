@@ -1,0 +1,13 @@
+namespace BelneTo.DEM.Payment.Usecases.Transfers {
+    public  class CrossBorderTransferDisplaySettings : TransferDisplaySettings
+    {
+        public CrossBorderTransferDisplaySettings() : this("cross-border-transfer")
+        {
+        }
+
+        public CrossBorderTransferDisplaySettings(string name):base(name)
+        {
+
+        }
+    }
+}

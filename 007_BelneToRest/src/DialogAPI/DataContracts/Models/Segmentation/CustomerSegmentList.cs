@@ -1,0 +1,3 @@
+namespace BelneTo.Rest.DialogAPI.DataContracts.Models.Segmentation
+{
+}

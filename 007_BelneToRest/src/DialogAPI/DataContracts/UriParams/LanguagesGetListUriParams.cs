@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace BelneTo.Rest.DialogAPI.DataContracts.UriParams
+{
+    /// <summary>
+    /// Has no members, so the request carries no fields.
+    /// </summary>
+    [Serializable]
+    [DataContract(Name = "languages-get-list-uri-params", Namespace = "dialog")]
+    public class LanguagesGetListUriParams
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace BelneTo.Rest.IdentityAPI.DataContracts.UriParams
+{
+	/// <summary>
+	/// Takes no parameters; it exists so the operation has a parameter type.
+	/// </summary>
+	[Serializable]
+	[DataContract(Name = "users-get-profile-uri-params", Namespace ="identity")]
+	public class UsersGetProfileUriParams
+	{
+	}
+}

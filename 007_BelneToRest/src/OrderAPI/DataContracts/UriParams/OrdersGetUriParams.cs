@@ -1,0 +1,23 @@
+using BelneTo.Rest.Common.Attributes;
+using BelneTo.Rest.OrderAPI.DataContracts.Models;
+using Newtonsoft.Json;
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace BelneTo.Rest.OrderAPI.DataContracts.UriParams
+{
+    [DataContract(Name = "orders-get-uri-params", Namespace = "order")]
+    [Serializable]
+    public partial class OrdersGetUriParams 
+    {
+      
+      /// <summary>
+      /// Identifies the order to fetch. When null it is omitted.
+      /// </summary>
+      [DataMember(Name = "order-number", EmitDefaultValue = false)]
+      public string OrderNumber { get; set; }
+  
+    }
+}

@@ -1,0 +1,35 @@
+#pragma warning disable CS1591
+
+namespace BelneTo.Rest.PaymentAPI.DataContracts.Models
+{
+    using System = global::System;
+    using Linq = global::System.Linq;
+    using Collections = global::System.Collections.Generic;
+    using Serialization = global::System.Runtime.Serialization;
+    using Text = global::System.Text;
+    using IO = global::System.IO;
+    using Net = global::System.Net;
+    using Http = global::System.Net.Http;
+    using Xml = global::System.Xml.Serialization;
+
+
+
+    /// <summary>
+    /// set-transfer-image-url-command
+    /// </summary>
+    [Serialization.DataContract(Name="set-transfer-image-url-command", Namespace="payment")]
+    [Xml.XmlRoot(Namespace="http://vendor.example/payment")]
+    [System.Serializable]
+    public partial class SetTransferImageUrlCommand 
+    {
+        /// <summary>
+        /// Null omits the element.
+        /// </summary>
+        [Serialization::DataMember(Name="image-url", EmitDefaultValue=false)]
+        public string ImageUrl { get; set; }
+
+    }
+
+}
+
+#pragma warning restore 1591

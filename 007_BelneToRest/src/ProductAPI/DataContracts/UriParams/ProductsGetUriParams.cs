@@ -1,0 +1,25 @@
+using System;
+
+namespace BelneTo.Rest.ProductAPI.DataContracts.UriParams
+{
+    /// <summary>
+    /// Class ProductsGetUriParams
+    /// </summary>    
+    [System.Runtime.Serialization.DataContract(Name = "products-get-uri-params", Namespace = "product")]
+    [System.Serializable()]
+    public class ProductsGetUriParams
+    {
+        /// <summary>
+        /// Gets or sets ChannelCode
+        /// </summary>
+        [System.Runtime.Serialization.DataMember(Name = "channel-code", EmitDefaultValue = false)]
+        public string ChannelCode { get; set; }
+
+        /// <summary>
+        /// Gets or sets ProductCode
+        /// </summary>
+        [System.Runtime.Serialization.DataMember(Name = "product-code", EmitDefaultValue = false)]
+        public string ProductCode { get; set; }
+
+    }
+}

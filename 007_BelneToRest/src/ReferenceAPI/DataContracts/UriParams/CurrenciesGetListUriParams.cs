@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+
+using BelneTo.Rest.ReferenceAPI.DataContracts.Models;
+
+namespace BelneTo.Rest.ReferenceAPI.DataContracts.UriParams
+{
+    /// <summary>
+    /// Currencies get list uri request params
+    /// </summary>
+    [DataContract(Name = "currencies-get-list-uri-params", Namespace = "reference")]
+    [Serializable]
+    public class CurrenciesGetListUriParams
+    {
+    }
+}
