@@ -11,7 +11,22 @@ namespace BelneTo.Rest.Common.DataContracts
     [DataContract(Name = "classification-list")]
     public class ClassificationList
     {
+        /// <summary>
+        /// Initializes a new instance of the ClassificationList class.
+        /// </summary>
+        public ClassificationList()
+        {
+            // Starts with an empty list so a fresh instance never exposes a null collection;
+            // deserialization may still overwrite it with null.
+            this.Classificatons = new List<Classification>();
+        }
+
         [DataMember(Name = "items")]
-        public List<ClassificationInfo> Items { get; set; }
+        public List<Classification> Items { get; set; }
+
+        /// <summary>
+        /// Gets or sets the list of Classification objects.
+        /// </summary>
+        public List<Classification> Classificatons { get; set; }
     }
 }

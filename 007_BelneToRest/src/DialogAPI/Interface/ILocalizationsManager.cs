@@ -3,6 +3,7 @@ using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.DialogAPI.DataContracts.Models.LocalizationStrings;
 using BelneTo.Rest.DialogAPI.DataContracts.UriParams;
 using BelneTo.Rest.DialogAPI.DataContracts.UriParams.LocalizationStrings;
+using LanguagesGetListUriParams = BelneTo.Rest.DialogAPI.DataContracts.UriParams.LocalizationStrings.LanguagesGetListUriParams;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

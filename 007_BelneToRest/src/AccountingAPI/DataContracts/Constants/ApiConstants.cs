@@ -1,4 +1,3 @@
-using BelneTo.Rest.ArrangementAPI.Common.Constants;
 using System.Collections.Generic;
 
 namespace BelneTo.Rest.AccountingAPI.DataContracts.Constants {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using BelneTo.Rest.Common.Extensions;
 
 namespace BelneTo.Rest.Common.Authorization.ActionAuthorization
 {

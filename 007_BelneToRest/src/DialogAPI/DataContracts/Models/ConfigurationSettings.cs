@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using BelneTo.Rest.DialogAPI.DataContracts.Models.Configuration;
 
 namespace BelneTo.Rest.DialogAPI.DataContracts.Models
 {

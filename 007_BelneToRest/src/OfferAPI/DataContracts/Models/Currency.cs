@@ -35,5 +35,18 @@ namespace BelneTo.Rest.OfferAPI.DataContracts.Models
 		/// </summary>
 		[DataMember(Name="decimal-amount")]
 		public decimal? DecimalAmount { get; set; }
+
+		/// <summary>
+		/// Amount always serializes, even at zero, since EmitDefaultValue is true and decimal is not
+		/// nullable; an unset amount reads as 0 on the wire.
+		/// </summary>
+		[DataMember(Name="amount", EmitDefaultValue=true)]
+		public decimal Amount { get; set; }
+
+		/// <summary>
+		/// Gets or Sets Code; omitted when null.
+		/// </summary>
+		[DataMember(Name="code", EmitDefaultValue=false)]
+		public string Code { get; set; }
 	}
 }

@@ -24,7 +24,7 @@ namespace BelneTo.Rest.ProductAPI.DataContracts.Models
         /// Product interest rates.
         /// </summary>
         [DataMember(Name = "interest-rates", EmitDefaultValue = false)]
-        public List<InterestRateCondition> InterestRates { get; set; }
+        public List<ArrangementAPI.DataContracts.Models.InterestRateCondition> InterestRates { get; set; }
 
         /// <summary>
         /// Other general conditions regarding given product.

@@ -164,6 +164,27 @@ namespace BelneTo.Rest.DialogAPI.DataContracts.Models.Calendar
     }
 
     /// <summary>
+    /// Base for update commands, one subtype per kind of event.
+    /// </summary>
+    [Serializable]
+    [DataContract(Name = "update-calendar-event-command", Namespace = "dialog"),
+     KnownType(typeof(UpdateSingleOccuranceCalendarEventCommand)), KnownType(typeof(UpdateRecurringCalendarEventCommand)), XmlInclude(typeof(UpdateSingleOccuranceCalendarEventCommand)), XmlInclude(typeof(UpdateRecurringCalendarEventCommand)), XmlRoot(Namespace = "http://vendor.example/dialog")]
+    public abstract class UpdateCalendarEventCommand
+    {
+        [DataMember(Name = "kind"), Discriminator]
+        public abstract string Kind { get; }
+    }
+
+    /// <summary>
+    /// The reminder of an event.
+    /// </summary>
+    [Serializable]
+    [DataContract(Name = "alarm", Namespace = "dialog")]
+    public class Alarm
+    {
+    }
+
+    /// <summary>
     /// It adds no members beyond what UpdateCalendarEventCommand holds; only its kind string
     /// differs.
     /// </summary>

@@ -23,7 +23,7 @@ namespace BelneTo.Rest.DialogAPI.DataContracts.Models.LocalizationStrings
         public string LocalizationKeyId { get; set; }
 
         [ForeignKey("LocalizationKeyId")]
-        public virtual LocalizationKeys LocalizationKey { get; set; }
+        public virtual UI.LocalizationKey LocalizationKey { get; set; }
 
         /// <summary>
         /// The ForeignKey on Languages refers to this property by name, and it matches

@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace BelneTo.Rest.DialogAPI.DataContracts.UriParams
+{
+    [Serializable]
+    [DataContract(Name = "contact-list-query-params", Namespace = "dialog")]
+    public class ContactQueryParams
+    {
+    }
+}
