@@ -10,7 +10,7 @@ namespace BelneTo.DEM.Core
     {
         public static string GetCacheFolder(string name, System.Guid guid) => Path.Combine(Path.Combine(Path.Combine(FileSystem.CacheDirectory, "caches"), $"cache_{name}"), guid.ToString());
 
-        public static string GetCacheInAppDataFolder(string name, System.Guid guid) => Path.Combine(Path.Combine(Path.Combine(FileSystem.AppDataDirectory, "caches"), $"cache_{name}"), guid.ToString());
+        public static string GetCacheInAppDataFolder(this string name, System.Guid guid) => Path.Combine(Path.Combine(Path.Combine(FileSystem.AppDataDirectory, "caches"), $"cache_{name}"), guid.ToString());
 
         public static  void SerializeAndSave(this IDictionary<string, string> data, string path)
         {
@@ -27,7 +27,7 @@ namespace BelneTo.DEM.Core
             }
         }
 
-        public static IDictionary<string, string> LoadAndDeserialize(string path)
+        public static IDictionary<string, string> LoadAndDeserialize(this string path)
         {
             using (var file = File.OpenRead(path))
             using (var decompress = new DeflateStream(file, CompressionMode.Decompress))

@@ -247,5 +247,11 @@ namespace BelneTo.DEM.Core
         /// Account number length at which a MAC is required for the creditor account.
         /// </summary>
         int FactoryConfig_CreditorAccountForMACRequiredLength { get; }
+
+        /// <summary>
+        /// The authorization dialog kind that serves the authorization the API asks for; null when
+        /// no dialog kind does.
+        /// </summary>
+        string ResolveAuthorizationType(string authorizationRequestType);
     }
 }

@@ -6,7 +6,7 @@ using System.Text;
 using System.Web;
 using BelneTo.DEM.Core.Models;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
-using Global = BelneTo.DEM.Core.Constants.Global;
+using Global = BelneTo.DEM.Core.Global;
 
 namespace BelneTo.DEM.Core
 {

@@ -1,3 +1,4 @@
+using System;
 using BelneTo.Rest.OrderAPI.DataContracts.Models;
 
 namespace BelneTo.DEM.Core.Models

@@ -5,10 +5,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
-using BelneTo.DEM.Helpers;
-using BelneTo.DEM.Services;
 using BelneTo.Rest.Common.Context;
-using BelneTo.Rest.ContentAPI.Client;
 using BelneTo.Rest.ContentAPI.DataContracts.Models;
 
 namespace BelneTo.DEM.Core.Services

@@ -1,5 +1,4 @@
 using BelneTo.DEM.Core.Services;
-using BelneTo.DEM.Helpers.Csv;
 using CsvHelper;
 using System;
 using System.Collections.Concurrent;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BelneTo.Rest.Data;
 using MonkeyCache.FileStore;
 using Xamarin.Essentials;
 

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using BelneTo.Rest.Common.Exceptions;
 using BelneTo.Rest.Common.Problems;
-using BelneTo.Rest.Data.Http;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 

@@ -12,6 +12,8 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
+using Xamarin.Forms;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
 
 namespace BelneTo.DEM.Core.Services
@@ -36,7 +38,7 @@ namespace BelneTo.DEM.Core.Services
         /// <summary>
         /// View model locor service
         /// </summary>
-        protected readonly IViewModelLocationProvider viewModelLocationProvider;
+        protected readonly Core.IViewModelLocationProvider viewModelLocationProvider;
 
         /// <summary>
         /// Loading dialog
@@ -77,7 +79,7 @@ namespace BelneTo.DEM.Core.Services
         /// <param name="applicationProvider"></param>
         /// <param name="viewModelLocationProvider"></param>
         /// <param name="debug"></param>
-        public DeviceService(IApplicationProvider applicationProvider, IViewModelLocationProvider viewModelLocationProvider, IDebugService debug)
+        public DeviceService(IApplicationProvider applicationProvider, Core.IViewModelLocationProvider viewModelLocationProvider, IDebugService debug)
         {
             this.applicationProvider = applicationProvider;
             this.viewModelLocationProvider = viewModelLocationProvider;

@@ -70,6 +70,21 @@ namespace BelneTo.DEM.Core.Services
             return string.Empty;
         }
 
+        public string GetCurrencyExchangeFormatString()
+        {
+            return string.Empty;
+        }
+
+        public Task<bool> SetDefaultLanguageAsync()
+        {
+            return Task.FromResult(true);
+        }
+
+        public Task<bool> InitializeAsync()
+        {
+            return Task.FromResult(true);
+        }
+
         public void Update(string lang, System.Collections.Generic.Dictionary<string, string> items, string syncTimeStamp)
         {
         }

@@ -66,7 +66,13 @@ namespace BelneTo.DEM.Core.Services
         public HttpClient Create(ClientInvocationContext clientInvocationContext = null)
         {
             var client = GetHttpClient();
-            client.BaseAddress = new Uri(config.FactoryConfig_API_Endpoint);
+            // The base address of a client can't change once it has sent a request, so it is set
+            // only when the endpoint differs.
+            var endpoint = new Uri(config.FactoryConfig_API_Endpoint);
+            if (client.BaseAddress != endpoint)
+            {
+                client.BaseAddress = endpoint;
+            }
             // Clears headers left by the previous caller so tokens and codes never carry over
             // between contexts.
             client.DefaultRequestHeaders.Clear();

@@ -4,7 +4,6 @@ using BelneTo.Rest.Common.Authorization.Applicability;
 using BelneTo.Rest.Common.Authorization.Permissions;
 using BelneTo.Rest.Common.Exceptions;
 using BelneTo.Rest.Common.Exceptions.Enum;
-using BelneTo.Rest.Common.Proxy;
 using BelneTo.Rest.Common.Problems;
 using Newtonsoft.Json;
 using System.Linq;
@@ -14,7 +13,6 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Formatting;
 using System.Collections.Generic;
-using BelneTo.Rest.Data.Http;
 using Newtonsoft.Json.Linq;
 
 namespace BelneTo.DEM.Core.Services
@@ -34,7 +32,7 @@ namespace BelneTo.DEM.Core.Services
                 case HttpStatusCode.NotFound:
                     // The Not found text is prefixed to the body, for example "Not found! " plus
                     // the raw text.
-                    return new ApiResult(FaultType.NOTFOUND, new BusinessProblem
+                    return new ApiResult(FaultType.NotFound, new BusinessProblem
                     {
                         Details = "Not found! " + content,
                         Title = "Not found",
@@ -54,8 +52,8 @@ namespace BelneTo.DEM.Core.Services
                     // A body that does not parse as a ValidationProblem still gives a VAL result,
                     // with the raw body as details.
                     return requestValidationProblem != null
-                        ? new ApiResult(FaultType.VAL, requestValidationProblem)
-                        : new ApiResult(FaultType.VAL, new BusinessProblem
+                        ? new ApiResult(FaultType.ValidationFault, requestValidationProblem)
+                        : new ApiResult(FaultType.ValidationFault, new BusinessProblem
                         {
                             Details = "Problem with deserialization! " + content,
                             Title = "Bad request",
@@ -74,8 +72,8 @@ namespace BelneTo.DEM.Core.Services
                     }
 
                     return businessProblem != null
-                        ? new ApiResult(FaultType.BUS, businessProblem)
-                        : new ApiResult(FaultType.BUS, new BusinessProblem
+                        ? new ApiResult(FaultType.BusinessFault, businessProblem)
+                        : new ApiResult(FaultType.BusinessFault, new BusinessProblem
                         {
                             Details = "Problem with deserialization! " + content,
                             Title = "Business problem",
@@ -119,21 +117,21 @@ namespace BelneTo.DEM.Core.Services
                     }
 
                     return authorizationProblem != null
-                        ? new ApiResult(FaultType.UNAUTHORIZED, authorizationProblem)
-                        : new ApiResult(FaultType.UNAUTHORIZED, new ActivityAuthorizationResult{ Status ="unauthorized", StatusReason="unable-to-deserialize-exception" });
+                        ? new ApiResult(FaultType.AuthorizationFault, authorizationProblem)
+                        : new ApiResult(FaultType.AuthorizationFault, new ActivityAuthorizationResult{ Status ="unauthorized", StatusReason="unable-to-deserialize-exception" });
 
 
                 case HttpStatusCode.InternalServerError:
                     // The body is read again here, not taken from content.
                     var exception = await response.Content.ReadAsStringAsync();
-                    return new ApiResult(FaultType.SYS, new BusinessProblem
+                    return new ApiResult(FaultType.SystemFault, new BusinessProblem
                     {
                         Details = exception,
                         Title = "Internal server error",
                         Type = "system-error"
                     });
                 case HttpStatusCode.NotImplemented:
-                    return new ApiResult(FaultType.NOTIMPLEMENTED, new BusinessProblem
+                    return new ApiResult(FaultType.NotImplementedFault, new BusinessProblem
                     {
                         Details = "Not implemented! " + content,
                         Title = "Not implemented",
@@ -153,8 +151,8 @@ namespace BelneTo.DEM.Core.Services
                     // A parsable body is treated as a business problem; otherwise ERR with the
                     // status name as Type, for example "Forbidden".
                     return businessProblemTry != null
-                        ? new ApiResult(FaultType.BUS, businessProblemTry)
-                        : new ApiResult(FaultType.ERR, new BusinessProblem
+                        ? new ApiResult(FaultType.BusinessFault, businessProblemTry)
+                        : new ApiResult(FaultType.Exception, new BusinessProblem
                         {
                             Details = await response.Content.ReadAsStringAsync(),
                             Title = "Exception",

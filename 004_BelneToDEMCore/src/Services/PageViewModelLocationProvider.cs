@@ -18,7 +18,7 @@ namespace BelneTo.DEM.Core.Services
     /// <summary>
     /// Finds registered view model info through the current application's type provider.
     /// </summary>
-    public class PageViewModelLocationProvider : IViewModelLocationProvider
+    public class PageViewModelLocationProvider : Core.IViewModelLocationProvider
     {
         protected readonly IApplicationProvider applicationProvider;
 

@@ -1,4 +1,3 @@
-using BelneTo.Rest.Data;
 using Xamarin.Essentials;
 using System;
 using System.IO;

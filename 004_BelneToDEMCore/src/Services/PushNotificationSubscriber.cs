@@ -1,8 +1,5 @@
 using Acr.UserDialogs;
 using BelneTo.DEM.Core.Services;
-using BelneTo.DEM.Core.Xamarin.Navigation;
-using BelneTo.Mobile.Apps.DEM.Consts;
-using BelneTo.Rest.Data;
 using Plugin.FirebasePushNotification;
 using Plugin.FirebasePushNotification.Abstractions;
 using System;
@@ -139,8 +136,8 @@ namespace BelneTo.DEM.Core.Services
                 if (!((App.GetMainForm() as MasterDetailPage) is MasterDetailPage page) || !page.IsPresented)
                     return false;
 
-                var deviceData = App.ResolveService<BelneTo.Rest.Data.IDeviceData>();
-                var apiClient = App.ResolveService<BelneTo.Rest.Client.IApiClient>();
+                var deviceData = App.ResolveService<IDeviceData>();
+                var apiClient = App.ResolveService<IApiClient>();
 
                 // A logged-in user registers the device through the API with the serial number.
                 // Without a session, the token is only handed to the token wrapper.
@@ -152,7 +149,7 @@ namespace BelneTo.DEM.Core.Services
                     mtoken?.RegisterTokenForPush(token);
                 }
             }
-            catch (Exception e) { App?.Logger?.Log(FileLoggerLibrary.ADebugLevel.Diagnostic, "PushNotificationSubscriber.TokenUpdate", e, false); }
+            catch (Exception e) { App?.Logger?.Log(ADebugLevel.Diagnostic, "PushNotificationSubscriber.TokenUpdate", e, false); }
 
             // This always returns false, even after a successful registration, so callers cannot
             // use the result to detect success.

@@ -1,16 +1,13 @@
 using BelneTo.Rest.Client.Helpers;
 using BelneTo.Rest.Common.Authorization;
 using BelneTo.Rest.Common.Authorization.Applicability;
-using BelneTo.Rest.Common.Authorization.Applicability.Service;
 using BelneTo.Rest.Common.Authorization.Permissions;
 using BelneTo.Rest.Common.Context;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.Common.Exceptions;
-using BelneTo.Rest.Common.Exceptions.DataContracts;
 using BelneTo.Rest.Common.Exceptions.Enum;
 using BelneTo.Rest.Common.Problems;
 using BelneTo.Rest.ContentAPI.DataContracts.Models;
-using BelneTo.Rest.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -24,12 +21,9 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
-using BelneTo.Rest.Data.Extensions;
 
 namespace BelneTo.DEM.Core.Services
 {
-    using BelneTo.Rest.Client.Services;
-    using BelneTo.Rest.Common.Helpers;
     using Microsoft.AppCenter.Crashes;
     using Newtonsoft.Json.Serialization;
 
@@ -1021,7 +1015,7 @@ namespace BelneTo.DEM.Core.Services
                 debug.Log(ADebugLevel.Diagnostic, $"RequestUri {response.RequestMessage.RequestUri} StatusCode {response.StatusCode.ToString()} Content {content}");
                 // Every non-success answer is sent to crash reporting as an info exception,
                 // together with its URI, status and body.
-                AppCenterManager.LogToCrashes(new Rest.Data.InfoException($"RequestUri {response.RequestMessage.RequestUri} StatusCode {response.StatusCode.ToString()} Content {content}"));
+                AppCenterManager.LogToCrashes(new InfoException($"RequestUri {response.RequestMessage.RequestUri} StatusCode {response.StatusCode.ToString()} Content {content}"));
                 // The helper builds the exception for the failed answer. Callers catch it as
                 // ApiResult or as a general Exception and store it in LastError.
                 throw await new HttpResponseErrorHelper().HandleUnsuccessfullResponseAsync(response, content);
@@ -1060,10 +1054,10 @@ namespace BelneTo.DEM.Core.Services
                 var readResult = response.Content.ReadAsAsync<AuthorizationResult>(new List<MediaTypeFormatter>() { jsonMediaTypeFormatter } ).Result;
                 if (readResult != null)
                 {
-                    return new ApiResult(FaultType.ErrorDataStore, readResult);
+                    return new ApiResult(FaultType.AuthorizationFault, readResult);
                 }
                 
-                return new ApiResult(FaultType.ErrorDataStore,
+                return new ApiResult(FaultType.AuthorizationFault,
                               new ActivityAuthorizationResult
                               {
                                   Status = "unauthorized",

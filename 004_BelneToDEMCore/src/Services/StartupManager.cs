@@ -1,4 +1,3 @@
-using BelneTo.DEM.Consts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -98,7 +97,7 @@ namespace BelneTo.DEM.Core.Services
                         }
                         catch (Exception e)
                         {
-                            debug.Log(FileLoggerLibrary.ADebugLevel.Diagnostic, "SyndDataAsync Inner", e);
+                            debug.Log(ADebugLevel.Diagnostic, "SyndDataAsync Inner", e);
                         }
                         finally
                         {
@@ -109,7 +108,7 @@ namespace BelneTo.DEM.Core.Services
                 }
                 catch (Exception e)
                 {
-                    debug.Log(FileLoggerLibrary.ADebugLevel.Diagnostic, "SyndDataAsync Outer", e);
+                    debug.Log(ADebugLevel.Diagnostic, "SyndDataAsync Outer", e);
                 }
             }
             await Task.WhenAll(serviceTasks);

@@ -1,7 +1,3 @@
-using BelneTo.DEM.Core.Model;
-using BelneTo.DEM.Core.Model.Selberia.Base;
-using BelneTo.Rest.DialogAPI.DataContracts.Base;
-using BelneTo.Rest.DialogAPI.DataContracts.Models.Common;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;
@@ -20,7 +16,7 @@ namespace BelneTo.DEM.Core.Services
     /// Translation service: serves strings for the active language, keeps one dictionary per
     /// language in the cache and mirrors each to a local file.
     /// </summary>
-    public interface ITranslation : IApplicationService, IInvalidate, IIntializeObject
+    public interface ITranslation : Core.ITranslation, IApplicationService, IInvalidate, IIntializeObject
     {
         string this[string key] { get; }
 

@@ -1,6 +1,5 @@
 namespace BelneTo.DEM.Core.Services
 {
-    using BelneTo.Rest.DialogAPI.DataContracts.IAL;
     using System.Collections.Generic;
     using System.Linq;
     using Xamarin.Essentials;
@@ -14,14 +13,14 @@ namespace BelneTo.DEM.Core.Services
     /// Returns a new UserSettings each call. Instances with the same appId share one preferences
     /// store.
     /// </summary>
-    public class UserSettingsProvider : IUserSettingsProvider
+    public class UserSettingsProvider : Core.IUserSettingsProvider
     {
         protected readonly string SharedName = string.Empty;
 
         public UserSettingsProvider()
         { }
 
-        public IUserSettings Get(string appId, string customerId)
+        public Core.IUserSettings Get(string appId, string customerId)
         {
             return new UserSettings(appId, customerId);
         }
@@ -55,7 +54,7 @@ namespace BelneTo.DEM.Core.Services
     /// Per-application settings stored on the device through Preferences, in a shared store named
     /// after the app key. customerId is not used, so all customers of one app share settings.
     /// </summary>
-    public class UserSettings : IUserSettings
+    public class UserSettings : Core.IUserSettings
 	{
 		#region CONSTRUCT
 

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Text.RegularExpressions;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Services;
 
 namespace BelneTo.DEM.Core.Validations
 {

@@ -1,6 +1,5 @@
 using System;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Services;
 
 namespace BelneTo.DEM.Core.Validations
 {

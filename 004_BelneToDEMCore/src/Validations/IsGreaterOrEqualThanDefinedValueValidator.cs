@@ -1,5 +1,4 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Services;
 
 namespace BelneTo.DEM.Core.Validations
 {

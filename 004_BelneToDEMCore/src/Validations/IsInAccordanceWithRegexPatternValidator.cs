@@ -1,6 +1,5 @@
 using System.Text.RegularExpressions;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Services;
 
 namespace BelneTo.DEM.Core.Validations
 {

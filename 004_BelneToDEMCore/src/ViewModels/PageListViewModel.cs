@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using BelneTo.DEM.Core.Constants;
 using Xamarin.Essentials;
 using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
@@ -53,7 +52,7 @@ namespace BelneTo.DEM.Core.ViewModels
         /// </summary>
         public virtual void CollectionDataClear()
         {
-            Device.BeginInvokeOnMainThread(() =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
                 if (CollectionData != null)
                 {
@@ -133,7 +132,7 @@ namespace BelneTo.DEM.Core.ViewModels
         /// </summary>
         protected void SetDataSourceOutput(string totalCountNumber, bool canLoadMore, List<TSource> displayItems)
         {
-            Device.BeginInvokeOnMainThread(() =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
                 TotalCountNumber = totalCountNumber ?? "0";
                 if (displayItems != null)
@@ -238,7 +237,7 @@ namespace BelneTo.DEM.Core.ViewModels
             var pageItems = await DataSource.LoadMoreAsync().ConfigureAwait(false);
             if (pageItems != null && pageItems.Any())
             {
-                Device.BeginInvokeOnMainThread(() =>
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                 {
                     CollectionData.AddRange(pageItems.ToRangedObservableDataCollection(Transform));
                 });

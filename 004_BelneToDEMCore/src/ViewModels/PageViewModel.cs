@@ -1,9 +1,4 @@
-using BelneTo.DEM.Core.ExceptionHandling;
-using BelneTo.DEM.Core.FileHandling;
-using BelneTo.DEM.Core.Extensions;
-using BelneTo.DEM.Core.Navigation;
 using BelneTo.DEM.Core.XamlExtensions;
-using BelneTo.Rest.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -406,7 +401,7 @@ namespace BelneTo.DEM.Core.ViewModels
         {
             if (isActivityInidicatorRunning)
             {
-                Device.BeginInvokeOnMainThread(() =>
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                 {
                     if (Application.Current.MainPage != null)
                     {
@@ -423,7 +418,7 @@ namespace BelneTo.DEM.Core.ViewModels
             {
                 if (--_networkIndicatorCount <= 0)
                 {
-                    Device.BeginInvokeOnMainThread(() =>
+                    Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                     {
                         if (Application.Current.MainPage != null)
                         {

@@ -1,4 +1,3 @@
-using BelneTo.DEM.Core.Navigation;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,4 +1,3 @@
-using BelneTo.DEM.Core.Navigation;
 using BelneTo.DEM.Core.Models;
 using System;
 using System.Collections.Generic;
@@ -6,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using System.Linq;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
 namespace BelneTo.DEM.Core.ViewModels
 {

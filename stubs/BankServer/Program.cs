@@ -1,0 +1,30 @@
+// Stand-in for the bank's REST back end and identity server, which can't be had here: a small
+// ASP.NET Core server on http://127.0.0.1:5080/ (unless --urls says otherwise) answering the calls
+// the app makes, from state held in memory and seeded from seed.json.
+using System;
+using System.IO;
+using BankServer;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Routing;
+using Microsoft.Extensions.Logging;
+
+WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
+if (string.IsNullOrEmpty(builder.Configuration["urls"]))
+    builder.WebHost.UseUrls("http://127.0.0.1:5080/");
+builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
+WebApplication app = builder.Build();
+
+Store store = Store.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"));
+app.MapTokenEndpoint(store);
+
+// Pre-login calls go without a token, the start's sync calls carry the channel's token, the rest a
+// user's token.
+RouteGroupBuilder open = app.MapGroup("");
+RouteGroupBuilder channel = app.MapGroup("").RequireToken(false);
+RouteGroupBuilder user = app.MapGroup("").RequireToken(true);
+DialogApi.Map(open, channel, user, store);
+CatalogApi.Map(open, user, store);
+CustomerApi.Map(user, store);
+
+app.Run();

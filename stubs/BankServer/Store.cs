@@ -1,0 +1,122 @@
+// Stand-in for the bank's REST back end and identity server, which can't be had here: the bank's
+// state, in memory, seeded at start from seed.json.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
+using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
+using BelneTo.Rest.Common.Authorization.Permissions;
+using BelneTo.Rest.CorrespondenceAPI.DataContracts.Models;
+using BelneTo.Rest.DeviceAPI.DataContracts.Models;
+using BelneTo.Rest.DialogAPI.DataContracts.Models;
+using BelneTo.Rest.DialogAPI.DataContracts.Models.Configuration;
+using BelneTo.Rest.DialogAPI.DataContracts.Models.LocalizationStrings;
+using BelneTo.Rest.DialogAPI.DataContracts.Models.Settings;
+using BelneTo.Rest.DialogAPI.DataContracts.Models.UI;
+using BelneTo.Rest.ExchangeAPI.DataContracts.Models;
+using BelneTo.Rest.IdentityAPI.DataContracts.Models;
+using BelneTo.Rest.LocationAPI.DataContracts.Models;
+using BelneTo.Rest.PartyAPI.DataContracts.Models;
+using BelneTo.Rest.ProductAPI.DataContracts.Models;
+using Newtonsoft.Json;
+using Contact = BelneTo.Rest.DialogAPI.DataContracts.Models.Contact;
+using Party = BelneTo.Rest.PartyAPI.DataContracts.Models.Party;
+using Language = BelneTo.Rest.DialogAPI.DataContracts.Models.UI.Language;
+
+namespace BankServer
+{
+    public class Client
+    {
+        [JsonProperty("client-id")] public string ClientId { get; set; }
+        [JsonProperty("client-secret")] public string ClientSecret { get; set; }
+        [JsonProperty("grant-types")] public List<string> GrantTypes { get; set; }
+        [JsonProperty("scopes")] public List<string> Scopes { get; set; }
+    }
+
+    public class Login
+    {
+        [JsonProperty("password")] public string Password { get; set; }
+        [JsonProperty("user")] public User User { get; set; }
+    }
+
+    /// <summary>
+    /// A content item; one with an owner is given only to that customer or a party acting for it.
+    /// </summary>
+    public class Document
+    {
+        [JsonProperty("repository")] public string Repository { get; set; }
+        [JsonProperty("folder")] public string Folder { get; set; }
+        [JsonProperty("id")] public string Id { get; set; }
+        [JsonProperty("owner")] public string Owner { get; set; }
+        [JsonProperty("content-type")] public string ContentType { get; set; }
+        [JsonProperty("content")] public byte[] Content { get; set; }
+    }
+
+    /// <summary>
+    /// What the app reads of a maintenance notice (it has no contract in the REST part).
+    /// </summary>
+    public class MaintenanceInfo
+    {
+        public string ApplicationType { get; set; }
+        public string Message { get; set; }
+        public DateTime ValidFrom { get; set; }
+        public DateTime ValidTo { get; set; }
+    }
+
+    public class Store
+    {
+        [JsonProperty("clients")] public List<Client> Clients { get; set; }
+        [JsonProperty("logins")] public List<Login> Logins { get; set; }
+        [JsonProperty("parties")] public List<Party> Parties { get; set; }
+        [JsonProperty("arrangements")] public List<Arrangement> Arrangements { get; set; }
+        [JsonProperty("accounts")] public List<Account> Accounts { get; set; }
+        [JsonProperty("issued-devices")] public List<IssuedDevice> IssuedDevices { get; set; }
+        [JsonProperty("owned-devices")] public List<OwnedDevice> OwnedDevices { get; set; }
+        [JsonProperty("activity-permissions")] public Dictionary<string, List<ActivityPermission>> ActivityPermissions { get; set; }
+        [JsonProperty("user-settings")] public List<UserSettings> UserSettings { get; set; }
+        [JsonProperty("messages")] public List<MailboxMessage> Messages { get; set; }
+        [JsonProperty("documents")] public List<Document> Documents { get; set; }
+        [JsonProperty("facilities")] public List<Facility> Facilities { get; set; }
+        [JsonProperty("exchange-rate-lists")] public List<ExchangeRateList> ExchangeRateLists { get; set; }
+        [JsonProperty("products")] public List<Product> Products { get; set; }
+        [JsonProperty("faq")] public Dictionary<int, List<Faq>> Faq { get; set; }
+        [JsonProperty("faq-categories")] public Dictionary<int, List<Category>> FaqCategories { get; set; }
+        [JsonProperty("contacts")] public List<Contact> Contacts { get; set; }
+        [JsonProperty("configuration")] public List<ConfigurationItem> Configuration { get; set; }
+        [JsonProperty("localization")] public List<LocalizedValue> Localization { get; set; }
+        [JsonProperty("languages")] public List<Language> Languages { get; set; }
+        [JsonProperty("application-menu")] public List<ApplicationType> ApplicationMenu { get; set; }
+        [JsonProperty("maintenance-info-messages")] public List<MaintenanceInfo> MaintenanceInfoMessages { get; set; }
+
+        public static Store Load(string path)
+        {
+            return Json.Read<Store>(File.ReadAllText(path));
+        }
+
+        public Party Party(string number)
+        {
+            return this.Parties.FirstOrDefault(p => p.PartyNumber == number);
+        }
+
+        /// <summary>
+        /// The user's own party and every party it is related to.
+        /// </summary>
+        public List<string> PartiesOf(User user)
+        {
+            var numbers = new List<string> { user.CustomerNumber };
+            numbers.AddRange(this.Party(user.CustomerNumber)?.Relationships?.Select(r => r.ToParty?.Number) ?? Enumerable.Empty<string>());
+            return numbers;
+        }
+
+        public IEnumerable<Arrangement> ArrangementsOf(string partyNumber)
+        {
+            return this.Arrangements.Where(a => a.Parties?.Any(p => p.PartyNumber == partyNumber) == true);
+        }
+
+        public bool HoldsAccount(string partyNumber, string accountNumber)
+        {
+            return this.ArrangementsOf(partyNumber).Any(a => a.Accounts?.Any(x => x.AccountNumber == accountNumber) == true);
+        }
+    }
+}
