@@ -11,6 +11,15 @@ namespace BelneTo.DEM.Core
 		Warning = 70,
 		Diagnostic = 60,
 		Info = 50,
-		Min = 0
+		Min = 0,
+		// Always logs; Admin, HIGH, Exception and ERROR report faults, MEDIUM and Logic details.
+		Always = Max,
+		Admin = CriticalError,
+		Exception = CriticalError,
+		EXCEPTION = CriticalError,
+		ERROR = Error,
+		HIGH = Warning,
+		MEDIUM = Info,
+		Logic = Info
 	}
 }

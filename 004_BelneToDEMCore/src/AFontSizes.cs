@@ -19,6 +19,19 @@ namespace BelneTo.DEM.Core
 		Large3,
 		Large4,
 		Large5,
-		Large6
+		Large6,
+		Large,
+		XLarge,
+		XXLarge,
+		XXXLarge,
+		XXXXLarge,
+		XXXXXLarge,
+		XXXXXXLarge,
+		Normal,
+		Small,
+		XSmall,
+		XXSmall,
+		XXXSmall,
+		XXXXSmall
 	}
 }

@@ -78,5 +78,21 @@ namespace BelneTo.DEM.Core
 
         ZendaniaLogo = 42,
         ZendaniaLogoFull = 46,
+        LinkedIn = Linkedin,
+        Email = Mail,
+        Home = 123,
+        Products = 124,
+        Messages = 125,
+        Payment = 126,
+        Edit = 127,
+        Contact = 128,
+        Key = 129,
+        Link = 130,
+        CallCenter = 131,
+        Physician = 132,
+        CardListDisplay = 133,
+        AccountListDisplay = 134,
+        Star = 135,
+        Image = 136,
     }
 }

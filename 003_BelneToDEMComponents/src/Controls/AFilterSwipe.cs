@@ -45,9 +45,8 @@ namespace BelneTo.DEM.Components.Controls
         {
             if (this.viewModel != null && this.viewModel.CanSwipe && e.PropertyName == nameof(this.Position))
             {
-                // The lambda reads Position when it runs, not when it is queued. The returned task
-                // is not awaited.
-                _ = this.delayTaskExecutionHelper?.DelayTaskExecution(() => this.viewModel.OnSwipe(this.Position), null);
+                // The lambda reads Position when it runs, not when it is queued.
+                this.delayTaskExecutionHelper?.DelayTaskExecution(() => this.viewModel.OnSwipe(this.Position), null);
             }
         }
         #endregion

@@ -1,4 +1,3 @@
-using BelneTo.DEM.Components.Interfaces;
 using Xamarin.Forms;
 
 namespace BelneTo.DEM.Components.Controls

@@ -1,4 +1,3 @@
-using BelneTo.DEM.Components.Controls.Button;
 using BelneTo.DEM.Core;
 using Acr.UserDialogs;
 using System;

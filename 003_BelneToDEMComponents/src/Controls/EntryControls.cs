@@ -7,7 +7,7 @@ namespace BelneTo.DEM.Components.Controls
     /// <summary>
     /// The parameterless constructor applies the app's LightBlue and WhiteColor resources.
     /// </summary>
-    public class EntryCheckBox : CheckBox
+    public class EntryCheckBox : Plugin.InputKit.Shared.Controls.CheckBox
     {
         public EntryCheckBox()
         {

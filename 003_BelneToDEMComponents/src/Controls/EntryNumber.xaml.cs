@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using BelneTo.DEM.Components.Controls.Base;
 using BelneTo.DEM.Core;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -89,7 +88,7 @@ namespace BelneTo.DEM.Components.Controls
         public static readonly BindableProperty IconProperty = BindableProperty.Create(nameof(IconProperty),
                                                                                        typeof(AllIcons),
                                                                                        typeof(IconView),
-                                                                                       AllIcons.EmptyIcons,
+                                                                                       AllIcons.None,
                                                                                        BindingMode.TwoWay,
                                                                                        propertyChanged: IconChanged);
         private static void IconChanged(BindableObject bindable,object oldValue,object newValue) {
@@ -102,9 +101,9 @@ namespace BelneTo.DEM.Components.Controls
         }
 
         /// <summary>
-        /// True for any icon other than EmptyIcons, which is the default value of Icon.
+        /// True for any icon other than None, which is the default value of Icon.
         /// </summary>
-        public bool HasIcon => Icon != AllIcons.EmptyIcons;
+        public bool HasIcon => Icon != AllIcons.None;
 
         public static readonly BindableProperty PopupActionProperty = BindableProperty.Create(nameof(PopupAction), typeof(Func<object, Task<bool>>), typeof(EntryNumber), default(Func<object, Task<bool>>), BindingMode.TwoWay);
 

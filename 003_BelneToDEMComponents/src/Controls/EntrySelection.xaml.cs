@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Diagnostics;
 using System.Linq;
-using BelneTo.DEM.Components.Controls.Base;
 using BelneTo.DEM.Components.Controls.Utils;
+using BelneTo.DEM.Core;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

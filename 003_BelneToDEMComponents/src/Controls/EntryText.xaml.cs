@@ -180,19 +180,19 @@ namespace BelneTo.DEM.Components.Controls
             "IconInBoxProperty",
             typeof(AllIcons),
             typeof(IconView),
-            defaultValue: AllIcons.NONE,
+            defaultValue: AllIcons.None,
             BindingMode.OneWay,
             propertyChanged: IconChanged);
 
         /// <summary>
         /// HasIcon and iconView.IsVisible are set together, so HasIcon is false exactly when the
-        /// icon is NONE.
+        /// icon is None.
         /// </summary>
         private static void IconChanged(BindableObject bindable, Object oldValue, Object newValue)
         {
             if (bindable is EntryText view && newValue is AllIcons icon)
             {
-                view.iconView.IsVisible = view.HasIcon = !(icon == AllIcons.NONE);
+                view.iconView.IsVisible = view.HasIcon = !(icon == AllIcons.None);
                 view.iconView.Icon = icon;
             }
         }

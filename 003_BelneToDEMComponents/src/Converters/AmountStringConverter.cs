@@ -63,19 +63,19 @@ namespace BelneTo.DEM.Components.Converters
          {
             var paramObject = value as Rest.ProductAPI.DataContracts.Models.Currency;
             // Currency amounts ignore the parameter and format with a null format.
-            return paramObject.FormatAmount(null);
+            return paramObject.Amount.FormatAmount(null);
          }
 
          if (value is Rest.PaymentAPI.DataContracts.Models.Currency)
          {
             var paramObject = value as Rest.PaymentAPI.DataContracts.Models.Currency;
-            return paramObject.FormatAmount(null);
+            return paramObject.Amount.FormatAmount(null);
          }
 
          if (value is Rest.ExchangeAPI.DataContracts.Models.Currency)
          {
             var paramObject = value as Rest.ExchangeAPI.DataContracts.Models.Currency;
-            return paramObject.FormatAmount(null);
+            return paramObject.Amount.FormatAmount(null);
          }
 
          return string.Empty;
