@@ -7,6 +7,7 @@ namespace BelneTo.DEM.Core
     {
         Default,
         Error,
-        Warning
+        Warning,
+        Info
     }
 }

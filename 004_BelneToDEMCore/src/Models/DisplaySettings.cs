@@ -53,7 +53,10 @@ namespace BelneTo.DEM.Core.Models
             return displayParametar != null;
         }
 
-        public void AddOrUpdate(DisplayParametar<T> parametar)
+        /// <summary>
+        /// Returns these settings, so that calls can be chained.
+        /// </summary>
+        public DisplaySettings<T> AddOrUpdate(DisplayParametar<T> parametar)
         {
             var old = parametars.Where(t => t.PropertyName == parametar.PropertyName).SingleOrDefault();
 
@@ -61,7 +64,7 @@ namespace BelneTo.DEM.Core.Models
             {
                 // A replaced entry keeps the order carried by the supplied object.
                 parametars[parametars.IndexOf(old)] = parametar;
-                return;
+                return this;
             }
             int latest = 0;
 
@@ -72,6 +75,7 @@ namespace BelneTo.DEM.Core.Models
 
             parametar.Order = latest;
             parametars.Add(parametar);
+            return this;
         }
 
         public void Remove(string name)

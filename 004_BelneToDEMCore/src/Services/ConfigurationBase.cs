@@ -15,7 +15,7 @@ namespace BelneTo.DEM.Core.Services
     /// dictionary that is filled from the local cache or from registered initial configuration
     /// providers.
     /// </summary>
-    public abstract class ConfigurationBase
+    public abstract class ConfigurationBase : IIntializeObject
     {
         protected readonly IProtectedCache _cache;
         protected readonly IApplicationProvider applicationProvider;        

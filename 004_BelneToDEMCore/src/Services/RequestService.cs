@@ -534,14 +534,10 @@ namespace BelneTo.DEM.Core.Services
         /// <returns></returns>
         protected virtual async Task<string> GetReturnString(HttpResponseMessage response)
         {
-            using (var stream = await response.Content.ReadAsStreamAsync())
-            {
-                using (StreamReader reader = new StreamReader(stream))
-                {
-                    string content = reader.ReadToEnd();
-                    return content;
-                }
-            }
+            // Read as a string, so the response's own stream stays open for the readers after this
+            // one.
+            string content = await response.Content.ReadAsStringAsync();
+            return content;
         }
 
         /// <summary>

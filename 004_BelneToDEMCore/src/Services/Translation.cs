@@ -451,11 +451,10 @@ namespace BelneTo.DEM.Core.Services
 
             var coreKey = string.Empty;
 
-			// Substring keeps the underscore, so "app_title" falls back to "core__title" with two
-			// underscores.
+			// The prefix is swapped, so "app_title" falls back to "core_title".
 			if (key.IndexOf('_') != -1)
 			{
-				coreKey = $"core_{key.Substring(key.IndexOf('_'))}";
+				coreKey = $"core_{key.Substring(key.IndexOf('_') + 1)}";
 			}
 			else
 			{
