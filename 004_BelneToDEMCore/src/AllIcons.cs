@@ -94,5 +94,6 @@ namespace BelneTo.DEM.Core
         AccountListDisplay = 134,
         Star = 135,
         Image = 136,
+        Transactions = 137,
     }
 }

@@ -10,7 +10,6 @@ using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.ViewModels;
 using System.ComponentModel;
 using System.Threading.Tasks;
-using CarouselView.FormsPlugin.Abstractions;
 using BelneTo.DEM.Components.Controls;
 
 namespace BelneTo.DEM.AccountData.Components
@@ -105,6 +104,14 @@ namespace BelneTo.DEM.AccountData.Components
         }
 
         /// <summary>
+        /// Runs the task after the current change has been handled, without waiting for it.
+        /// </summary>
+        protected virtual void DelayTaskExecution(Func<Task> task)
+        {
+            Device.BeginInvokeOnMainThread(async () => await task());
+        }
+
+        /// <summary>
         /// Tells the subscribing page which account is now shown. Returns false when there is no
         /// subscriber, the source is not a list, or the position is out of range.
         /// </summary>
@@ -127,7 +134,7 @@ namespace BelneTo.DEM.AccountData.Components
                     int position = carouselAccountView.Position;
                     if (position >= 0 && position < items.Count)
                     {
-                        return await subscriber.OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(items[position], position, AccountDirection.none));
+                        return await subscriber.OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(items[position], position, AccountDirection.Default));
                     }
                 }
             return false;

@@ -22,6 +22,7 @@ using Plugin.Media;
 using Plugin.Media.Abstractions;
 using static BelneTo.DEM.Core.Global;
 using Account = BelneTo.Rest.AccountDataAPI.DataContracts.Models.Account;
+using Party = BelneTo.Rest.PartyAPI.DataContracts.Models.Party;
 
 namespace BelneTo.DEM.AccountData.Services
 {

@@ -10,12 +10,10 @@ using BelneTo.Rest.DeviceAPI.DataContracts.Models;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Services;
-using BelneTo.DEM.Core.Extensions;
 using BelneTo.DEM.Core.ViewModels;
-using BelneTo.DEM.Core.Themes;
-using Plugin.InputKit.Shared.Controls;
 using Plugin.Permissions.Abstractions;
 using DEMList = BelneTo.DEM.Core.Models.DataListObject<BelneTo.Rest.AccountDataAPI.DataContracts.Models.Statement>;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 using AccountList = BelneTo.DEM.Core.Models.RangedObservableCollection<BelneTo.DEM.Core.Models.DataObject<BelneTo.Rest.AccountDataAPI.DataContracts.Models.Account>>;
 
 namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
@@ -88,9 +86,9 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
             // property named here.
             DataSource = new ListDataSource<Transaction, TransactionDataOptions, TransactionsGetListUriParams>(
                 App.ResolveService<IApiClient>(),
-                baseUriAddress: @"v1/account-data/transactions")
+                uri: @"v1/account-data/transactions")
             {
-                ResultPropertyName = nameof(TransactionsGetListResult.Transactions)
+                ResultPropertyName = nameof(PagedTransactions.Transactions)
             };
             Transform = App.ResolveService<ITransactionService>().Transform;
 
@@ -145,7 +143,7 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
             NextInstallmentPayCommand = CreateDelegateCommand<object>(NextInstallmentPay, CanNextInstallmentPay);
             GotoTransactionListCommand = CreateDelegateCommand(async () =>
             {
-                await App.Navigation.NavigateToAsync<TransactionsViewModel>(
+                await App.Navigation.NavigateToAsync<Transactions.TransactionsViewModel>(
                     new AccountDetailsNavigationParams { 
                     AccountNumber = Account.Value.AccountNumber,
                     Data = Account
@@ -344,7 +342,7 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
             // The shown number is cleared at once. The new one is set only after the main-thread
             // update.
             AccountNumber = null;
-            Device.BeginInvokeOnMainThread(() =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
                 AccountKind = account?.Value?.Kind ?? string.Empty;
                 SetToolbarItems(account);
@@ -486,9 +484,9 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
 
             try
             {
-                // The index is 0 and the direction is UNKNOWN because the choice comes from the
-                // menu, not from paging through accounts.
-                return await OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(account, 0, AccountDirection.UNKNOWN));
+                // The index is 0 and no direction is set because the choice comes from the menu,
+                // not from paging through accounts.
+                return await OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(account, 0, AccountDirection.Default));
             }
             catch (Exception ex)
             {
@@ -615,7 +613,7 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
             }).ConfigureAwait(false);
             // HasCollectionData is false both for a null result and for an empty one.
             list.HasCollectionData = list.CollectionData != null && list.CollectionData.Any();
-            Device.BeginInvokeOnMainThread(()=> { 
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(()=> { 
                 IsLoadingMore = false;
                 // The new list object replaces the old one on the main thread, which notifies the
                 // bindings.

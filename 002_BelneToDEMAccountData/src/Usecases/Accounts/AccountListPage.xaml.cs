@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 using BelneTo.DEM.AccountData.Usecases.AccountDetails;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Components.Components;
-using BelneTo.DEM.Components.Resources;
 using BelneTo.DEM.Components.Templates;
 using BelneTo.DEM.Components.XamlExtensions;
 using BelneTo.DEM.AccountData.Resources;

@@ -1,12 +1,12 @@
 using BelneTo.DEM.AccountData.Usecases.AccountDetails;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Exceptions;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Services;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using Plugin.Permissions.Abstractions;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;

@@ -1,12 +1,12 @@
 using BelneTo.DEM.AccountData.Usecases.AccountDetails;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Extensions;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.AccountDataAPI.DataContracts;
 using BelneTo.Rest.AccountDataAPI.DataContracts.UriParams;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.Common.DataContracts;
+using BelneTo.Rest.DialogAPI.DataContracts.Models.Classifications;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
 using BelneTo.Rest.DeviceAPI.DataContracts.UriParams;
 using BelneTo.Rest.LocationAPI.DataContracts.Models;
@@ -16,12 +16,13 @@ using BelneTo.Rest.OrderAPI.DataContracts.UriParams;
 using BelneTo.Rest.PartyAPI.DataContracts.Models;
 using BelneTo.Rest.PartyAPI.DataContracts.UriParams;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
-using CarouselView.FormsPlugin.Abstractions;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using Coordinates = BelneTo.Rest.PartyAPI.DataContracts.Models.Coordinates;
+using Party = BelneTo.Rest.PartyAPI.DataContracts.Models.Party;
 
 namespace BelneTo.DEM.AccountData.Usecases.CardBlockade
 {
@@ -132,7 +133,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardBlockade
 
             DataListObject<ClassificationValue> result = new DataListObject<ClassificationValue>();
 
-            ResponseData<Classification> classification = await App.ResolveService<IApiClient>().GetAsync<Classification>("v1/order/classifications/card-blockade-reason");
+            ResponseData<ClassificationCodes> classification = await App.ResolveService<IApiClient>().GetAsync<ClassificationCodes>("v1/order/classifications/card-blockade-reason");
 
             if (classification.HasData())
             {
@@ -217,7 +218,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardBlockade
             {
                 // Every non-temporary type, including "permanent_blockade", continues on the
                 // permanent blockade page, which is bound to this same view model.
-                NavigationResult result = await App.Navigation.NavigateToAsync<MultiPageViewModel>(this, "CardPermanentBlockadePage");
+                NavigationResult result = await App.Navigation.NavigateToAsync(this, "CardPermanentBlockadePage");
 
                 return result.Success;
             }

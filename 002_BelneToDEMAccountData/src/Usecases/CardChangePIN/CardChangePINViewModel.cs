@@ -1,6 +1,5 @@
 using BelneTo.DEM.AccountData.Usecases.AccountDetails;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Extensions;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
@@ -25,9 +24,9 @@ namespace BelneTo.DEM.AccountData.Usecases.CardChangePIN
 
         protected override void InitiateCommands()
         {
-            SubmitCommand = CreateDelegateCommand(SubmitChangePin);
-            GotoChangePinEntryPageCommand = CreateDelegateCommand(GotoChangePinEntryPage);
-            GotoChangePinConfirmPageCommand = CreateDelegateCommand(GotoChangePinConfirmPage);
+            SubmitCommand = CreateDelegateCommand<object>(SubmitChangePin);
+            GotoChangePinEntryPageCommand = CreateDelegateCommand<object>(GotoChangePinEntryPage);
+            GotoChangePinConfirmPageCommand = CreateDelegateCommand<object>(GotoChangePinConfirmPage);
             base.InitiateCommands();
         }
         
@@ -40,7 +39,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardChangePIN
         {
             if (navigationParameters is AccountDetailsNavigationParams sp)
             {
-                if (sp.Data != null && sp.Data.TryGetPropertyValue<bool>(nameof(IsCard), out var isC) && isC)
+                if (sp.Data != null && sp.Data.TryGetPropertyValue<bool>("IsCard", out var isC) && isC)
                 {
                     if (sp.Data.TryGetProperty(nameof(PaymentCard), out PaymentCard paymentCard) &&
                         sp.Data.TryGetProperty(nameof(Arrangement), out Arrangement arrangement))
@@ -102,12 +101,12 @@ namespace BelneTo.DEM.AccountData.Usecases.CardChangePIN
         {
             // Passes this same view model to the entry page, so the entered PINs and the consent
             // stay in one instance across the wizard pages.
-            var result = await Navigation.NavigateToAsync(this,nameof(CardChangePINEntryPage));
+            var result = await NavigationService.NavigateToAsync(this,nameof(CardChangePINEntryPage));
             return result.Success;
         }
         protected virtual async Task<bool> GotoChangePinConfirmPage(object parametar)
         {
-            var result = await Navigation.NavigateToAsync(this, nameof(CardChangePINConfirmPage));
+            var result = await NavigationService.NavigateToAsync(this, nameof(CardChangePINConfirmPage));
             return result.Success;
         }
 
@@ -143,7 +142,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardChangePIN
         {
             // Asks the offer API for the "pin-change" service fee on the card's arrangement, so
             // the wizard can show the price before the user commits.
-            var calculation = await ApiClient.PostAsync<ServiceFeeCalculation, ServiceFeeRequest>(
+            var calculation = await App.ResolveService<IApiClient>().PostAsync<ServiceFeeCalculation, ServiceFeeRequest>(
             new RequestData<ServiceFeeRequest>("v1/offer/calculations/service-fee", new ServiceFeeRequest
             {
                 ArrangementNumber = Arrangement.ArrangementNumber,

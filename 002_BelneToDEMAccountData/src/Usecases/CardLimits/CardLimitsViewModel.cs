@@ -1,7 +1,6 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
-using BelneTo.DEM.Core.Views;
 using BelneTo.Rest.Common;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
@@ -79,7 +78,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardLimits
 
             // The message and back navigation run after Save has returned, so callers cannot await
             // them.
-            Device.BeginInvokeOnMainThread(async () =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
             {
                 if (sent)
                 {

@@ -26,13 +26,13 @@ namespace BelneTo.DEM.AccountData.Usecases.CardLimits
                 _amountCurrencyList.Add(currecyCode);
             }
             Model = ll;
-            // Each limit is matched by channel and period; a limit with channel NONE matches every
+            // Each limit is matched by channel and period; a limit with channel any matches every
             // channel, so one such limit can fill the ATM, POS and online groups at once.
             List<LimitContainer> lc = ll.ToContainerList();
             AtmLimits = new LimitGroupCompactContainer
             {
-                DailyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.atm || x.LimitChannel == Channel.NONE) && x.LimitPeriod == Period.daily),
-                MonthlyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.atm || x.LimitChannel == Channel.NONE) && x.LimitPeriod == Period.monthly)
+                DailyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.atm || x.LimitChannel == Channel.any) && x.LimitPeriod == Period.daily),
+                MonthlyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.atm || x.LimitChannel == Channel.any) && x.LimitPeriod == Period.monthly)
             };
             // A group with neither a daily nor a monthly limit is hidden; visibility starts true
             // from the field initialisers, so it is only ever switched off here.
@@ -46,8 +46,8 @@ namespace BelneTo.DEM.AccountData.Usecases.CardLimits
 
             PosLimits = new LimitGroupCompactContainer
             {
-                DailyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.pos || x.LimitChannel == Channel.NONE) && x.LimitPeriod == Period.daily),
-                MonthlyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.pos || x.LimitChannel == Channel.NONE) && x.LimitPeriod == Period.monthly)
+                DailyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.pos || x.LimitChannel == Channel.any) && x.LimitPeriod == Period.daily),
+                MonthlyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.pos || x.LimitChannel == Channel.any) && x.LimitPeriod == Period.monthly)
             };
             if (!PosLimits.HasDailyLimits && !PosLimits.HasMonthlyLimits)
             {
@@ -57,8 +57,8 @@ namespace BelneTo.DEM.AccountData.Usecases.CardLimits
 
             OnlineLimits = new LimitGroupCompactContainer
             {
-                DailyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.vpos || x.LimitChannel == Channel.NONE) && x.LimitPeriod == Period.daily),
-                MonthlyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.vpos || x.LimitChannel == Channel.NONE) && x.LimitPeriod == Period.monthly)
+                DailyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.vpos || x.LimitChannel == Channel.any) && x.LimitPeriod == Period.daily),
+                MonthlyLimits = lc.FirstOrDefault(x => (x.LimitChannel == Channel.vpos || x.LimitChannel == Channel.any) && x.LimitPeriod == Period.monthly)
             };
             if (!OnlineLimits.HasDailyLimits && !OnlineLimits.HasMonthlyLimits)
             {

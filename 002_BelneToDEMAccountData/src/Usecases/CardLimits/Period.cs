@@ -2,8 +2,6 @@ using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
-using BelneTo.Rest.CardDataAPI.DataContracts.Models;
-using BelneTo.Rest.UserDataAPI.DataContracts.Models;
 
 namespace BelneTo.DEM.AccountData.Usecases.CardLimits
 {

@@ -1,21 +1,17 @@
 using Newtonsoft.Json.Linq;
 using BelneTo.DEM.AccountData.Usecases.AccountDetails;
-using BelneTo.DEM.AccountData.Usecases.MyTransaction;
 using BelneTo.DEM.Components;
-using BelneTo.DEM.Components.Model;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
-using BelneTo.DEM.Core.UserControls;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.ArrangementAPI;
 using BelneTo.Rest.ArrangementAPI.DataContracts;
 using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
 using BelneTo.Rest.Common.DataContracts;
+using BelneTo.Rest.DialogAPI.DataContracts.Models.Classifications;
 using BelneTo.Rest.DeviceAPI;
 using BelneTo.Rest.DeviceAPI.DataContracts;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
-using BelneTo.Rest.HistoryAPI;
-using BelneTo.Rest.HistoryAPI.DataContracts;
 using BelneTo.Rest.LocationAPI.DataContracts.Models;
 using BelneTo.Rest.OfferAPI.DataContracts;
 using BelneTo.Rest.OfferAPI.DataContracts.Models;
@@ -25,6 +21,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using PostalAddress = BelneTo.Rest.PartyAPI.DataContracts.Models.PostalAddress;
 
 namespace BelneTo.DEM.AccountData.Usecases.CardReIssue
 {
@@ -166,7 +163,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardReIssue
             // ReissueingReasons is always assigned, even on failure. In that case it is an empty
             // list rather than null.
             var result = new DataListObject<ClassificationValue>();
-            var classification = await App.ResolveService<IApiClient>().GetAsync<Classification>("v1/order/classifications/card-replacement-reason", false);
+            var classification = await App.ResolveService<IApiClient>().GetAsync<ClassificationCodes>("v1/order/classifications/card-replacement-reason", false);
             if (classification.HasData())
             {
                 result.CollectionData = new RangedObservableCollection<DataObject<ClassificationValue>>(classification.Data.Values.Select(x => new DataObject<ClassificationValue>(x)));

@@ -2,9 +2,8 @@ namespace BelneTo.DEM.AccountData.Usecases.CardSwitches
 {
     using BelneTo.DEM.AccountData.Usecases.AccountDetails;
     using BelneTo.DEM.Core;
-    using BelneTo.DEM.Core.Extensions;
     using BelneTo.DEM.Core.Models;
-    using BelneTo.DEM.Core.Resources;
+    using BelneTo.DEM.AccountData.Resources;
     using BelneTo.DEM.Core.ViewModels;
     using BelneTo.Rest.Common.DataContracts;
     using BelneTo.Rest.DeviceAPI.DataContracts.Models;

@@ -8,6 +8,7 @@ using BelneTo.DEM.AccountData.Usecases.Transactions;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;

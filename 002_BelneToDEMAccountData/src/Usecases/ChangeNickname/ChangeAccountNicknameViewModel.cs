@@ -4,7 +4,6 @@ using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using System;
 using System.Threading.Tasks;
-using BelneTo.DEM.Components.Helpers;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.AccountDataAPI.DataContracts.UriParams;

@@ -3,7 +3,6 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions {
     using Xamarin.Forms.Xaml;
     
     
-    [XamlFilePathAttribute("Usecases\\Transactions\\TransactionDetailsActionsTemplate.xaml")]
     [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
     public partial class TransactionDetailsActionsTemplate : Xamarin.Forms.ContentView {
         
@@ -13,14 +12,6 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions {
         /// </summary>
         public TransactionDetailsActionsTemplate() {
             this.InitializeComponent();
-        }
-        
-        /// <summary>
-        /// Loads the XAML at runtime, which resolves every StaticResource template key; a missing
-        /// key fails here.
-        /// </summary>
-        private void InitializeComponent() {
-            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(TransactionDetailsActionsTemplate));
         }
     }
 }

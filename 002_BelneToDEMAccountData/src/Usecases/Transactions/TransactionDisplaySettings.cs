@@ -1,3 +1,4 @@
+using System;
 using BelneTo.DEM.Components.Converters;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
@@ -13,7 +14,7 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
             // Card keeps the base start and end entries; this one falls between them.
             detailsDisplaySettings.AddOrUpdate(new DisplayParametar<Transaction>
             {
-                PropertyName = nameof(Transaction.FeeAmount),
+                PropertyName = nameof(CardTransaction.FeeAmount),
                 DisplayPattern = "Amount"
             });
         }
@@ -25,25 +26,25 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
         {
             detailsDisplaySettings.AddOrUpdate(new DisplayParametar<Transaction>
             {
-                PropertyName = nameof(Transaction.DebtorName),
+                PropertyName = nameof(Transfer.DebtorName),
                 CaptionTranslationKey = "accountdata_debtorname"
             });
 
             detailsDisplaySettings.AddOrUpdate(new DisplayParametar<Transaction>
             {
-                PropertyName = nameof(Transaction.CreditorName),
+                PropertyName = nameof(Transfer.CreditorName),
                 CaptionTranslationKey = "accountdata_creditorname"
             });
 
             detailsDisplaySettings.AddOrUpdate(new DisplayParametar<Transaction>
             {
-                PropertyName = nameof(Transaction.CreditorAccount),
+                PropertyName = nameof(Transfer.CreditorAccount),
                 CaptionTranslationKey = "accountdata_creditoraccount"
             });
 
             detailsDisplaySettings.AddOrUpdate(new DisplayParametar<Transaction>
             {
-                PropertyName = nameof(Transaction.DebtorReference),
+                PropertyName = nameof(Transfer.DebtorReference),
                 CaptionTranslationKey = "accountdata_debtorreference"
             });
 
@@ -59,7 +60,7 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
 
             detailsDisplaySettings.AddOrUpdate(new DisplayParametar<Transaction>
             {
-                PropertyName = nameof(Transaction.Purpose),
+                PropertyName = nameof(Transfer.Purpose),
                 CaptionTranslationKey = "accountdata_purpose"
             });
 
@@ -90,7 +91,7 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
         {
             detailsDisplaySettings.AddOrUpdate(new DisplayParametar<Transaction>
             {
-                PropertyName = nameof(Transaction.StatusDate),
+                PropertyName = nameof(ExchangeOrder.StatusDate),
                 DisplayPattern = "Date"
             });
             // Setting the flag stops GetSettings from ever calling AddOnEnd, so exchange details

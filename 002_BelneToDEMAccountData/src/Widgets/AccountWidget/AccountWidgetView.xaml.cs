@@ -7,7 +7,6 @@ using BelneTo.DEM.Components.Controls;
 using BelneTo.DEM.Core;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using Xamarin.Forms.Xaml;
-using CarouselView.FormsPlugin.Abstractions;
 using Xamarin.Forms;
 using BelneTo.DEM.Core.Models;
 
@@ -97,7 +96,7 @@ namespace BelneTo.DEM.AccountData.Widgets.AccountWidget
                         var pos = carouselAccountWidgetView.Position;
                         if (pos >= 0 && pos < items.Count)
                         {
-                            await subscriber.OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(items[pos] as DataObject, pos, default));
+                            await subscriber.OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(items[pos] as DataObject<Account>, pos, default));
                         }
                     }
                     catch (Exception ex)
@@ -117,7 +116,7 @@ namespace BelneTo.DEM.AccountData.Widgets.AccountWidget
                     // the carousel starts.
                     if (hasItems && items.Count > 0)
                     {
-                        await subscriber.OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(items[0] as DataObject, 0, default));
+                        await subscriber.OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(items[0] as DataObject<Account>, 0, default));
                     }
                     hasItems = items.Count > 0;
 
