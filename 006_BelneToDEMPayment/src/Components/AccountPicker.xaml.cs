@@ -255,14 +255,14 @@ namespace BelneTo.DEM.Payment.Components
 
         #region protected
         /// <summary>
-        /// None is treated as From. Any other undefined value returns null, and
+        /// Default is treated as From. Any other undefined value returns null, and
         /// OnCarouselPropertyChange then does nothing.
         /// </summary>
         protected virtual CarouselViewControl GetCarouselAccountView(AccountDirection accountDirection)
         {
             switch (accountDirection)
             {
-                case AccountDirection.None:
+                case AccountDirection.Default:
                 case AccountDirection.From:
                     return carouselAccountViewFrom;
                 case AccountDirection.To:
@@ -278,7 +278,7 @@ namespace BelneTo.DEM.Payment.Components
         {
             switch (accountDirection)
             {
-                case AccountDirection.None:
+                case AccountDirection.Default:
                 case AccountDirection.From:
                     initialAccountNumberFrom = null;
                     break;
@@ -298,7 +298,7 @@ namespace BelneTo.DEM.Payment.Components
         {
             switch (accountDirection)
             {
-                case AccountDirection.None:
+                case AccountDirection.Default:
                 case AccountDirection.From:
                     return string.IsNullOrWhiteSpace(initialAccountNumberFrom);
                 case AccountDirection.To:
@@ -311,14 +311,14 @@ namespace BelneTo.DEM.Payment.Components
         }
 
         /// <summary>
-        /// None maps to From, matching GetCarouselAccountView; an undefined direction yields an
+        /// Default maps to From, matching GetCarouselAccountView; an undefined direction yields an
         /// empty string.
         /// </summary>
         protected virtual string GetInitialAccountNumber(AccountDirection accountDirection)
         {
             switch (accountDirection)
             {
-                case AccountDirection.None:
+                case AccountDirection.Default:
                 case AccountDirection.From:
                     return initialAccountNumberFrom;
                 case AccountDirection.To:

@@ -7,6 +7,7 @@ using BelneTo.Rest.PaymentAPI.DataContracts.UriParams;
 using BelneTo.Rest.ReferenceAPI.DataContracts.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Draft = BelneTo.Rest.PaymentAPI.DataContracts.Models.Draft;
 
 namespace BelneTo.DEM.Payment.Interfaces
 {

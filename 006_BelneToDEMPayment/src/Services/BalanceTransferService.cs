@@ -8,7 +8,7 @@ namespace BelneTo.DEM.Payment.Services
     /// Balance-transfer service; all behaviour comes from PaymentService, and this class only
     /// supplies the endpoints.
     /// </summary>
-    public class BalanceTransferService : PaymentService<Models.BalanceTransferTransferObject, Rest.Models.BalanceTransfer, Rest.Models.BalanceTransfer>, IBalanceTransferService
+    public class BalanceTransferService : PaymentService<Models.BalanceTransferTransferObject, Rest.PaymentAPI.DataContracts.Models.BalanceTransfer, Rest.PaymentAPI.DataContracts.Models.BalanceTransfer>, IBalanceTransferService
     {
         public BalanceTransferService(IApiClient apiClient,
                                       IConfiguration configuration,

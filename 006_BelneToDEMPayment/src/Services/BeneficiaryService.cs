@@ -33,13 +33,13 @@ namespace BelneTo.DEM.Payment.Services
             Guard.ArgumentNotNull(this.apiClient, nameof(this.apiClient));
             Guard.ArgumentNotNull(this.convertService, nameof(this.convertService));
 
-            Rest.Models.Beneficiary beneficiary = await this.convertService.ConvertFromBeneficiaryTransferObjectToBeneficiaryAsync(source);
+            Rest.PaymentAPI.DataContracts.Models.Beneficiary beneficiary = await this.convertService.ConvertFromBeneficiaryTransferObjectToBeneficiaryAsync(source);
 
             // A null conversion result is turned into a CoreException with a translation key, and
             // nothing is posted.
             if (beneficiary == null) throw new CoreException("payment_beneficiary_cannot_be_created");
 
-            var result = await this.apiClient.PostAsync<CommandResult, Rest.Models.Beneficiary>("v1/payment/personal-beneficiaries", beneficiary);
+            var result = await this.apiClient.PostAsync<CommandResult, Rest.PaymentAPI.DataContracts.Models.Beneficiary>("v1/payment/personal-beneficiaries", beneficiary);
 
             // Only the result's Data is returned, so the caller gets no other response details.
             return result.Data;

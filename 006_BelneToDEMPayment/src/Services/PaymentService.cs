@@ -7,7 +7,6 @@ using BelneTo.DEM.Core;
 using BelneTo.DEM.Payment.Interfaces;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.Common.Exceptions;
-using BelneTo.Rest.Common.Requests;
 using BelneTo.Rest.CorrespondenceAPI.DataContracts.Models;
 using BelneTo.Rest.OfferAPI.DataContracts.Models;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
@@ -16,6 +15,7 @@ using BelneTo.Rest.ReferenceAPI.DataContracts.Models;
 using BelneTo.Rest.ReferenceAPI.DataContracts.UriParams;
 using Xamarin.Essentials;
 using Device = BelneTo.Rest.PaymentAPI.DataContracts.Models.Geolocation;
+using Draft = BelneTo.Rest.PaymentAPI.DataContracts.Models.Draft;
 
 namespace BelneTo.DEM.Payment.Services
 {

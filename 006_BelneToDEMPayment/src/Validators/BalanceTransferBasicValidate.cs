@@ -1,6 +1,7 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Validations;
 using BelneTo.DEM.Payment.Interfaces;
+using InitiateBalanceTransferModel = BelneTo.DEM.Payment.Models.BalanceTransferTransferObject;
 
 namespace BelneTo.DEM.Payment.Validators
 {
@@ -22,7 +23,7 @@ namespace BelneTo.DEM.Payment.Validators
             // Targets the nested "InstructedAmount.Amount" path. The null message names the outer
             // InstructedAmount property, which is the one that may be absent.
             AddValidationRule(string.Format("{0}.{1}", nameof(InitiateBalanceTransferModel.InstructedAmount), "Amount"), isSmallerOrEqual,
-                              "payment_amount_can_not_be_less_or_equal_to_zero", messagePassedOnNull: nameof(InitiateBalanceTransferModel.InstructedAmount));
+                              "payment_amount_can_not_be_less_or_equal_to_zero", bindingLable: nameof(InitiateBalanceTransferModel.InstructedAmount));
         }
     }
 }

@@ -44,7 +44,7 @@ namespace BelneTo.DEM.Payment.Validators
             // it under the outer property name.
             isSmallerOrEqual.CheckIfInputNullOrEmpty = true;
             AddValidationRule(string.Format("{0}.{1}", nameof(CrossBorderTransferModel.InstructedAmount), "Amount"), isSmallerOrEqual,
-                              "payment_amount_can_not_be_less_or_equal_to_zero", messagePassedOnNull: nameof(CrossBorderTransferModel.InstructedAmount));
+                              "payment_amount_can_not_be_less_or_equal_to_zero", bindingLable: nameof(CrossBorderTransferModel.InstructedAmount));
 
             // One pattern instance serves both creditor and debtor names because they share the
             // same configured pattern.

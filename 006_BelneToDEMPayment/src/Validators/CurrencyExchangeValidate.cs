@@ -1,6 +1,7 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Validations;
 using BelneTo.DEM.Payment.Interfaces;
+using FxRateTransferModel = BelneTo.DEM.Payment.Models.CurrencyExchangeTransferObject;
 
 namespace BelneTo.DEM.Payment.Validators
 {
@@ -21,7 +22,7 @@ namespace BelneTo.DEM.Payment.Validators
             // Uses an exchange-specific message key, unlike the generic amount key in the other
             // transfer validators.
             AddValidationRule(string.Format("{0}.{1}", nameof(FxRateTransferModel.InstructedAmount), "Amount"), isSmallerOrEqual,
-                              "payment_currency_exchange_amount_can_not_be_less_or_equal_to_zero", messagePassedOnNull: nameof(FxRateTransferModel.InstructedAmount));
+                              "payment_currency_exchange_amount_can_not_be_less_or_equal_to_zero", bindingLable: nameof(FxRateTransferModel.InstructedAmount));
         }
     }
 }

@@ -1,6 +1,7 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Validations;
 using BelneTo.DEM.Payment.Interfaces;
+using P2PTransferModel = BelneTo.DEM.Payment.Models.P2PTransferObject;
 
 namespace BelneTo.DEM.Payment.Validators
 {
@@ -26,7 +27,7 @@ namespace BelneTo.DEM.Payment.Validators
             // message keyed to the outer property.
             isSmallerOrEqual.CheckIfInputNullOrEmpty = true;
             AddValidationRule(string.Format("{0}.{1}", nameof(P2PTransferModel.InstructedAmount), "Amount"), isSmallerOrEqual,
-                              "payment_amount_can_not_be_less_or_equal_to_zero", messagePassedOnNull: nameof(P2PTransferModel.InstructedAmount));
+                              "payment_amount_can_not_be_less_or_equal_to_zero", bindingLable: nameof(P2PTransferModel.InstructedAmount));
 
             // One length instance covers both beneficiary fields, so the bounds below apply to
             // each.

@@ -1,6 +1,7 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Validations;
 using BelneTo.DEM.Payment.Interfaces;
+using StandardPaymentBasicModel = BelneTo.DEM.Payment.Models.StandardPaymentTransferObject;
 
 namespace BelneTo.DEM.Payment.Validators
 {
@@ -65,13 +66,13 @@ namespace BelneTo.DEM.Payment.Validators
             // Unlike the date check, this one is also applied when the amount is null or empty.
             isSmallerOrEqualThanDefinedValueValidator.CheckIfInputNullOrEmpty = true;
 
-            // The message key says the amount must be above zero. The comparing value is injected
-            // from the InstructedAmount property.
+            // The message key says the amount must be above zero. The message is shown under the
+            // InstructedAmount label.
             AddValidationRule(
             nameof(StandardPaymentBasicModel.InstructedAmount) + "." + nameof(StandardPaymentBasicModel.InstructedAmount.Amount),
                     isSmallerOrEqualThanDefinedValueValidator,
                     "payment_amount_can_not_be_less_or_equal_to_zero",
-                    injectComparingValue: nameof(StandardPaymentBasicModel.InstructedAmount));
+                    bindingLable: nameof(StandardPaymentBasicModel.InstructedAmount));
 
             #endregion
 
@@ -88,7 +89,7 @@ namespace BelneTo.DEM.Payment.Validators
                     nameof(StandardPaymentBasicModel.InstructedAmount) + "." + nameof(StandardPaymentBasicModel.InstructedAmount.Code),
                     isDifferentThanDefinedValueValidator,
                     "payment_currency_code_must_be_equal_to_local_currency_code",
-                    injectComparingValue: nameof(StandardPaymentBasicModel.InstructedAmount));
+                    bindingLable: nameof(StandardPaymentBasicModel.InstructedAmount));
 
             #endregion
 

@@ -1,13 +1,14 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Validations;
 using BelneTo.DEM.Payment.Interfaces;
+using PaymentTemplateModel = BelneTo.Rest.PaymentAPI.DataContracts.Models.Draft;
 
 namespace BelneTo.DEM.Payment.Validators
 {
     /// <summary>
     /// Declares the field rules for a payment template. Most paths point into the nested
-    /// Instruction, and each rule passes the name of a property on the template model through
-    /// injectComparingValue.
+    /// Instruction, and each rule passes the label its message is shown under through
+    /// bindingLable.
     /// </summary>
     public class StandardPaymentTemplateBasicValidate : AbstractValidator, IStandardPaymentTemplateBasicValidate 
     {
@@ -18,9 +19,9 @@ namespace BelneTo.DEM.Payment.Validators
 
             var isNotNullOrEmptyStringValidator = locator.Get<IIsNotNullOrEmptyStringValidator>();
             Guard.ArgumentNotNull(isNotNullOrEmptyStringValidator, "IsNotNullOrEmptyStringValidator");
-            // The template name rule is keyed on PaymentTemplateModel.Name, but its comparing
-            // value comes from NewTemplateName on the template model.
-            AddValidationRule(nameof(PaymentTemplateModel.Name), isNotNullOrEmptyStringValidator, "payment_field_template_name_is_madatory", injectComparingValue: nameof(StandardPaymentTemplateBasicModel.NewTemplateName));
+            // The template name rule is keyed on PaymentTemplateModel.Name, but its message is
+            // shown under the NewTemplateName label.
+            AddValidationRule(nameof(PaymentTemplateModel.Name), isNotNullOrEmptyStringValidator, "payment_field_template_name_is_madatory", bindingLable: nameof(StandardPaymentTemplateBasicModel.NewTemplateName));
             
             #endregion
 
@@ -36,7 +37,7 @@ namespace BelneTo.DEM.Payment.Validators
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.ValueDate),
                 isEarlierThanDefinedDateValidator,
                 "payment_value_date_can_not_be_earlier_than_today",
-                injectComparingValue: nameof(StandardPaymentTemplateBasicModel.ValueDate)
+                bindingLable: nameof(StandardPaymentTemplateBasicModel.ValueDate)
             );
 
             #endregion
@@ -53,7 +54,7 @@ namespace BelneTo.DEM.Payment.Validators
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.InstructedAmount) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.InstructedAmount.Amount),
                 isSmallerOrEqualThanDefinedValueValidator,
                 "payment_amount_can_not_be_less_or_equal_to_zero",
-                injectComparingValue: nameof(StandardPaymentTemplateBasicModel.InstructedAmount));
+                bindingLable: nameof(StandardPaymentTemplateBasicModel.InstructedAmount));
 
             #endregion
 
@@ -70,7 +71,7 @@ namespace BelneTo.DEM.Payment.Validators
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.InstructedAmount) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.InstructedAmount.Code),
                 isDifferentThanDefinedValueValidator,
                 "payment_currency_code_must_be_equal_to_local_currency_code",
-                injectComparingValue: nameof(StandardPaymentTemplateBasicModel.InstructedAmount));
+                bindingLable: nameof(StandardPaymentTemplateBasicModel.InstructedAmount));
 
             #endregion
 
@@ -85,11 +86,11 @@ namespace BelneTo.DEM.Payment.Validators
             AddValidationRule(
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.CreditorName), 
                 inAccordanceWithRegexPatternValidator,
-                "payment_field_creditor_name_is_not_valid",injectComparingValue: "CreditorName");
+                "payment_field_creditor_name_is_not_valid",bindingLable: "CreditorName");
             AddValidationRule(
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.DebtorName), 
                 inAccordanceWithRegexPatternValidator,
-                "payment_field_debtor_name_is_not_valid",injectComparingValue: "DebtorName");
+                "payment_field_debtor_name_is_not_valid",bindingLable: "DebtorName");
 
 
             // A fresh instance is taken for each regex pattern, so that setting RegexPattern does
@@ -102,7 +103,7 @@ namespace BelneTo.DEM.Payment.Validators
             AddValidationRule(
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.CreditorAccount) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.CreditorAccount.AccountNumber),
                 inAccordanceWithRegexPatternValidator,
-                "payment_field_creditor_account_format_is_not_valid",injectComparingValue: "CreditorAccountAccountNumber");
+                "payment_field_creditor_account_format_is_not_valid",bindingLable: "CreditorAccountAccountNumber");
 
             inAccordanceWithRegexPatternValidator = locator.Get<IIsInAccordanceWithRegexPatternValidator>();
             Guard.ArgumentNotNull(inAccordanceWithRegexPatternValidator, "CreditorReferenceModel - InAccordanceWithRegexPatternValidator");
@@ -112,7 +113,7 @@ namespace BelneTo.DEM.Payment.Validators
             AddValidationRule(
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.CreditorReferenceModel), 
                 inAccordanceWithRegexPatternValidator, 
-                "payment_model_is_not_in_valid_range", injectComparingValue: "CreditorReferenceModel");
+                "payment_model_is_not_in_valid_range", bindingLable: "CreditorReferenceModel");
             #endregion
 
             #region StringLengthCorrespondingToDefinedBoundariesValidator
@@ -131,15 +132,15 @@ namespace BelneTo.DEM.Payment.Validators
             AddValidationRule(
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.DebtorName),
                 stringLengthCorrespondingToDefinedBoundariesValidator,
-                "payment_field_is_not_in_required_range_1_105", injectComparingValue: "DebtorName");
+                "payment_field_is_not_in_required_range_1_105", bindingLable: "DebtorName");
             AddValidationRule(
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.CreditorName),
                 stringLengthCorrespondingToDefinedBoundariesValidator,
-                "payment_field_is_not_in_required_range_1_105", injectComparingValue: "CreditorName");
+                "payment_field_is_not_in_required_range_1_105", bindingLable: "CreditorName");
             AddValidationRule(
                 nameof(StandardPaymentTemplateBasicModel.Instruction) + "." + nameof(StandardPaymentTemplateBasicModel.Instruction.PaymentDescription),
                 stringLengthCorrespondingToDefinedBoundariesValidator,
-                "payment_field_is_not_in_required_range_1_105", injectComparingValue: "PaymentDescription");
+                "payment_field_is_not_in_required_range_1_105", bindingLable: "PaymentDescription");
 
             #endregion
 

@@ -1,6 +1,8 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Validations;
 using BelneTo.DEM.Payment.Interfaces;
+using StandingOrderBasicModel = BelneTo.DEM.Payment.Models.StandingOrderTransferObject;
+using AmountWithCode = BelneTo.Rest.PaymentAPI.DataContracts.Models.Currency;
 
 namespace BelneTo.DEM.Payment.Validators
 {
@@ -27,7 +29,7 @@ namespace BelneTo.DEM.Payment.Validators
             AddValidationRule(nameof(StandingOrderBasicModel.InstructedAmount) + "." + nameof(AmountWithCode.Amount),
                     isSmallerOrEqualThanDefinedValueValidator,
                     "payment_amount_can_not_be_less_or_equal_to_zero", 
-                    injectComparingValue: nameof(StandingOrderBasicModel.InstructedAmount));
+                    bindingLable: nameof(StandingOrderBasicModel.InstructedAmount));
 
             #endregion
 

@@ -1,6 +1,7 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Validations;
 using BelneTo.DEM.Payment.Interfaces;
+using TopUpTransferModel = BelneTo.DEM.Payment.Models.TopUpTransferObject;
 
 namespace BelneTo.DEM.Payment.Validators
 {
@@ -26,7 +27,7 @@ namespace BelneTo.DEM.Payment.Validators
             // rather than passed over.
             isSmallerOrEqual.CheckIfInputNullOrEmpty = true;
             AddValidationRule(string.Format("{0}.{1}", nameof(TopUpTransferModel.InstructedAmount), "Amount"), isSmallerOrEqual,
-                              "payment_amount_can_not_be_less_or_equal_to_zero", messagePassedOnNull: nameof(TopUpTransferModel.InstructedAmount));
+                              "payment_amount_can_not_be_less_or_equal_to_zero", bindingLable: nameof(TopUpTransferModel.InstructedAmount));
 
             // Shared by OperatorCode and Msisdn. Changing MaxLenght affects both, and the message
             // key would no longer match.

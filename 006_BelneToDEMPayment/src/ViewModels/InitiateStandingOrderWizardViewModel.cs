@@ -5,12 +5,10 @@ using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Payment.Interfaces;
 using BelneTo.DEM.Payment.Models;
 using BelneTo.DEM.Payment.Usecases.CurrencyExchangeOrders;
-using BelneTo.DEM.Payment.Usecases.CurrencyExchangeRates;
 using BelneTo.DEM.Payment.Usecases.StandingOrders;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using System;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
-using BelneTo.Rest.UserAPI.DataContracts.Models;
 
 namespace BelneTo.DEM.Payment.ViewModels
 {

@@ -25,6 +25,8 @@ using Xamarin.Forms;
 using BelneTo.DEM.Core.Validations;
 using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
+using Draft = BelneTo.Rest.PaymentAPI.DataContracts.Models.Draft;
+using Currency = BelneTo.Rest.PaymentAPI.DataContracts.Models.Currency;
 
 namespace BelneTo.DEM.Payment.ViewModels
 {
@@ -347,7 +349,7 @@ namespace BelneTo.DEM.Payment.ViewModels
                     if (npBase.Template != null)
                     {
                         this.navigationParams = new PaymentNavigationParams<TTransferObject>();
-                        this.navigationParams.PaymentNavigationParamsWithTemplate(npBase.Template);
+                        this.navigationParams.PaymentNavigationParamsWithTemplate(npBase.Template, true);
                     }
                 }
                 else if (navigationParameters?.BasedOn is PaymentNavigationParams npBaseOn)
@@ -355,7 +357,7 @@ namespace BelneTo.DEM.Payment.ViewModels
                     if (npBaseOn.Template != null)
                     {
                         this.navigationParams = new PaymentNavigationParams<TTransferObject>();
-                        this.navigationParams.PaymentNavigationParamsWithTemplate(npBaseOn.Template);
+                        this.navigationParams.PaymentNavigationParamsWithTemplate(npBaseOn.Template, true);
                     }
                 }
             }
@@ -1197,7 +1199,7 @@ namespace BelneTo.DEM.Payment.ViewModels
                     // The earlier navigation params are replaced, so the template or beneficiary
                     // choice fully sets the form again.
                     navigationParams = new PaymentNavigationParams<TTransferObject>();
-                    this.navigationParams.PaymentNavigationParamsWithTemplate(result.Value.DraftInstance);
+                    this.navigationParams.PaymentNavigationParamsWithTemplate(result.Value.DraftInstance, true);
                     await PopulatePaymentDataAsync();
                 }
                 else if (result.Value.BeneficiaryInstance != null)

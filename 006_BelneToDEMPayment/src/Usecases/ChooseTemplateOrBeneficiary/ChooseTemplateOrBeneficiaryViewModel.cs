@@ -2,11 +2,11 @@ using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu;
-using BelneTo.Rest.PaymentAPI.DataContracts.Model;
 using BelneTo.Rest.PaymentAPI.DataContracts.UriParams;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
 namespace BelneTo.DEM.Payment.Usecases.ChooseTemplateOrBeneficiary
 {

@@ -1,7 +1,5 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Components;
 using BelneTo.DEM.Core.Pages;
-using BelneTo.DEM.Core.Usecases;
 using BelneTo.DEM.Core.ViewModels;
 using Plugin.Permissions.Abstractions;
 using Xamarin.Forms;

@@ -28,15 +28,6 @@ using CurrencyResources = BelneTo.Rest.PaymentAPI.DataContracts.Models.Currency;
 
 namespace BelneTo.DEM.Payment.Usecases.CrossBorder
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class CrossBorderPaymentInitiatePage : UsecaseContentPage
-    {
-        public CrossBorderPaymentInitiatePage()
-        {
-            InitializeComponent();
-        }
-    }
-
     public class CrossBorderPaymentViewModel : PaymentWizardViewModel<CrossBorderTransferObject, CrossBorderTransferResources, CrossBorderTransferResources>
     {
         protected override string PageTitleKey { get => "payment_foreign_payment"; }

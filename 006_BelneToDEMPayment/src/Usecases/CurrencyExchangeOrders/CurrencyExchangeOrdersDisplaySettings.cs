@@ -1,3 +1,4 @@
+using System;
 using BelneTo.DEM.Components.Converters;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
@@ -10,7 +11,7 @@ namespace BelneTo.DEM.Payment.Usecases.CurrencyExchangeOrders
     /// to add or replace fields.
     /// </summary>
     public class CurrencyExchangeOrdersDisplaySettings
-        : IDisplaySettingsProvider<ExchangeOrder>, IApplicationService
+        : IDisplaySettingsProvider<ExchangeOrder>, IExchangeOrderDisplaySettings, IApplicationService
     {
         protected readonly DisplaySettings<ExchangeOrder> detailsDisplaySettings;
         protected bool isAddedEnd = false;

@@ -10,6 +10,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using ExchangeOrder = BelneTo.Rest.ExchangeAPI.DataContracts.Models.ExchangeOrder;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
 namespace BelneTo.DEM.Payment.Usecases.CurrencyExchangeOrders
 {

@@ -1,7 +1,4 @@
-using BelneTo.DEM.Components.Helpers;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Messages;
-using BelneTo.DEM.Core.Models.NavigationData;
 using BelneTo.DEM.Core.Pages;
 using Xamarin.Forms.Xaml;
 

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
 namespace BelneTo.DEM.Payment.Usecases.DirectDebit
 {   

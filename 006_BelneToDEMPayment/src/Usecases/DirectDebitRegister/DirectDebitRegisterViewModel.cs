@@ -8,11 +8,13 @@ using BelneTo.Rest.BillPresentmentAPI.DataContracts.Models;
 using BelneTo.Rest.BillPresentmentAPI.DataContracts.UriParams;
 using Plugin.InputKit.Shared.Controls;
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Currency = BelneTo.Rest.BillPresentmentAPI.DataContracts.Models.Currency;
 
 namespace BelneTo.DEM.Payment.Usecases.DirectDebitRegister
 {
@@ -41,8 +43,8 @@ namespace BelneTo.DEM.Payment.Usecases.DirectDebitRegister
 		{
 			base.InitiateCommands();
 			this.TappedOnListItemCommand = this.CreateAsyncCommand((arg) => this.TappedOnListItem(arg as ItemTappedEventArgs));
-			this.GoToInitiateSubscriptionCommand = this.CreateDelegateCommand(this.GoToInitiateSubscription);
-			this.SubmitCommand = this.CreateDelegateCommand(this.SubmitSubscription);
+			this.GoToInitiateSubscriptionCommand = this.CreateDelegateCommand<object>(this.GoToInitiateSubscription);
+			this.SubmitCommand = this.CreateDelegateCommand<object>(this.SubmitSubscription);
 		}
 
 		protected virtual RegisterSubscriptionCommand ConvertTo(DataObject<RegisterSubscription> data)
@@ -241,7 +243,7 @@ namespace BelneTo.DEM.Payment.Usecases.DirectDebitRegister
 		public virtual async Task<bool> OnSelectionAccountChangeSubscriberAsync(object sender, SelectionAccountChangeEventArgs args)
 		{
 			//When unkown the default selected will be used which means this job is responsibility of sender
-			if (args.Direction == AccountDirection.To || args.Direction == AccountDirection.Unknown)
+			if (args.Direction == AccountDirection.To || args.Direction == AccountDirection.Default)
 			{
 				this.Register.Value.DebtorAccount = args.AccountNumber;
 				return await Task.FromResult(true);

@@ -12,6 +12,17 @@ namespace BelneTo.DEM.Payment.Usecases.InstantPaymentScan
 {
     public partial class InstantPaymentScanPage : BelneTo.DEM.Core.Pages.UsecaseContentPage
     {
+        // The named elements that InitializeComponent builds and registers.
+        private StackLayout selectedAccount, accountSelector;
+        private ScrollView fieldsScrollView;
+        private Label CreditorLabel, DetailsLabel;
+        private EntryText TemplateName, CreditorNameEntry, ModelEntry, ReferenceEntry, PaymentDescriptionEntry;
+        private EntryNumber CreditorAccountNumberEntry;
+        private AccountNumberFormatterBehavior accountNumberFormatterBehavior;
+        private EntryAmount entryAmount;
+        private EntryCombobox entryCode;
+        private Button SavePaymentButton;
+
         /// <summary>
         /// Builds the page in code; named elements are registered in a name scope, and a StyleId is
         /// set only where none was assigned.

@@ -15,17 +15,13 @@ using BelneTo.DEM.Payment.Usecases.StandardPayment;
 using BelneTo.DEM.Payment.Interfaces;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using BelneTo.DEM.Payment.Models;
-using BelneTo.DEM.Payment.Progress;
 using BelneTo.DEM.Core.Models;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
+using Address = BelneTo.Rest.PaymentAPI.DataContracts.Models.Address;
+using Currency = BelneTo.Rest.PaymentAPI.DataContracts.Models.Currency;
 
 namespace BelneTo.DEM.Payment.Usecases.InstantPaymentScan
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class InstantPaymentScanPage : UsecaseContentPage
-    {
-    }
-
     /// <summary>
     /// View model for the scan step of an instant credit transfer; it starts the QR capture when it
     /// is constructed and fills PaymentData from each scan result.
@@ -80,7 +76,7 @@ namespace BelneTo.DEM.Payment.Usecases.InstantPaymentScan
         /// </summary>
         protected virtual void OnCancel() 
         {
-            Device.BeginInvokeOnMainThread(async () => { await ParentPageAsync(); });
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(async () => { await ParentPageAsync(); });
         }
 
         #endregion
@@ -182,7 +178,7 @@ namespace BelneTo.DEM.Payment.Usecases.InstantPaymentScan
 
             // Geolocation is awaited before PaymentData is assigned, so observers see a transfer
             // that already has its location set.
-            Device.BeginInvokeOnMainThread(async () =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
             {
                 await transfer.SetCurrentGeoLocation();
 

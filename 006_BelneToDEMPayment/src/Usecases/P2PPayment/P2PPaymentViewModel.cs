@@ -13,6 +13,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
 namespace BelneTo.DEM.Payment.Usecases.P2PPayment
 {
@@ -232,7 +233,7 @@ namespace BelneTo.DEM.Payment.Usecases.P2PPayment
         /// </summary>
         protected override void InitiateCommands()
         {
-            TappedOnListItemCommand = this.CreateAsyncCommand<object>(arg => TappedOnListItem(arg as ItemTappedEventArgs));
+            TappedOnListItemCommand = this.CreateAsyncCommand(arg => TappedOnListItem(arg as ItemTappedEventArgs));
             PopUpContacts = new Func<object, Task<bool>>((paramtar) =>
             {
                 // Opening the contacts page can load contacts and ask for permission, so it runs

@@ -1,5 +1,4 @@
 using BelneTo.DEM.Core;
-using BelneTo.Rest.Common.DataContracts.UriParams;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using BelneTo.Rest.PaymentAPI.DataContracts.UriParams;
 using Xamarin.Forms;
@@ -8,7 +7,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using BelneTo.Rest.PaymentAPI.DataContracts.Parameters;
 
 namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
 {

@@ -1,7 +1,5 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Payment.Usecases.PublicBeneficiarySubMenu;
 using BelneTo.Rest.Common.DataContracts;
-using BelneTo.Rest.Payment.DataContracts;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using BelneTo.Rest.PaymentAPI.DataContracts.UriParams;
 using System;
@@ -69,9 +67,9 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
 
             // Matching is on the exact runtime type, so a subclass of these instruction types
             // matches none of them. The transfer fields then stay at their defaults.
-            if (draft.Instruction.GetType() == typeof(BalanceTransfer))
+            if (draft.Instruction.GetType() == typeof(Rest.PaymentAPI.DataContracts.Models.BalanceTransfer))
             {
-                SetFromBalanceTransfer((BalanceTransfer)draft.Instruction);
+                SetFromBalanceTransfer((Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)draft.Instruction);
             }
             else if (draft.Instruction.GetType() == typeof(CreditTransfer))
             {
@@ -95,7 +93,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
         /// The account is also copied into Account, which is the value the list shows for every
         /// transfer kind.
         /// </summary>
-        protected virtual void SetFromBalanceTransfer(BalanceTransfer bt)
+        protected virtual void SetFromBalanceTransfer(Rest.PaymentAPI.DataContracts.Models.BalanceTransfer bt)
         {
             CreditorAccount = Account = bt.CreditorAccount;
             DebtorAccount = bt.DebtorAccount;
@@ -248,7 +246,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
         public PaymentTemplatesBeneficiariesDataOptions(DraftsGetListUriParams draftsGetListUriParams,
                                              PublicBeneficiariesGetListUriParams publicBeneficiariesGetListUriParams,
                                              PersonalBeneficiariesGetListUriParams personalBeneficiariesGetListUriParams)
-            : base(new PaymentBeneficiaryUriParams(draftsGetListUriParams, publicBeneficiariesGetListUriParams, personalBeneficiariesGetListUriParams))
+            : base(new PaymentBeneficiaryUriParams(draftsGetListUriParams, publicBeneficiariesGetListUriParams, personalBeneficiariesGetListUriParams), null)
         {
             // Values the base options did not set are copied from the request, so the request's
             // page size and sorting act as defaults.

@@ -3,10 +3,7 @@ using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.DEM.Payment.Usecases.StandardPayment;
 using BelneTo.DEM.Payment.ViewModels;
-using BelneTo.Rest.Common.Text;
 using BelneTo.Rest.ContentAPI.DataContracts.Models;
-using BelneTo.Rest.ContentAPI.DataContracts.QueryParams;
-using BelneTo.Rest.PaymentAPI.DataContracts.CommandParams;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using BelneTo.Rest.PaymentAPI.DataContracts.UriParams;
 using Plugin.Media;
@@ -18,6 +15,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
 namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
 {
@@ -308,7 +306,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
             switch (data.Value.DraftInstance.TransferKind)
             {
                 case "balance-transfer":
-                    instruction = new BalanceTransfer
+                    instruction = new Rest.PaymentAPI.DataContracts.Models.BalanceTransfer
                     {                               
                         DebtorAccount = data?.Value?.DebtorAccount,
                         CreditorAccount = data?.Value?.CreditorAccount,
@@ -484,7 +482,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
                 options.SortOrder = sortOrder;
             }
 
-            Device.BeginInvokeOnMainThread(() => this?.CollectionData?.Clear());
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() => this?.CollectionData?.Clear());
             await Task.Yield();
 
             return await ExecuteDataSourceAsync(options);

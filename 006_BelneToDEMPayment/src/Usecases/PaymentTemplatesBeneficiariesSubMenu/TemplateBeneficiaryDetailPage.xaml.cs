@@ -1,10 +1,4 @@
-using BelneTo.DEM.Core.Data;
-using BelneTo.DEM.Core.Data.Helpers;
-using BelneTo.DEM.Core.Extensions;
-using BelneTo.DEM.Core.Misc;
 using BelneTo.DEM.Core.Pages;
-using BelneTo.DEM.Payment.Data;
-using BelneTo.Rest.Data;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,3 +1,4 @@
+using System;
 using BelneTo.DEM.Core.Models;
 
 namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu

@@ -1,3 +1,4 @@
+using System;
 using BelneTo.DEM.Core.Models;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 

@@ -11,6 +11,17 @@ namespace BelneTo.DEM.Payment.Usecases.StandardPayment
 {
     public partial class StandardPaymentInitiatePage : UsecaseContentPage
     {
+        // The named elements that InitializeComponent builds and registers.
+        private StackLayout selectedAccount, accountSelector;
+        private ScrollView fieldsScrollView;
+        private Label CreditorLabel, DetailsLabel;
+        private EntryText TemplateName, DebtorNameEntry, CreditorNameEntry, CreditorAccountNumberEntryWithText, ModelEntry, ReferenceEntry, PaymentDescriptionEntry;
+        private EntryNumber CreditorAccountNumberEntry;
+        private AccountNumberFormatterBehavior accountNumberFormatterBehavior;
+        private EntryAmount entryAmount;
+        private EntryCombobox entryCode;
+        private Button SavePaymentButton;
+
         /// <summary>
         /// Both creditor account entries bind the same property; configuration decides which is
         /// shown.

@@ -1,5 +1,4 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Extensions;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Payment.Models;
 using BelneTo.DEM.Payment.Interfaces;
@@ -139,7 +138,7 @@ namespace BelneTo.DEM.Payment.Usecases.StandardPayment
                     {
                         // The default comes from the user interface configuration for this screen;
                         // if it yields nothing, the account number stays null.
-                        DataObject<Rest.AccountDataAPI.DataContracts.Models.Account> defaultUIAccount = GetDefaultAccount(userInterfaceConfigurationKey: "Payment/CreditTransfers/Index");
+                        DataObject<Rest.AccountDataAPI.DataContracts.Models.Account> defaultUIAccount = GetDefaultAccount(scopeName: "Payment/CreditTransfers/Index");
 
                         PaymentData.DebtorAccount = new Rest.AccountDataAPI.DataContracts.Models.Account
                         {
@@ -204,7 +203,7 @@ namespace BelneTo.DEM.Payment.Usecases.StandardPayment
                 await App.Device.DisplayMessageAsync(
                     message: App.Translation["payment_standard_no_acccounts_from"],
                     title: null,
-                    cancel: null);
+                    okText: null);
 
                 return false;
             }
@@ -264,7 +263,7 @@ namespace BelneTo.DEM.Payment.Usecases.StandardPayment
                 await App.Device.DisplayMessageAsync(
                     message: App.Translation["payment_fee-calculation_caused_a_problem"],
                     title: null,
-                    cancel: null);
+                    okText: null);
 
                 return false;
             }

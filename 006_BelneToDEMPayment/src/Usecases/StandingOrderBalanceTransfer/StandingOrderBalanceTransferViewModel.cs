@@ -46,7 +46,7 @@ namespace BelneTo.DEM.Payment.Usecases.StandingOrderBalanceTransfer
         protected override void InitiateCommands()
         {
             // The target command is assigned before the base commands are set up.
-            this.OpenSelectAccountToCommand = new Command(async () => await this.OpenSelectAccount(AccountDirection.TransferTo));
+            this.OpenSelectAccountToCommand = new Command(async () => await this.OpenSelectAccount(AccountDirection.To));
 
             base.InitiateCommands();
         }

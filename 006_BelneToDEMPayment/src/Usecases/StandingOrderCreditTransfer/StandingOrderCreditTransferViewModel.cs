@@ -60,9 +60,9 @@ namespace BelneTo.DEM.Payment.Usecases.StandingOrderCreditTransfer
             if (accountService != null)
             {
                 var res = await accountService.GetListAsync(
-                                accounts: null
-                                , kind: Kind
-                                , onReceive: (accounts) =>
+                                accList: null
+                                , code: Kind
+                                , onData: (accounts) =>
                                 {
                                     // Only current and credit-card accounts can be the source of a
                                     // standing credit transfer; every other kind is dropped before

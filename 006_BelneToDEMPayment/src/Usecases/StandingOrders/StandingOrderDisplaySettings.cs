@@ -1,3 +1,4 @@
+using System;
 using BelneTo.DEM.Components.Converters;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
@@ -9,7 +10,7 @@ namespace BelneTo.DEM.Payment.Usecases.StandingOrders
     /// Builds the details-screen field list for a standing order in display order: the opening
     /// fields at construction, the order number on the first request.
     /// </summary>
-    public class StandingOrderDisplaySettings : IDisplaySettingsProvider<StandingOrder>, IApplicationService
+    public class StandingOrderDisplaySettings : IDisplaySettingsProvider<StandingOrder>, IStandingOrderDisplaySettings, IApplicationService
     {
         protected readonly DisplaySettings<StandingOrder> detailsDisplaySettings;
         protected bool isAddedEnd = false;
@@ -114,13 +115,13 @@ namespace BelneTo.DEM.Payment.Usecases.StandingOrders
             this.detailsDisplaySettings.AddOrUpdate(new DisplayParametar<StandingOrder>
             {
                 PropertyName = "CreditorAccount",
-                ConvertTo = (x) => (x.InstructionDetails as BalanceTransfer)?.CreditorAccount ?? Global.GetUnknowValue()
+                ConvertTo = (x) => (x.InstructionDetails as Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)?.CreditorAccount ?? Global.GetUnknowValue()
             });
 
             this.detailsDisplaySettings.AddOrUpdate(new DisplayParametar<StandingOrder>
             {
                 PropertyName = "DebtorAccount",
-                ConvertTo = (x) => (x.InstructionDetails as BalanceTransfer)?.DebtorAccount ?? Global.GetUnknowValue()
+                ConvertTo = (x) => (x.InstructionDetails as Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)?.DebtorAccount ?? Global.GetUnknowValue()
             });
 
             // The amount is formatted only for a BalanceTransfer; otherwise the fallback text is
@@ -128,19 +129,19 @@ namespace BelneTo.DEM.Payment.Usecases.StandingOrders
             this.detailsDisplaySettings.AddOrUpdate(new DisplayParametar<StandingOrder>
             {
                 PropertyName = "InstructedAmount",
-                ConvertTo = (x) => (x.InstructionDetails as BalanceTransfer)?.InstructedAmount.FormatAmount() ?? Global.GetUnknowValue()
+                ConvertTo = (x) => (x.InstructionDetails as Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)?.InstructedAmount.FormatAmount() ?? Global.GetUnknowValue()
             });
 
             this.detailsDisplaySettings.AddOrUpdate(new DisplayParametar<StandingOrder>
             {
                 PropertyName = "TransferReference",
-                ConvertTo = (x) => (x.InstructionDetails as BalanceTransfer)?.TransferReference ?? Global.GetUnknowValue()
+                ConvertTo = (x) => (x.InstructionDetails as Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)?.TransferReference ?? Global.GetUnknowValue()
             });
 
             this.detailsDisplaySettings.AddOrUpdate(new DisplayParametar<StandingOrder>
             {
                 PropertyName = "PaymentDetails",
-                ConvertTo = (x) => (x.InstructionDetails as BalanceTransfer)?.PaymentDetails ?? Global.GetUnknowValue()
+                ConvertTo = (x) => (x.InstructionDetails as Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)?.PaymentDetails ?? Global.GetUnknowValue()
             });
         }
 

@@ -1,5 +1,5 @@
+using System;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Interfaces;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Payment.Interfaces;
 using BelneTo.DEM.Payment.Models;
@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using static System.String;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
-using BelneTo.DEM.Core.Models.Enums;
 
 namespace BelneTo.DEM.Payment.Usecases.TopUpPayment
 {

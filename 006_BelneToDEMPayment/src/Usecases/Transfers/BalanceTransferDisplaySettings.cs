@@ -25,19 +25,19 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
         /// </summary>
         public BalanceTransferDisplaySettings(string name) : base(name)
         {
-          detailsDisplaySettings.AddOrUpdate<Transfer>(
+          detailsDisplaySettings.AddOrUpdate(
            new DisplayParametar<Transfer>
            {
-               PropertyName = nameof(Transfer.Amount),
+               PropertyName = "Amount",
                DisplayPattern = "Amount",
-               ConvertTo = x => (x.Instruction as BalanceTransfer)?.InstructedAmount.FormatAmount() ?? Global.GetUnknowValue()
+               ConvertTo = x => (x.Instruction as Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)?.InstructedAmount.FormatAmount() ?? Global.GetUnknowValue()
            });
 
-           detailsDisplaySettings.AddOrUpdate<Transfer>(
+           detailsDisplaySettings.AddOrUpdate(
            new DisplayParametar<Transfer>
            {
                PropertyName = "Details",
-               ConvertTo = x => (x.Instruction as BalanceTransfer)?.PaymentDetails ?? Global.GetUnknowValue()
+               ConvertTo = x => (x.Instruction as Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)?.PaymentDetails ?? Global.GetUnknowValue()
            });
         }
     }

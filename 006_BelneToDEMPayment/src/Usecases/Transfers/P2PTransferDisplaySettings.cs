@@ -20,12 +20,12 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
 
         public P2PTransferDisplaySettings(string name) : base(name)
         {
-            detailsDisplaySettings.AddOrUpdate<Transfer>(
+            detailsDisplaySettings.AddOrUpdate(
            new DisplayParametar<Transfer>
            {
-               PropertyName = nameof(Transfer.Amount),
+               PropertyName = "Amount",
                DisplayPattern = "Amount",
-               ConvertTo = x => (x.Instruction as BalanceTransfer)?.InstructedAmount.FormatAmount() ?? Global.GetUnknowValue()
+               ConvertTo = x => (x.Instruction as Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)?.InstructedAmount.FormatAmount() ?? Global.GetUnknowValue()
            });
 
 

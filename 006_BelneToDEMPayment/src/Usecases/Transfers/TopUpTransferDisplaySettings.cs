@@ -17,16 +17,16 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
 
         public TopUpTransferDisplaySettings(string name) : base(name)
         {
-            detailsDisplaySettings.AddOrUpdate<Transfer>(
+            detailsDisplaySettings.AddOrUpdate(
                 new DisplayParametar<Transfer>
                 {
-                    PropertyName = nameof(Transfer.Amount),
+                    PropertyName = "Amount",
                     DisplayPattern = "Amount",
-                    ConvertTo = x=>(x.Instruction as BalanceTransfer)?.InstructedAmount.FormatAmount() ?? Global.GetUnknowValue()
+                    ConvertTo = x=>(x.Instruction as Rest.PaymentAPI.DataContracts.Models.BalanceTransfer)?.InstructedAmount.FormatAmount() ?? Global.GetUnknowValue()
                 });
             // If the instruction is not a TopUpTransfer, both parts are null and the value becomes
             // an empty string, not the unknown placeholder.
-            detailsDisplaySettings.AddOrUpdate<Transfer>(new DisplayParametar<Transfer>
+            detailsDisplaySettings.AddOrUpdate(new DisplayParametar<Transfer>
             {
                 PropertyName = "Phone number",
                 ConvertTo = x => $"{(x.Instruction as TopUpTransfer)?.OperatorCode}{(x.Instruction as TopUpTransfer)?.Msisdn}"

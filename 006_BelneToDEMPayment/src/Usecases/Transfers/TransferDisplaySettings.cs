@@ -58,7 +58,7 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
         /// </summary>
         protected virtual void AddOnBeging()
         {
-            detailsDisplaySettings.AddOrUpdate<Transfer>(
+            detailsDisplaySettings.AddOrUpdate(
           new DisplayParametar<Transfer>
           {
               PropertyName = nameof(Transfer.TransferKind),
@@ -66,21 +66,21 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
               DisplayPattern = "TranslateValue"
           });
 
-            detailsDisplaySettings.AddOrUpdate<Transfer>(
+            detailsDisplaySettings.AddOrUpdate(
                new DisplayParametar<Transfer>
                {
                    PropertyName = nameof(Transfer.Status),
                    DisplayPattern = "TranslateValue"
                });
 
-            detailsDisplaySettings.AddOrUpdate<Transfer>(
+            detailsDisplaySettings.AddOrUpdate(
               new DisplayParametar<Transfer>
               {
                   PropertyName = nameof(Transfer.StatusDate),
                   ValueConverter = new DateToStringConverter()
               });
 
-            detailsDisplaySettings.AddOrUpdate<Transfer>(
+            detailsDisplaySettings.AddOrUpdate(
              new DisplayParametar<Transfer>
              {
                  PropertyName = nameof(Transfer.Direction),
@@ -93,17 +93,17 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
         /// </summary>
         protected virtual void AddOnEnd()
         {
-            detailsDisplaySettings.AddOrUpdate<Transfer>(
+            detailsDisplaySettings.AddOrUpdate(
              new DisplayParametar<Transfer>
              {
                  PropertyName = nameof(Transfer.Originated),
                  ValueConverter = new DateToStringConverter()
              });
 
-            detailsDisplaySettings.AddOrUpdate<Transfer>(
+            detailsDisplaySettings.AddOrUpdate(
               new DisplayParametar<Transfer>
               {
-                  PropertyName = nameof(Transfer.Source),
+                  PropertyName = "Source",
                   DisplayPattern = "TranslateValue"
               });
 

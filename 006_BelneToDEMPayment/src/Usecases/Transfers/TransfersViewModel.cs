@@ -19,6 +19,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.MultiSelectListView;
 using Xamarin.Forms.Xaml;
 using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
+using Transfer = BelneTo.Rest.PaymentAPI.DataContracts.Models.Transfer;
 
 namespace BelneTo.DEM.Payment.Usecases.Transfers
 {
@@ -134,7 +135,7 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
             {
                 data["OtherParty"] = creditTransfer.CreditorName + " " + creditTransfer.CreditorAccount;
             }
-            if (data.Value.Instruction is BalanceTransfer balanceTransfer)
+            if (data.Value.Instruction is Rest.PaymentAPI.DataContracts.Models.BalanceTransfer balanceTransfer)
             {
                 data["FinalAmount"] = balanceTransfer.InstructedAmount.FormatAmount();
                 data["OtherParty"] = balanceTransfer.CreditorAccount;
@@ -198,27 +199,27 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
 
             TappedOnListItemCommand = CreateAsyncCommand(arg => TappedOnListItem(arg as ItemTappedEventArgs));
 
-            ShowProjectionsCommand = CreateDelegateCommand(ShowProjections);
+            ShowProjectionsCommand = CreateDelegateCommand<object>(ShowProjections);
 
-            SortTransferCommand = CreateDelegateCommand(SortTransfers);
+            SortTransferCommand = CreateDelegateCommand<object>(SortTransfers);
 
-            ShowFilterCommand = CreateDelegateCommand(ShowFilter);
+            ShowFilterCommand = CreateDelegateCommand<object>(ShowFilter);
 
             OpenDialogMenu = CreateCommand(OpenDialog);
 
-            ApplayFilterCommand = CreateDelegateCommand(ApplayFilter);
+            ApplayFilterCommand = CreateDelegateCommand<object>(ApplayFilter);
 
-            ExportToFileCommand = CreateDelegateCommand(ExportToFile);
+            ExportToFileCommand = CreateDelegateCommand<object>(ExportToFile);
 
-            CurrencyChangeCommand = CreateDelegateCommand(CurrencyChange);
+            CurrencyChangeCommand = CreateDelegateCommand<object>(CurrencyChange);
 
-            OpenSelectAccountCommand = CreateDelegateCommand(OpenSelectAccount);
+            OpenSelectAccountCommand = CreateDelegateCommand<object>(OpenSelectAccount);
 
-            CloseFilterCommand = CreateDelegateCommand(CloseFilter);
+            CloseFilterCommand = CreateDelegateCommand<object>(CloseFilter);
 
-            CancelCommand = CreateDelegateCommand(Cancel, CanCancel);
+            CancelCommand = CreateDelegateCommand<object>(Cancel, CanCancel);
 
-            AuthorizeCommand = CreateDelegateCommand(Authorize, CanAuthorize);
+            AuthorizeCommand = CreateDelegateCommand<object>(Authorize, CanAuthorize);
 
             DisplayNameCommand = CreateCommand(arg => SelectedOListItem(arg));
         }
@@ -313,7 +314,7 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
         /// </summary>
         protected virtual string GetAuthorizeInputString()
         {
-            if (Data.Value.Instruction is BalanceTransfer balanceTransfer)
+            if (Data.Value.Instruction is Rest.PaymentAPI.DataContracts.Models.BalanceTransfer balanceTransfer)
             {
                 return balanceTransfer.CreditorAccount + "|" + (balanceTransfer.InstructedAmount?.Amount ?? 0).ToString();
             }
@@ -526,7 +527,7 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
 
             // Returns to the multi-page screen only after the reload, so the list is already
             // refreshed when it shows.
-            await App.Navigation.NavigateBackAsync<MultiPageViewModel>(null);
+            await App.Navigation.NavigateBackAsync(null);
 
             return output;
         }
