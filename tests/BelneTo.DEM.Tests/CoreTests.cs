@@ -64,7 +64,9 @@ namespace BelneTo.DEM.Tests
 
         public class EarlyConfig : IInitialConfigurationProvider
         {
-            public Dictionary<string, object> LoadInitialConfiguration() => new Dictionary<string, object> { { "FactoryConfig_Display_Toast_In_Seconds", 1 }, { "FactoryConfig_Bank_Name", "Test Bank" } };
+            public Dictionary<string, object> LoadInitialConfiguration() => new Dictionary<string, object> { { "FactoryConfig_Display_Toast_In_Seconds", 1 }, { "FactoryConfig_Bank_Name", "Test Bank" },
+                { "FactoryConfig_Local_Currency", "EUR" }, { "FactoryConfig_Regex_Pattern_ReferenceModel", "^[0-9]{0,2}$" },
+                { "FactoryConfig_Regex_Pattern_AccountFormat", "^([0-9]{18}|[A-Z]{2}[0-9]{2}[A-Z0-9]{11,30})$" }, { "FactoryConfig_Regex_Pattern_NameOrSurname", "^[\\p{L} .'-]{2,}$" } };
         }
     }
 

@@ -1,5 +1,5 @@
 namespace BelneTo.DEM.Payment.Usecases.Transfers {
-    public  class CrossBorderTransferDisplaySettings : TransferDisplaySettings
+    public  class CrossBorderTransferDisplaySettings : TransferDisplaySettings, ITransferDisplaySettings
     {
         public CrossBorderTransferDisplaySettings() : this("cross-border-transfer")
         {
