@@ -35,7 +35,7 @@ using BelneTo.DEM.Foundation.Widgets.BannerAdWidget;
 using BelneTo.DEM.Foundation.Widgets.CurrencyListWidget;
 using BelneTo.DEM.Foundation.Widgets.MapViewWidget;
 using BelneTo.DEM.Components;
-using BelneTo.DEM.Components.Utilities;
+using BelneTo.DEM.Foundation.Themes;
 
 
 namespace BelneTo.DEM.Foundation

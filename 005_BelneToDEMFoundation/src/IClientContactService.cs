@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Extensions;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Services;
-using BelneTo.DEM.Core.Stores;
 using BelneTo.DEM.Core.ViewModels;
 using Xamarin.Forms;
 

@@ -94,6 +94,7 @@ namespace BelneTo.DEM.Host
             Device.SetIdiom(TargetIdiom.Phone);
             Ticker.SetDefault(null);
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(new SystemResources());
+            Xamarin.Forms.Internals.ExpressionSearch.Default = new ConstraintExpressionSearch();
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, a) => this.Ask(
                 new PendingDialog("alert", a.Title, a.Message, new[] { a.Accept, a.Cancel }, b => a.SetResult(b != null && Same(b, a.Accept)))));
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, a) => this.Ask(
@@ -753,7 +754,7 @@ namespace BelneTo.DEM.Host
                 case ListView list:
                     list.NotifyRowTapped(row.Group, row.Index, (Cell)row.View);
                     return;
-                case CarouselView carousel:
+                case Xamarin.Forms.CarouselView carousel:
                     carousel.Position = row.Index;
                     done = true;
                     break;

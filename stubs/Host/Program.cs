@@ -66,6 +66,8 @@ namespace BelneTo.DEM.Host
         {
             string full = Directory.CreateDirectory(folder).FullName;
             Environment.SetEnvironmentVariable("BELNETO_DATA_DIR", full);
+            // The phone's private storage: the file cache's folder lies below it too.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", full);
             return full;
         }
 

@@ -179,7 +179,7 @@ namespace BelneTo.DEM.Host
             var row = new ListedItem { Number = this.Items.Count + 1, Owner = owner, Data = data, Group = group, Index = index, View = view };
             this.Items.Add(row);
             this.Walk(view, row, row.Parts);
-            if (owner is CarouselView carousel && carousel.Position == index)
+            if (owner is Xamarin.Forms.CarouselView carousel && carousel.Position == index)
                 row.Parts.Insert(0, "(shown)");
             parts.Add("  " + row);
         }

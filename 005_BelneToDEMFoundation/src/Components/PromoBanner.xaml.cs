@@ -1,4 +1,3 @@
-using BelneTo.DEM.Core.Localization;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -83,15 +83,15 @@ namespace BelneTo.DEM.Foundation.Components
 
                 foreach (var widgetInfo in widgetsInfoToLoad)
                 {
-                    var viewModel = widgetInfo.CreateWidgetViewModel();
-                    var _view = viewModel?.GetView(device, innerControls);
+                    var viewModel = DEMApplication.Current.ResolveViewModel<WidgetViewModel>(widgetInfo.Type);
+                    var _view = viewModel?.GetView();
                     if (_view is null)
                         continue;
 
                     this.Children.Add(_view);
                     // The view is added before its data loads; loading starts only once every view
                     // has been added.
-                    tasks.Add(() => viewModel.LoadDataAsync());
+                    tasks.Add(() => viewModel.LoadAsync());
                 }
 
                 LoadWidgetData(tasks);

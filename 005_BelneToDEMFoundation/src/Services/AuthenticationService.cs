@@ -1,5 +1,4 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Data.Models;
 using BelneTo.DEM.Foundation.Models;
 using BelneTo.Rest.Common.Context;
 using IdentityModel.Client;

@@ -1,5 +1,6 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Services;
+using ITranslation = BelneTo.DEM.Core.ITranslation;
 using BelneTo.Rest.Common.Context;
 using BelneTo.Rest.DialogAPI.DataContracts.Models.LocalizationStrings;
 using System;
@@ -56,7 +57,7 @@ namespace BelneTo.DEM.Foundation.Services
         // Seeds the timestamp only on first run, so a stored value from an earlier sync is kept.
         if (!cache.TryGetValue(lastUsedKey, out string _lastUsed))
         {
-          cache.AddOrUpdate(lastUsedKey, appInfo.ApplicationStartSyncDate);
+          cache.AddOrUpdate(lastUsedKey, appInfo.ApplicationStartSyncDate, TimeSpan.MaxValue);
         }
       });
       }
@@ -124,7 +125,7 @@ namespace BelneTo.DEM.Foundation.Services
         {
           // The next sync starts 30 seconds after the newest item across all languages, e.g.
           // newest 10:00:00 gives 10:00:30. If nothing was received, the old timestamp stays.
-          cache.AddOrUpdate(lastUsedKey, maxDateTimeLIst.Max().AddSeconds(30).ToLoggerDateTimeString());
+          cache.AddOrUpdate(lastUsedKey, maxDateTimeLIst.Max().AddSeconds(30).ToLoggerDateTimeString(), TimeSpan.MaxValue);
         }
       }
     }

@@ -3,6 +3,8 @@ namespace BelneTo.DEM.Foundation.Services
     using BelneTo.DEM.Core;
     using BelneTo.DEM.Core.Pages;
     using BelneTo.DEM.Core.Services;
+    using ITranslation = BelneTo.DEM.Core.ITranslation;
+    using IViewModelLocationProvider = BelneTo.DEM.Core.IViewModelLocationProvider;
     using BelneTo.DEM.Core.ViewModels;
     using BelneTo.DEM.Foundation.Services.Navigation;
     using BelneTo.DEM.Foundation.Usecases.Empty;

@@ -10,13 +10,14 @@ using Xamarin.Forms;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Services;
+using IUserSettings = BelneTo.DEM.Core.IUserSettings;
+using IUserSettingsProvider = BelneTo.DEM.Core.IUserSettingsProvider;
+using UserSettings = BelneTo.Rest.DialogAPI.DataContracts.Models.Settings.UserSettings;
 //
 using BelneTo.Rest.Common;
-using BelneTo.Rest.Serialization;
-using BelneTo.Rest.AccountDataAPI.UriParams;
-using BelneTo.Rest.ArrangementAPI.UriParams;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
+using BelneTo.Rest.ArrangementAPI.DataContracts.UriParams;
 using BelneTo.Rest.CorrespondenceAPI.DataContracts.Models;
 using BelneTo.Rest.CorrespondenceAPI.DataContracts.UriParams;
 using EntitlementsAPI = BelneTo.Rest.EntitlementsAPI.DataContracts;
@@ -27,10 +28,10 @@ using BelneTo.Rest.Common.Authorization.Permissions;
 using BelneTo.Rest.IdentityAPI.DataContracts.Models;
 using BelneTo.Rest.PartyAPI.DataContracts.Models;
 using BelneTo.Rest.PartyAPI.DataContracts.UriParams;
+using Party = BelneTo.Rest.PartyAPI.DataContracts.Models.Party;
 using BelneTo.Rest.DeviceAPI.DataContracts.UriParams;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
 using BelneTo.Rest.AccountDataAPI.DataContracts.UriParams;
-using BelneTo.Rest.Common.Serialization;
 
 namespace BelneTo.DEM.Foundation.Services
 {
@@ -797,10 +798,10 @@ namespace BelneTo.DEM.Foundation.Services
                 if (preferences != null && preferences.ContainsKey(Global.USER_SETTINGS_KEY_LAST_USED_ACCOUNT_NUMBER))
                 {
                     // Get user saved acount or first free
-                    string lastUsedAccount = preferences.Get<string>(Global.USER_SETTINGS_KEY_LAST_USED_ACCOUNT_NUMBER, string.Empty);
+                    string lastUsedAccount = preferences.Get(Global.USER_SETTINGS_KEY_LAST_USED_ACCOUNT_NUMBER, string.Empty);
                     if (!String.IsNullOrWhiteSpace(lastUsedAccount) && accounts != null)
                     {
-                        string kind = preferences.Get<string>(Global.USER_SETTINGS_KEY_LAST_USED_ACCOUNT_KIND, string.Empty);
+                        string kind = preferences.Get(Global.USER_SETTINGS_KEY_LAST_USED_ACCOUNT_KIND, string.Empty);
                         var account = accounts.Where(a => a.Kind == kind && a.AccountNumber.IsTheSameAccount(lastUsedAccount)).FirstOrDefault();
                         if (account != null)
                         {

@@ -2,9 +2,9 @@ using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.AuthorizationAPI;
 using BelneTo.Rest.AuthorizationAPI.DataContracts.Models;
-using BelneTo.Rest.AuthorizationAPI.DataContracts.Resources;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.Common.Problems;
+using BusinessProblem = BelneTo.Rest.Common.Problems.BusinessProblem;
 using System;
 using System.Linq;
 using System.Security.Cryptography;
@@ -63,7 +63,7 @@ namespace BelneTo.DEM.Foundation.Dialogs.AuthorizeDialog
     {
       base.InitiateCommands();
 
-      ConfirmCommand = CreateDelegateCommand(ConfirmImplemntationAsync);
+      ConfirmCommand = CreateDelegateCommand<object>(ConfirmImplemntationAsync);
     }
 
     #endregion Protected Methods

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.ViewModels;
-using BelneTo.DEM.Foundation.CustomControls.ChangePassword;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.IdentityAPI.DataContracts.Models;
 using Xamarin.Forms;

@@ -1,5 +1,4 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Helpers;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.IdentityAPI.DataContracts.Models;
@@ -32,7 +31,7 @@ namespace BelneTo.DEM.Foundation.Dialogs.ChangeUserNameDialog
       {
          base.InitiateCommands();
 
-         ConfirmCommand = this.CreateDelegateCommand(ConfirmImplemntationAsync);
+         ConfirmCommand = this.CreateDelegateCommand<object>(ConfirmImplemntationAsync);
       }
 
       protected virtual async Task<bool> ConfirmImplemntationAsync(object parametar)

@@ -1,10 +1,8 @@
 using System.Threading.Tasks;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Collections;
 using System.Linq;
 using Xamarin.Forms;
 using System;
-using BelneTo.DEM.Core.Extensions;
 using BelneTo.Rest.Common;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.DeviceAPI.DataContracts.UriParams;
@@ -12,10 +10,8 @@ using BelneTo.Rest.DeviceAPI.DataContracts.Models;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.AccountDataAPI.DataContracts.UriParams;
-using BelneTo.DEM.Core.Models.NotificationSettings;
 using System.Runtime.CompilerServices;
 using BelneTo.Rest.ExchangeAPI.DataContracts.Models;
-using BelneTo.Rest.InstallAPI.DataContracts.Models;
 
 namespace BelneTo.DEM.Foundation.Dialogs.InputDialog
 {
@@ -47,7 +43,7 @@ namespace BelneTo.DEM.Foundation.Dialogs.InputDialog
         {
             base.InitiateCommands();
 
-            ConfirmCommand = CreateDelegateCommand(ConfirmImplemntationAsync);
+            ConfirmCommand = CreateDelegateCommand<object>(ConfirmImplemntationAsync);
 
         }
         /// <summary>

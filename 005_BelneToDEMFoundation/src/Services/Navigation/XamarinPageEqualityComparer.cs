@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using System.Collections.Generic;
-using BelneTo.DEM.Core.Services.Navigation;
 using Xamarin.Forms.Xaml;
 
 namespace BelneTo.DEM.Foundation.Services.Navigation

@@ -276,7 +276,7 @@ namespace BelneTo.DEM.Foundation.Usecases.AccoountManagement
             var data = new List<UserSettings>();
             // CollectionData stays null when StartAsync found no settings or the account list
             // failed to load, so this line then dereferences null on closing.
-            CollectionData.ForEach(x => data.Add(x.Value));
+            CollectionData.ToList().ForEach(x => data.Add(x.Value));
 
             if (data.Any())
             {

@@ -1,4 +1,3 @@
-using System.CodeDom.Compiler;
 using BelneTo.DEM.Core.Pages;
 using BelneTo.DEM.Core.Services;
 using BelneTo.DEM.Components.Templates;
@@ -13,12 +12,6 @@ namespace BelneTo.DEM.Foundation.Usecases.Activate
         public ActivatePage()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::BelneTo.DEM.Foundation.Usecases.Activate.ActivatePage));
         }
     }
 }

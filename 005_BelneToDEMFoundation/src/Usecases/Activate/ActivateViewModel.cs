@@ -4,7 +4,6 @@ using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Services;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.DEM.Foundation.Models;
-using BelneTo.DEM.Foundation.Usecases.Display.ViewModels;
 using Xamarin.Forms;
 
 namespace BelneTo.DEM.Foundation.Usecases.Activate

@@ -1,4 +1,3 @@
-using System.CodeDom.Compiler;
 using BelneTo.DEM.Core.Pages;
 using BelneTo.DEM.Core.Services;
 using Xamarin.Forms;
@@ -12,12 +11,6 @@ namespace BelneTo.DEM.Foundation.Usecases.Activate
         public CreateNewPinPage()
         {
             InitializeComponent();
-        }
-
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::BelneTo.DEM.Foundation.Usecases.Activate.CreateNewPinPage));
         }
     }
 }

@@ -1,6 +1,7 @@
 namespace BelneTo.DEM.Foundation.Usecases.DigitalOrigination
 {
 	using BelneTo.DEM.Components.Controls;
+	using BelneTo.DEM.Core;
 	using BelneTo.DEM.Core.Pages;
 	using BelneTo.DEM.Core.ViewModels;
 	using System;

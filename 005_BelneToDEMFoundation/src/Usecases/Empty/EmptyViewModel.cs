@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Virtualization;
 
 namespace BelneTo.DEM.Foundation.Usecases.Empty
 {

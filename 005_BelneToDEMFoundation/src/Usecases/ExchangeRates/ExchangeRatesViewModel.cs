@@ -44,11 +44,11 @@ namespace BelneTo.DEM.Foundation.Usecases.ExchangeRates
 
         protected override void InitiateCommands()
         {
-            GoToExchangeSellCommand = CreateDelegateCommand(GoToExchangeSellAsync, CanGoTo);
-            GoToExchangePurchaseCommand = CreateDelegateCommand(GoToExchangePurchaseAsync, CanGoTo);
-            GoToTransactionsCommand = CreateDelegateCommand(GoToTransactionsAsync, CanGoTo);
-            GoToExchangeOrdersCommand = CreateDelegateCommand(GoToExchangeOrdersAsync, CanGoTo);
-            GotoCurrencyConversionCommand = CreateDelegateCommand(GotoCurrencyConversionAsync, CanGoTo);
+            GoToExchangeSellCommand = CreateDelegateCommand<object>(GoToExchangeSellAsync, CanGoTo);
+            GoToExchangePurchaseCommand = CreateDelegateCommand<object>(GoToExchangePurchaseAsync, CanGoTo);
+            GoToTransactionsCommand = CreateDelegateCommand<object>(GoToTransactionsAsync, CanGoTo);
+            GoToExchangeOrdersCommand = CreateDelegateCommand<object>(GoToExchangeOrdersAsync, CanGoTo);
+            GotoCurrencyConversionCommand = CreateDelegateCommand<object>(GotoCurrencyConversionAsync, CanGoTo);
 
             base.InitiateCommands();
         }

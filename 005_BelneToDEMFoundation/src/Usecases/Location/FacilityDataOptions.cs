@@ -1,5 +1,4 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Components;
 using BelneTo.Rest.LocationAPI.DataContracts.Models;
 using BelneTo.Rest.LocationAPI.DataContracts.UriParams;
 

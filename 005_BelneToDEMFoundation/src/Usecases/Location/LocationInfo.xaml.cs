@@ -1,8 +1,6 @@
 using BelneTo.DEM.Components.Components;
-using BelneTo.DEM.Components.Services;
 using BelneTo.DEM.Core.Pages;
 using BelneTo.Rest.LocationAPI.DataContracts.Models;
-using BelneTo.Rest.PermissionsAPI.DataContracts.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Maps;
 using Xamarin.Forms.Shapes;

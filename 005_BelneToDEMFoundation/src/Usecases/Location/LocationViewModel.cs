@@ -109,7 +109,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Location
 
             // The clear is posted to the UI thread and Task.Yield follows, so the old items are
             // normally removed before the new results arrive.
-            Device.BeginInvokeOnMainThread(() =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
                 this.CollectionData?.Clear();
             });

@@ -4,7 +4,6 @@ using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Pages;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.DEM.Foundation.Components;
-using BelneTo.DEM.Foundation.Enums;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ExtensionMethods = BelneTo.DEM.Core.Extensions;
@@ -78,7 +77,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Menu
 
             if (menuViewModel.MenuItemList != null && menuViewModel.MenuItemList.Any())
             {
-                foreach (Components.Components.MenuItem item in menuViewModel.MenuItemList)
+                foreach (BelneTo.DEM.Components.Components.MenuItem item in menuViewModel.MenuItemList)
                 {
                     menuHolder.Children.Add(item);
                 }
@@ -100,7 +99,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Menu
                 {
                     // TargetVm takes the short type name only, so two view models with the same
                     // name in different namespaces yield identical targets.
-                    var menuItem = new Components.Components.MenuItem()
+                    var menuItem = new BelneTo.DEM.Components.Components.MenuItem()
                     {
                         Icon = item.DisplayData.Icon,
                         TitleResource = item.DisplayData.TitleResource,

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
-using BelneTo.DEM.Core.Virtualization;
 using BelneTo.DEM.Foundation.Usecases.Dashboard;
 using BelneTo.Rest.DialogAPI.DataContracts.Models.UI;
 using BelneTo.Rest.PartyAPI.DataContracts.Models;
@@ -89,7 +88,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Menu
         /// <value>
         /// The menu item list.
         /// </value>
-        public List<Components.Components.MenuItem> MenuItemList { get; set; }
+        public List<BelneTo.DEM.Components.Components.MenuItem> MenuItemList { get; set; }
 
         /// <summary>
         /// Gets or sets the user image source.
@@ -331,7 +330,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Menu
         /// <param name="isLoggedIn">Operation type</param>
         protected virtual void FilterMenu(bool isLoggedIn)
         {
-            var list = new List<Components.Components.MenuItem>();
+            var list = new List<BelneTo.DEM.Components.Components.MenuItem>();
             // Logged-in users see only "Postlogin" items, while anonymous users see "Prelogin" and
             // "Both"; items with any other rule never appear.
             foreach (var item in mobileApp.MenuItems
@@ -341,7 +340,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Menu
                 // An unknown icon name leaves the default enum value.
                 Enum.TryParse(item.ImageCss, out AllIcons icon);
 
-                Components.Components.MenuItem entity = new Components.Components.MenuItem()
+                BelneTo.DEM.Components.Components.MenuItem entity = new BelneTo.DEM.Components.Components.MenuItem()
                 {
                     Icon = icon,
                     TitleResource = item.HtmlId,

@@ -1,6 +1,5 @@
 using BelneTo.DEM.Components.XamlExtensions;
 using BelneTo.DEM.Core.Pages;
-using BelneTo.Rest.Data.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,6 +1,5 @@
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
-using BelneTo.DEM.Core.Navigation;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.DEM.Foundation.Models;
 using BelneTo.DEM.Foundation.Services;
@@ -16,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
 
 

@@ -9,6 +9,8 @@ using BelneTo.Rest.Common.DataContracts;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Services;
+using IUserSettings = BelneTo.DEM.Core.IUserSettings;
+using IUserSettingsProvider = BelneTo.DEM.Core.IUserSettingsProvider;
 using BelneTo.DEM.Core.ViewModels;
 
 
@@ -105,7 +107,7 @@ namespace BelneTo.DEM.Foundation.Usecases.MobileDeviceManagement
             var answer = await App.Device.DisplayModalAsync(NavigationUriParser.Parse("/InputDialogViewModel?Kind=device&DeviceNewNameId=" + (parametar as string)));
             // The reload is posted to the main thread because it replaces CollectionData, which
             // the bound list view observes.
-            Device.BeginInvokeOnMainThread(async () =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
             {
                 var response = await Api.GetAsync<OwnedDeviceList, OwnedDevicesGetListUriParams>(
                 new RequestData<OwnedDevicesGetListUriParams>("v1/device/owned-devices", new OwnedDevicesGetListUriParams()) { Context = Api.GetInvocationContext() });

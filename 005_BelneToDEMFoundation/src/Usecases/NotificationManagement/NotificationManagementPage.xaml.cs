@@ -1,4 +1,3 @@
-using BelneTo.DEM.Components.Extensions;
 using BelneTo.DEM.Core.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -65,7 +65,7 @@ namespace BelneTo.DEM.Foundation.Usecases.NotificationManagement
         protected virtual async Task<bool> SendChanges(object arg)
         {
             List<Preference> lst = new List<Preference>();
-            CollectionData.ForEach(x => lst.Add(x.Value));
+            CollectionData.ToList().ForEach(x => lst.Add(x.Value));
             var res = await Api.PostAsync<CommandResult, SetPreferencesCommand>("v1/correspondence/me/notification-preferences", new SetPreferencesCommand { Preferences = lst });
             // The confirmation is shown only when the post returns data; the command's result
             // mirrors the same check.

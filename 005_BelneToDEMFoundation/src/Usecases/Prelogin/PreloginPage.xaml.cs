@@ -1,6 +1,5 @@
 using System;
 using BelneTo.DEM.Components.Components;
-using BelneTo.DEM.Components.Views;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Pages;
 using BelneTo.DEM.Foundation.Components;
@@ -43,7 +42,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Prelogin
             // The walkthrough carousel has two slides, Start then GetStarted.
             _views = new View[]
             {
-                new PreLogin.Start(),
+                new Start.Welcome(),
                 new PreLogin.GetStarted()
             };
             Carousel.ItemsSource = _views;

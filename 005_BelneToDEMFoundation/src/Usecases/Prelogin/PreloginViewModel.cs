@@ -1,5 +1,4 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Controls;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.DEM.Foundation.Models;
@@ -160,7 +159,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Prelogin
         {
             IsAnalyzing = false;
             IsScanning = false;
-            Device.BeginInvokeOnMainThread(async () =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
             {
                 // Result is expected to have been set by the scanner binding before this command
                 // runs.
@@ -276,7 +275,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Prelogin
                 // The callback is attached after StartAsync has finished, and the return value is
                 // already fixed. For "locations" this method therefore returns false; PinList and
                 // HasMapData are updated only when the callback runs later.
-                locationViewModel.OnExecuteDataSourceCallBack = new Action(() => {
+                locationViewModel.OnExecuteDataSourceCallBack = new System.Action(() => {
                     PinList = locationViewModel.PinList;
                     HasMapData = locationViewModel.HasCollectionData;
                     output = HasMapData;
@@ -317,7 +316,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Prelogin
                     ShowInlineMassage(new Message(MessageType.Error, info.Message));
                 }
             }
-            if (Device.RuntimePlatform == Device.Android)
+            if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android)
             {
                 await Permissions.RequestPermissionsAsync();
             }
@@ -361,11 +360,11 @@ namespace BelneTo.DEM.Foundation.Usecases.Prelogin
             // used even though it is blank.
             if (string.IsNullOrWhiteSpace(App.Config.FactoryConfig_Banner_Promotional_Url) == true)
             {
-                if (Device.RuntimePlatform == Device.Android)
+                if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android)
                 {
                     PromoBannerWebViewSource = new HtmlWebViewSource() { Html = App.Config.FactoryConfig_Banner_Promotional_Html, BaseUrl = App.Config.FactoryConfig_Banner_Promotional_Base_Url };
                 }
-                else if (Device.RuntimePlatform == Device.iOS)
+                else if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.iOS)
                 {
                     PromoBannerWebViewSource = new UrlWebViewSource() { Url = "https://banners-test.example/revive/www/delivery/afr.php?zoneid=2&amp;cb=23&amp;n=aeb9ff6" };
                 }

@@ -1,4 +1,3 @@
-using BelneTo.DEM.Core.Base;
 using BelneTo.DEM.Core.Pages;
 using Xamarin.Forms;
 using ZXing;

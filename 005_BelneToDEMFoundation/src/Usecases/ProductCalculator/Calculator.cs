@@ -1,3 +1,4 @@
+using System;
 using BelneTo.DEM.Core;
 
 namespace BelneTo.DEM.Foundation.Usecases.ProductCalculator

@@ -1,5 +1,4 @@
 using BelneTo.DEM.Components.Components;
-using BelneTo.DEM.Core.Base;
 using BelneTo.DEM.Core.Pages;
 using Xamarin.Forms.Xaml;
 

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
-using BelneTo.DEM.Core.Helpers;
-using BelneTo.DEM.Core.Managers;
+using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Pages;
 using BelneTo.DEM.Core.ViewModels;

@@ -1,4 +1,3 @@
-using BelneTo.DEM.Components.Interactions.ActivityIndicator;
 
 namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
 {

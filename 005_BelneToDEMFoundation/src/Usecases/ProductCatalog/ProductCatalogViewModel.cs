@@ -1,9 +1,7 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Extensions;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.DEM.Foundation.Usecases.ProductCalculator;
-using BelneTo.DEM.Foundation.Usecases.ProductDetails;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.ProductAPI.DataContracts.Models;
 using BelneTo.Rest.ProductAPI.DataContracts.UriParams;

@@ -5,11 +5,8 @@ namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
 {
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
-    using BelneTo.DEM.Core.Contracts;
-    using ModularApplications.Contracts;
-    using Components.XamlExtensions;
+    using BelneTo.DEM.Components.XamlExtensions;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProductFeaturesTemplate : ContentView
     {
         private sealed partial class cv

@@ -1,19 +1,12 @@
 using BelneTo.DEM.Components.XamlExtensions;
-using BelneTo.DEM.Core.ExtendedResources;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProductFeaturesTemplate : ContentView
     {
-        public ProductFeaturesTemplate()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds the feature block in code: a wrapping row of features framed by two separators.
         /// </summary>

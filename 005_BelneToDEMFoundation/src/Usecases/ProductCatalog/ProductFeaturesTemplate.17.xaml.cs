@@ -5,14 +5,8 @@ using BelneTo.DEM.Components.XamlExtensions;
 
 namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProductFeaturesTemplate : ContentView
     {
-        public ProductFeaturesTemplate()
-        {
-            InitializeComponent();
-        }
-
         private sealed partial class FeaturesTemplateLoader
         {
             internal object LoadDataTemplate()

@@ -4,10 +4,9 @@ using Xamarin.Forms.Xaml;
 
 namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
 { 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ProductFeaturesTemplate : ContentView
     { 
-        private void InitializeComponent()
+        private void InitializeFeatureTemplates()
         {
             var creditFacilityProduct = AddFeatureTemplate("CreditFacilityProductFeaturesTemplate", CreateCreditFacilityProductFeaturesView);
             var cardAccessProduct = AddFeatureTemplate("CardAccessProductFeatureTemplate", CreateCardAccessProductFeatureView);
@@ -54,5 +53,36 @@ namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
             trigger.Setters.Add(new Setter { Property = TemplatedView.ControlTemplateProperty, Value = template });
             Triggers.Add(trigger);
         }
+
+        private object CreateCreditFacilityProductFeaturesView() => new co { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateCardAccessProductFeatureView() => new cp { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateCurrentAccountProductFeatureView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateElectronicAccessProductFeatureView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateCreditFacilityAccountActionView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateServiceFeatureView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateDemandDepositProductFeatureView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateOverdraftFacilityProductFeatureView() => new cv { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateTermLoanProductFeatureView() => CreateFeaturesView();
+
+        private object CreateTermDepositProductFeatureView() => new FeaturesTemplateLoader { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        // The loaders look up resources along parentValues, nearest first.
+        private sealed partial class co { internal object[] parentValues; }
+
+        private sealed partial class cp { internal object[] parentValues; }
+
+        private sealed partial class ct { internal object[] parentValues; }
+
+        private sealed partial class cv { internal object[] parentValues; }
+
+        private sealed partial class FeaturesTemplateLoader { internal object[] parentValues; }
     } 
 }

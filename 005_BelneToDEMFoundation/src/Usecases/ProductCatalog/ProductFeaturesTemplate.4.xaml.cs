@@ -5,14 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProductFeaturesTemplate : ContentView
     {
-        public ProductFeaturesTemplate()
-        {
-            InitializeComponent();
-        }
-
         private sealed partial class co
         {
             internal object LoadDataTemplate()

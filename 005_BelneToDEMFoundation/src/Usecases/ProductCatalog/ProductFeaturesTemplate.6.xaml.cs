@@ -7,8 +7,6 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Xaml.Internals;
 
 namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog {
-	[XamlCompilationAttribute(XamlCompilationOptions.Compile)]
-	[XamlFilePathAttribute("Usecases\\ProductCatalog\\ProductFeaturesTemplate.xaml")]
 	public partial class ProductFeaturesTemplate : global::Xamarin.Forms.ContentView {
 		private sealed partial class cp {
 			/// <summary>

@@ -7,13 +7,14 @@ namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
     public partial class ProductFeaturesTemplate : ContentView
     {
         /// <summary>
-        /// Content comes only from the XAML, compiled ahead of time, and binds to
-        /// ProductFeatureItem.
+        /// The XAML, compiled ahead of time, gives the default content, which binds to
+        /// ProductFeatureItem; the feature templates then replace it per product kind.
         /// </summary>
         public ProductFeaturesTemplate()
         {
             // Must run first; it builds the badge and description labels from the XAML.
             this.InitializeComponent();
+            this.InitializeFeatureTemplates();
         }
     }
 }

@@ -5,7 +5,6 @@ using BelneTo.DEM.Foundation.Usecases.AccoountManagement;
 using BelneTo.DEM.Foundation.Usecases.MobileDeviceManagement;
 using BelneTo.DEM.Foundation.Usecases.NotificationManagement;
 using BelneTo.DEM.Foundation.Usecases.PinChangeManagement;
-using BelneTo.DEM.Foundation.Usecases.ReportAProblem;
 using BelneTo.DEM.Foundation.Usecases.WidgetManagement;
 using BelneTo.DEM.Foundation.Usecases.LoginToWebWithQR;
 using System;
@@ -14,7 +13,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using BelneTo.DEM.Components.Controls;
 using BelneTo.DEM.Components;
-using BelneTo.DEM.Foundation.Usecases.SupplierManagement;
+using MenuItem = BelneTo.DEM.Core.Models.MenuItem;
 
 namespace BelneTo.DEM.Foundation.Usecases.SettingsSubMenu
 {

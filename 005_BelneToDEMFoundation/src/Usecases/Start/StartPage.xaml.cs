@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics;
-using BelneTo.DEM.Components.Base;
-using BelneTo.DEM.Components.Base.Interfaces;
 using BelneTo.DEM.Components.Controls;
 using BelneTo.DEM.Core.Pages;
 using Xamarin.Forms;

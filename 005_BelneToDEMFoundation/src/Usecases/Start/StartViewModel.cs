@@ -1,6 +1,4 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.ClaimsEvents;
-using BelneTo.DEM.Core.Exceptions;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Services;
 using BelneTo.DEM.Core.ViewModels;
@@ -147,7 +145,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Start
             // The get-started URL is read from configuration on every start, not only once in the
             // constructor.
             GetStartedUri = App.Config.FactoryConfig_Get_Started_Url;
-            CheckConnection();
+            CheckConnection(null);
 
             // The order matters here: permissions are requested before any notice or toast is
             // shown. The nearest-ATM lookup runs last, just before the base start.
@@ -167,7 +165,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Start
         protected virtual async Task CheckPermissions()
         {
             //permission check
-            if (Device.RuntimePlatform == "Android")
+            if (Xamarin.Forms.Device.RuntimePlatform == "Android")
             {
                 await permissions.RequestPermissionsAsync();
             }
@@ -270,7 +268,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Start
             RangedObservableCollection<DataObject<Pin>> output = new RangedObservableCollection<DataObject<Pin>>();
 
             //define location
-            Location location = null;
+            Xamarin.Essentials.Location location = null;
 
             FacilitiesGetListUriParams data = new FacilitiesGetListUriParams
             {
@@ -292,7 +290,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Start
             {
                 var client = App.ResolveService<IApiClient>();
                 // A page size of int.MaxValue asks for every facility in a single page.
-                var result = await client.GetAsync(new RequestData<FacilitiesGetListUriParams>("v1/location/facilities", data, new Paging { PageSize = int.MaxValue, PageNumber = 1 },
+                var result = await client.GetAsync<Facilities, FacilitiesGetListUriParams>(new RequestData<FacilitiesGetListUriParams>("v1/location/facilities", data, new Paging { PageSize = int.MaxValue, PageNumber = 1 },
                     new Sorting() { SortBy = "address" })
                 {
                     Refresh = true
@@ -317,7 +315,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Start
                     //calculater each atm poin distances
                     foreach (Facility item in facilities.Items.Where(i => !string.IsNullOrWhiteSpace(i.Kind) && i.Kind.ToLower() == "atm" && i.Coordinates != null && i.Coordinates.Lat.HasValue && i.Coordinates.LongProperty.HasValue))
                     {
-                        double dis = this.CalculateDistance(location, new Location(item.Coordinates.Lat.Value, item.Coordinates.LongProperty.Value));
+                        double dis = this.CalculateDistance(location, new Xamarin.Essentials.Location(item.Coordinates.Lat.Value, item.Coordinates.LongProperty.Value));
                         distances.Add(new KeyValuePair<Facility, double>(item, dis));
                     }
 
@@ -367,13 +365,13 @@ namespace BelneTo.DEM.Foundation.Usecases.Start
         /// <param name="locationFrom"></param>
         /// <param name="locationTo"></param>
         /// <returns></returns>
-        protected virtual double CalculateDistance(Location locationFrom, Location locationTo)
+        protected virtual double CalculateDistance(Xamarin.Essentials.Location locationFrom, Xamarin.Essentials.Location locationTo)
         {
             try
             {
                 // Any exception, including one caused by a missing location, yields 0. The caller
                 // filters that value out.
-                return Location.CalculateDistance(locationFrom, locationTo, DistanceUnits.Kilometers);
+                return Xamarin.Essentials.Location.CalculateDistance(locationFrom, locationTo, DistanceUnits.Kilometers);
             }
             catch
             {
@@ -459,7 +457,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Start
         {
             // Navigation is marshalled to the main thread because OnResume may be called from a
             // lifecycle callback off the UI thread. Every resume returns to the start page.
-            Device.BeginInvokeOnMainThread(async () =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
             {
                 if (this.App.Navigation is IAppNavigationService mainFormProvider)
                 {

@@ -7,9 +7,7 @@ using System.Security.Principal;
 using System.Net.Http;
 using IdentityModel.Client;
 using Xamarin.Essentials;
-using BelneTo.DEM.Definitions;
 using BelneTo.Rest.ProvisioningAPI.DataContracts.Models;
-using BelneTo.Rest.Data.Models;
 using BelneTo.DEM.Foundation.Services;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.Common.Context;
@@ -57,7 +55,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Test
         {
             // Move to main thread to handle results
             var text = serviceInstantPayment.StringFromTransaction(args.transaction);
-            Device.BeginInvokeOnMainThread(() =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
                 CapturedText = text;
             });

@@ -6,7 +6,6 @@ using BelneTo.DEM.Components.XamlExtensions;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Pages;
-using BelneTo.DEM.Core.UseCase;
 using BelneTo.DEM.Foundation.Cordova.Plugins;
 using Expandable;
 using ImageCircle.Forms.Plugin.Abstractions;
@@ -15,7 +14,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class UserProfilePage : UsecaseContentPage
 	{
 		private readonly FoundationPlugin foundationPlugin;
@@ -35,10 +33,10 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 				if (!(sender is CircleImage circleImage))
 					return;
 
-				if (!(circleImage.BindingContext is UserProfileModel userProfile))
+				if (!(circleImage.BindingContext is UserProfileViewModel userProfile))
 					return;
 
-				if (string.IsNullOrEmpty(userProfile.UserImageSource))
+				if (userProfile.UserImageSource == null)
 				{
 					userProfile.UserImageSource = imagePath;
 				}
@@ -62,14 +60,14 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 			// dispatch, so the outer await completes before loading finishes.
 			await Task.Factory.StartNew(() => Device.BeginInvokeOnMainThread(async () =>
 			{
-				await dialogService.ShowStandardLoaderAsync();
-
-				await foundationPlugin.UserProfile.LoadData();
-				// Set after LoadData so bindings read the loaded values; UserImageSource gets its
-				// default through BindingContextChanged here.
-				BindingContext = foundationPlugin.UserProfile;
-
-				await dialogService.HideStandardLoaderAsync();
+				await App.Device.SetLoadingAsync(async () =>
+				{
+					await foundationPlugin.UserProfile.StartAsync();
+					// Set after StartAsync so bindings read the loaded values; UserImageSource gets
+					// its default through BindingContextChanged here.
+					BindingContext = foundationPlugin.UserProfile;
+					return true;
+				});
 			}));
 		}
 
@@ -95,38 +93,7 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 				}
 			});
 
-			var titleLabel = new Label();
-			titleLabel.SetBinding(Label.TextProperty, Translate("foundation_my_profil"));
-			titleLabel.Style = FindStaticResource<Style>("PageTitleStyle");
-
-			var editIcon = new IconView
-			{
-				VerticalOptions = LayoutOptions.Center,
-				VerticalTextAlignment = TextAlignment.Center,
-				HorizontalTextAlignment = TextAlignment.End,
-				FontSize = 18,
-				HeightRequest = 40,
-				Margin = new Thickness(0, 0, 15, 0),
-				TextColor = FindStaticResource<Color>("WhiteColor"),
-				WidthRequest = 35
-			};
-			editIcon.SetValue(IconView.IconProperty, AllIcons.Edit);
-
-			var editTap = new TapGestureRecognizer();
-			editTap.SetBinding(TapGestureRecognizer.CommandProperty, "EditUserProfileCommand");
-			editIcon.GestureRecognizers.Add(editTap);
-
-			var titleView = new StackLayout
-			{
-				Orientation = StackOrientation.Horizontal,
-				HorizontalOptions = LayoutOptions.FillAndExpand,
-				VerticalOptions = LayoutOptions.CenterAndExpand,
-				Padding = new Thickness(0),
-				Margin = new Thickness(0, 0, 0, 0),
-				Spacing = 0,
-				Children = { titleLabel, editIcon }
-			};
-			NavigationPage.SetTitleView(this, titleView);
+			NavigationPage.SetTitleView(this, GetTitleViewHeader());
 
 			var backgroundImage = new Image
 			{
@@ -228,7 +195,7 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 			userInformationSection.SecondaryViewHeightRequest = 200;
 
 			var authorizedPersonsSection = CreateSection("foundation_authorized_persons",
-				new DataTemplate(new AuthorizedPersonsTemplate { root = this }.LoadDataTemplate));
+				new DataTemplate(new AddAuthorizedPersonTemplate { root = this }.LoadDataTemplate));
 			authorizedPersonsSection.SecondaryViewHeightRequest = 35;
 
 			var sectionsLayout = new StackLayout
@@ -263,6 +230,42 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 				Margin = new Thickness(0, 0, 0, 0),
 				Children = { headerGrid, scrollView }
 			};
+		}
+
+		private View GetTitleViewHeader()
+		{
+			var titleLabel = new Label();
+			titleLabel.SetBinding(Label.TextProperty, Translate("foundation_my_profil"));
+			titleLabel.Style = FindStaticResource<Style>("PageTitleStyle");
+
+			var editIcon = new IconView
+			{
+				VerticalOptions = LayoutOptions.Center,
+				VerticalTextAlignment = TextAlignment.Center,
+				HorizontalTextAlignment = TextAlignment.End,
+				FontSize = 18,
+				HeightRequest = 40,
+				Margin = new Thickness(0, 0, 15, 0),
+				TextColor = FindStaticResource<Color>("WhiteColor"),
+				WidthRequest = 35
+			};
+			editIcon.SetValue(IconView.IconProperty, AllIcons.Edit);
+
+			var editTap = new TapGestureRecognizer();
+			editTap.SetBinding(TapGestureRecognizer.CommandProperty, "EditUserProfileCommand");
+			editIcon.GestureRecognizers.Add(editTap);
+
+			var titleView = new StackLayout
+			{
+				Orientation = StackOrientation.Horizontal,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.CenterAndExpand,
+				Padding = new Thickness(0),
+				Margin = new Thickness(0, 0, 0, 0),
+				Spacing = 0,
+				Children = { titleLabel, editIcon }
+			};
+			return titleView;
 		}
 
 		private ExpandableView CreateSection(string titleKey, DataTemplate secondaryViewTemplate)

@@ -1,42 +1,32 @@
-using BelneTo.DEM.Core.Behaviours;
 using BelneTo.DEM.Core.Pages;
-using BelneTo.DEM.Foundation.Anchors;
-using BelneTo.DEM.Foundation.Processes.Account;
 using ImageCircle.Forms.Plugin.Abstractions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class UserProfilePage : UsecaseContentPage
     {
-        public UserProfilePage()
-        {
-            // Must run before any XAML-named element is touched, since it creates them.
-            InitializeComponent();
-        }
-
         #region Data Template
 
         /// <summary>
         /// Builds a template of two caption/value pairs, each followed by a divider, with captions
         /// translated when each item is created rather than once.
         /// </summary>
-        DataTemplate LoadDataTemplate()
+        DataTemplate LoadPersonalDataTemplate()
         {
             return new DataTemplate(() =>
             {
                 // Style and colour lookups cast resources by key each time the template is used; a
                 // missing key or a resource of another type throws at that point.
-                var dateOfBirthLabel = new Label{ Style = (Style)App.Current.Resources["TitleLabel"],
+                var dateOfBirthLabel = new Label{ Style = (Style)App.Resources["TitleLabel"],
                                                   VerticalOptions = LayoutOptions.FillAndExpand};
                 // The binding path is resolved against the BindingContext of each item this
                 // template is applied to, so that context must expose App.Session.User; if the
                 // path does not resolve, the label stays empty without an error.
                 dateOfBirthLabel.SetBinding(Label.TextProperty, "App.Session.User.DateOfBirth");
 
-                var genderLabel = new Label{ Style = (Style)App.Current.Resources["TitleLabel"],
+                var genderLabel = new Label{ Style = (Style)App.Resources["TitleLabel"],
                                              VerticalOptions = LayoutOptions.FillAndExpand};
                 genderLabel.SetBinding(Label.TextProperty, "App.Session.User.Gender");
 
@@ -54,12 +44,12 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
                             Children =
                             {
                                 //DateOfBirth
-                                new Label{Text = "foundation_date_of_birth".Translate(), Style = (Style)App.Current.Resources["ValueLabel"]},
+                                new Label{Text = App.Translation["foundation_date_of_birth"], Style = (Style)App.Resources["ValueLabel"]},
                                 dateOfBirthLabel
                             }
                         },
                         //Box
-                        new BoxView{ Style = (Style)App.Current.Resources["DisplayValueBox"], Margin = new Thickness(20, 0, 20,0),  Color = (Color)App.Current.Resources["DarkGray"]},
+                        new BoxView{ Style = (Style)App.Resources["DisplayValueBox"], Margin = new Thickness(20, 0, 20,0),  Color = (Color)App.Resources["DarkGray"]},
                         
                         //gender
                         new StackLayout()
@@ -67,12 +57,12 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
                             Orientation = StackOrientation.Vertical, Margin = new Thickness(20, 0, 20,0), VerticalOptions = LayoutOptions.FillAndExpand, HorizontalOptions =  LayoutOptions.FillAndExpand, MinimumHeightRequest = 50, HeightRequest = 50,
                             Children =
                             {    
-                                new Label{ Text = "foundation_gender".Translate(), Style = (Style)App.Current.Resources["ValueLabel"]},
+                                new Label{ Text = App.Translation["foundation_gender"], Style = (Style)App.Resources["ValueLabel"]},
                                 genderLabel
                             }
                         },    
                         //Box
-                        new BoxView{ Style = (Style)App.Current.Resources["DisplayValueBox"], Margin = new Thickness(20, 0, 20,0),  Color = (Color)App.Current.Resources["DarkGray"]}
+                        new BoxView{ Style = (Style)App.Resources["DisplayValueBox"], Margin = new Thickness(20, 0, 20,0),  Color = (Color)App.Resources["DarkGray"]}
                     }
                 };
             });

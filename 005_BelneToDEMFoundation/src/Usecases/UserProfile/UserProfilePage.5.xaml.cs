@@ -123,18 +123,6 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
         }
 
         /// <summary>
-        /// Builds the caption binding by calling the translation markup extension from code instead
-        /// of XAML; the result is a binding, so the caption can follow its source rather than being
-        /// a fixed string.
-        /// </summary>
-        private static BindingBase Translate( string key )
-        {
-            // ProvideValue gets a null service provider here, so this only works while
-            // TranslateExtension does not read the provider to produce its binding.
-            return ( (IMarkupExtension<BindingBase>) new TranslateExtension { Value = key } ).ProvideValue( null );
-        }
-
-        /// <summary>
         /// Applies the binding and hands back the same control so it can sit inline in a collection
         /// initializer; the control's binding context is not set here.
         /// </summary>

@@ -1,18 +1,12 @@
 using BelneTo.DEM.Components.Controls;
-using BelneTo.DEM.Components.Services;
 using BelneTo.DEM.Components.XamlExtensions;
 using BelneTo.DEM.Core.Pages;
-using BelneTo.DEM.Foundation.Helpers;
-using BelneTo.DEM.Foundation.Usecases.ProfileSettings.Helpers;
-using BelneTo.DEM.Foundation.Usecases.UserProfile.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Plugin.InputKit;
-using Plugin.InputKit.Shared.Validations;
 
 namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class UserProfilePage : UsecaseContentPage
 	{
 		/// <summary>
@@ -94,12 +88,6 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 			if (Resources != null && Resources.TryGetValue(key, out object value))
 				return (Style)value;
 			return (Style)Application.Current.Resources[key];
-		}
-
-		private static BindingBase Translate(string key)
-		{
-			var extension = new TranslateExtension { Value = key };
-			return ((IMarkupExtension<BindingBase>)extension).ProvideValue(null);
 		}
 	}
 }

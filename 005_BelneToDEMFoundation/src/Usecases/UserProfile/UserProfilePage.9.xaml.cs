@@ -6,7 +6,6 @@ using BelneTo.DEM.Components.XamlExtensions;
 
 namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class UserProfilePage : UsecaseContentPage
     {
         private sealed partial class AddAuthorizedPersonTemplate

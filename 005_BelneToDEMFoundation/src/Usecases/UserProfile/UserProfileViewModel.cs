@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using BelneTo.DEM.Core.Commands;
 using System.Threading.Tasks;
 using Plugin.Media.Abstractions;
 using System.IO;

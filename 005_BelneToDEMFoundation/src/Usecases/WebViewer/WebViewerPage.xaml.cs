@@ -2,7 +2,6 @@ using BelneTo.DEM.Components.Controls;
 using BelneTo.DEM.Core.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using BelneTo.DEM.Core.Messages;
 using System;
 
 namespace BelneTo.DEM.Foundation.Usecases.WebViewer

@@ -1,11 +1,8 @@
 using BelneTo.DEM.Core.Pages;
-using BelneTo.DEM.Core.Thresholds;
 using BelneTo.DEM.Core.ViewModels;
-using BelneTo.DEM.Foundation.Usecases.WidgetManagement.Intents;
 using BelneTo.DEM.Components.Controls;
-using BelneTo.DEM.Components.ViewModels;
 using Newtonsoft.Json;
-using ObservableObject = BelneTo.DEM.Core.ViewModels.ObservableObject;
+using ObservableObject = BelneTo.DEM.Core.ObservableObject;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,6 +1,4 @@
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Common;
-using BelneTo.DEM.Core.Extensions;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Services;
 using BelneTo.DEM.Core.ViewModels;

@@ -1,12 +1,9 @@
 using System;
 using System.Threading.Tasks;
 using BelneTo.DEM.Core;
-using BelneTo.DEM.Core.Common;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.Services;
-using BelneTo.DEM.Core.Text;
 using BelneTo.DEM.Core.ViewModels;
-using BelneTo.DEM.Foundation.Views;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.ExchangeAPI.DataContracts.Models;
 using Xamarin.Forms;

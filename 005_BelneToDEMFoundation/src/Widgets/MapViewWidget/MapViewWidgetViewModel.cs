@@ -8,7 +8,6 @@ using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using System.Collections.Generic;
-using BelneTo.DEM.Core.Extensions;
 using BelneTo.Rest.LocationAPI.DataContracts.Models;
 using BelneTo.DEM.Foundation.Usecases.Location;
 using BelneTo.Rest.LocationAPI.DataContracts.UriParams;
@@ -252,7 +251,7 @@ namespace BelneTo.DEM.Foundation.Widgets.MapViewWidget
         {
             // The map is drawn on the UI thread with the radius and pins computed by the last
             // load.
-            Device.BeginInvokeOnMainThread(() =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
                 if (GetView() is MapViewWidgetView _View)
                 {
