@@ -9,22 +9,35 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Routing;
 using Microsoft.Extensions.Logging;
 
-WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
-if (string.IsNullOrEmpty(builder.Configuration["urls"]))
-    builder.WebHost.UseUrls("http://127.0.0.1:5080/");
-builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
-WebApplication app = builder.Build();
+Server.Build(args).Run();
 
-Store store = Store.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"));
-app.MapTokenEndpoint(store);
+namespace BankServer
+{
+    /// <summary>
+    /// The server, built but not started: the program runs it, tests start it in their own process.
+    /// </summary>
+    public static class Server
+    {
+        public static WebApplication Build(string[] args)
+        {
+            WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
+            if (string.IsNullOrEmpty(builder.Configuration["urls"]))
+                builder.WebHost.UseUrls("http://127.0.0.1:5080/");
+            builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
+            WebApplication app = builder.Build();
 
-// Pre-login calls go without a token, the start's sync calls carry the channel's token, the rest a
-// user's token.
-RouteGroupBuilder open = app.MapGroup("");
-RouteGroupBuilder channel = app.MapGroup("").RequireToken(false);
-RouteGroupBuilder user = app.MapGroup("").RequireToken(true);
-DialogApi.Map(open, channel, user, store);
-CatalogApi.Map(open, user, store);
-CustomerApi.Map(user, store);
+            Store store = Store.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"));
+            app.MapTokenEndpoint(store);
 
-app.Run();
+            // Pre-login calls go without a token, the start's sync calls carry the channel's token,
+            // the rest a user's token.
+            RouteGroupBuilder open = app.MapGroup("");
+            RouteGroupBuilder channel = app.MapGroup("").RequireToken(false);
+            RouteGroupBuilder user = app.MapGroup("").RequireToken(true);
+            DialogApi.Map(open, channel, user, store);
+            CatalogApi.Map(open, user, store);
+            CustomerApi.Map(user, store);
+            return app;
+        }
+    }
+}

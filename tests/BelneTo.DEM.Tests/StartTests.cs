@@ -1,0 +1,192 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using BelneTo.DEM.App;
+using Microsoft.AspNetCore.Builder;
+using Xunit;
+
+namespace BelneTo.DEM.Tests
+{
+    /// <summary>
+    /// The real App on a phone of its own: the Host program, the platform head's stand-in, which
+    /// makes a fresh folder the app's data folder (Program.UseDataFolder) and starts
+    /// Program.CreateApp, driven by its typed commands. In a process of its own, as on a phone:
+    /// the app's static state is one app's per process (the XAML translator keeps the first app's
+    /// translation, the shared HTTP client its first address, the cache its first folder), and in
+    /// this one the test app of the "App" collection holds it.
+    /// </summary>
+    public sealed class Phone : IDisposable
+    {
+        private readonly string data = Directory.CreateTempSubdirectory("belneto-app").FullName;
+        private readonly Process host;
+        private int commands;
+
+        public Phone()
+        {
+            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
+            start.ArgumentList.Add("--data");
+            start.ArgumentList.Add(this.data);
+            this.host = Process.Start(start);
+            this.host.ErrorDataReceived += (s, e) => { };
+            this.host.BeginErrorReadLine();
+        }
+
+        /// <summary>
+        /// Runs the command (show, tap, answer, wait...) and returns what the host printed for it;
+        /// throws when the screen as it is does not allow it.
+        /// </summary>
+        public string Do(string command)
+        {
+            string end = "> # done " + ++this.commands;
+            this.host.StandardInput.WriteLine(command);
+            this.host.StandardInput.WriteLine(end.Substring(2));
+            var output = new StringBuilder();
+            string line;
+            while ((line = this.host.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(60)).GetAwaiter().GetResult()) != end)
+            {
+                if (line == null)
+                    throw new InvalidOperationException("the host ended: " + output);
+                if (line.StartsWith("! "))
+                    throw new InvalidOperationException(command + ": " + line);
+                if (line != "> " + command)
+                    output.AppendLine(line);
+            }
+            return output.ToString().TrimEnd();
+        }
+
+        /// <summary>The screen once it shows the text, else as it is when the time is up.</summary>
+        public string ShowWhen(string text, TimeSpan timeout)
+        {
+            var time = Stopwatch.StartNew();
+            string screen = this.Do("show");
+            while (!screen.Contains(text) && time.Elapsed < timeout)
+            {
+                this.Do("wait 0.5");
+                screen = this.Do("show");
+            }
+            return screen;
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                this.host.StandardInput.WriteLine("quit");
+                this.host.StandardInput.Close();
+            }
+            catch (IOException)
+            {
+                // The host has ended already.
+            }
+            if (!this.host.WaitForExit(10000))
+            {
+                this.host.Kill(true);
+                this.host.WaitForExit();
+            }
+            this.host.Dispose();
+            Directory.Delete(this.data, true);
+        }
+    }
+
+    /// <summary>
+    /// The bank's stand-in server, in this process, on the address of the App's settings.
+    /// </summary>
+    public sealed class BankServerFixture : IAsyncLifetime
+    {
+        private WebApplication server;
+
+        public string Address { get; } = (string)new SettingsConfigurationProvider().LoadInitialConfiguration()["FactoryConfig_API_Endpoint"];
+
+        public async Task InitializeAsync()
+        {
+            this.server = BankServer.Server.Build(new[] { "--urls", this.Address });
+            await this.server.StartAsync();
+        }
+
+        public async Task DisposeAsync()
+        {
+            await this.server.StopAsync();
+            await this.server.DisposeAsync();
+        }
+    }
+
+    /// <summary>
+    /// The real App's phones, one after another: the start without the bank, then the bank's tests.
+    /// </summary>
+    [CollectionDefinition("Phone")]
+    public class PhoneCollection
+    {
+    }
+
+    [Collection("Phone")]
+    public class StartTests
+    {
+        [Fact]
+        public void WithoutTheBankTheAppOpensOnTheStartPageWhoseLogInAsksForThePin()
+        {
+            using var phone = new Phone();
+            string start = phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(20));
+            Assert.Contains("== StartPage", start);
+            Assert.Contains("label: Log in (tap)", start);
+            Assert.Contains("button: [Activate]", start);
+
+            phone.Do("tap Log in");
+            string pin = phone.Do("show");
+            Assert.Contains("== PinInputPage", pin);
+            Assert.Contains("button: [2]", pin);
+        }
+    }
+
+    [Collection("Phone")]
+    public class LoginTests : IClassFixture<BankServerFixture>
+    {
+        private readonly BankServerFixture bank;
+
+        public LoginTests(BankServerFixture bank)
+        {
+            this.bank = bank;
+        }
+
+        [Fact]
+        public void AWrongPinIsRefusedOnThePinPageAndTheRightOneOpensTheDashboardWithTheAccount()
+        {
+            using var phone = new Phone();
+            phone.Do("tap Log in");
+            EnterPin(phone, "9999");
+            string refused = phone.ShowWhen("alert:", TimeSpan.FromSeconds(20));
+            Assert.Contains("== PinInputPage", refused);
+            Assert.Contains("alert: 1810 - Login failed", refused);
+            phone.Do("answer Dismiss");
+
+            EnterPin(phone, "2222");
+            string dashboard = phone.ShowWhen("100000000000000101", TimeSpan.FromSeconds(30));
+            Assert.Contains("== DashboardPage", dashboard);
+            Assert.Contains("label: 100000000000000101\nlabel: 2450.75\nlabel: EUR", dashboard);
+            Assert.DoesNotContain("alert:", dashboard);
+        }
+
+        [Fact]
+        public async Task TheApiAnswersACallWithoutATokenWith401()
+        {
+            using var client = new HttpClient { BaseAddress = new Uri(this.bank.Address) };
+            HttpResponseMessage response = await client.GetAsync("v1/account-data/accounts");
+            Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+        }
+
+        private static void EnterPin(Phone phone, string pin)
+        {
+            foreach (char digit in pin)
+                phone.Do("tap " + digit);
+        }
+    }
+}
