@@ -20,8 +20,8 @@ using Xunit;
 namespace BelneTo.DEM.Tests
 {
     /// <summary>
-    /// An app with the core registrations and two initial configuration providers, set up as
-    /// DEMApplication does: container from InitializeTypes, then configuration and translation.
+    /// An app with the core registrations, the foundation module and two initial configuration
+    /// providers, set up as DEMApplication sets itself up (InitializeInternalAsync).
     /// </summary>
     public class TestApp : DEMApplication
     {
@@ -32,6 +32,7 @@ namespace BelneTo.DEM.Tests
 
         protected override void ConfigureModuleCatalog(IModuleCatalog moduleCatalog)
         {
+            moduleCatalog.AddModule(new ApplicationModuleInfo(1, typeof(BelneTo.DEM.Foundation.FoundationModule)));
         }
 
         protected override void RegisterTypes(ITypeCatalog typeCatalog)
@@ -41,14 +42,7 @@ namespace BelneTo.DEM.Tests
             typeCatalog.Add(new AppServiceInfoBuilder<EarlyConfig, IInitialConfigurationProvider>().RegisterByName(null).RegisterWithPriority(20).Build());
         }
 
-        public async Task<bool> BootAsync()
-        {
-            this.TypeProvider = new TypeCatalog(await this.IntializeContenerAsync(this.InitializeTypes(), false));
-            this.Config = this.ResolveService<IConfiguration>();
-            await ((ConfigurationBase)this.Config).InitializeAsync();
-            this.Translation = this.ResolveService<BelneTo.DEM.Core.ITranslation>();
-            return await ((IIntializeObject)this.Translation).InitializeAsync();
-        }
+        public Task<bool> BootAsync() => this.InitializeInternalAsync();
 
         public class PlainCrypto : IACrypto
         {
@@ -72,6 +66,7 @@ namespace BelneTo.DEM.Tests
 
     /// <summary>
     /// The headless phone on a thread of its own, with the test app booted, in a fresh data folder.
+    /// The app's API is on Api, a free port here: the shared HTTP client keeps its first address.
     /// </summary>
     public sealed class AppFixture : IDisposable
     {
@@ -105,7 +100,14 @@ namespace BelneTo.DEM.Tests
                 boot = this.App.BootAsync();
             });
             Assert.True(boot.Wait(TimeSpan.FromSeconds(30)) && boot.Result);
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            this.Api = $"http://127.0.0.1:{((IPEndPoint)port.LocalEndpoint).Port}/";
+            port.Stop();
+            this.App.Config.Update(new Dictionary<string, object> { { "FactoryConfig_API_Endpoint", this.Api } }, null);
         }
+
+        public string Api { get; }
 
         public HeadlessHost Host { get; private set; }
 
@@ -113,6 +115,28 @@ namespace BelneTo.DEM.Tests
 
         /// <summary>Runs the action on the phone's main thread, as the UI would.</summary>
         public void OnPhone(Action action) => this.Host.Loop.Send(_ => action(), null);
+
+        /// <summary>Serves Api until disposed, each call answered by its path.</summary>
+        public HttpListener Serve(Func<string, (int, string)> answer)
+        {
+            var server = new HttpListener();
+            server.Prefixes.Add(this.Api);
+            server.Start();
+            _ = Task.Run(async () =>
+            {
+                while (server.IsListening)
+                {
+                    var call = await server.GetContextAsync();
+                    var (status, body) = answer(call.Request.Url.AbsolutePath);
+                    call.Response.StatusCode = status;
+                    call.Response.ContentType = "application/json";
+                    var bytes = Encoding.UTF8.GetBytes(body);
+                    await call.Response.OutputStream.WriteAsync(bytes);
+                    call.Response.Close();
+                }
+            });
+            return server;
+        }
 
         public void Dispose()
         {
@@ -224,33 +248,13 @@ namespace BelneTo.DEM.Tests
         [Fact]
         public async Task ApiErrorAnswersBecomeTheResponsesError()
         {
-            var port = new TcpListener(IPAddress.Loopback, 0);
-            port.Start();
-            var prefix = $"http://127.0.0.1:{((IPEndPoint)port.LocalEndpoint).Port}/";
-            port.Stop();
             var answers = new Dictionary<string, (int, string)>
             {
                 { "/payments", (416, "{\"problem\":\"insufficient-funds\",\"message\":\"Not enough funds\",\"details\":\"Balance 5\"}") },
                 { "/orders", (400, "{\"errors\":[{\"message\":\"amount is required\"}]}") },
                 { "/accounts", (200, "{\"name\":\"Current\"}") },
             };
-            using var server = new HttpListener();
-            server.Prefixes.Add(prefix);
-            server.Start();
-            _ = Task.Run(async () =>
-            {
-                while (server.IsListening)
-                {
-                    var call = await server.GetContextAsync();
-                    var (status, body) = answers.TryGetValue(call.Request.Url.AbsolutePath, out var answer) ? answer : (404, "gone");
-                    call.Response.StatusCode = status;
-                    call.Response.ContentType = "application/json";
-                    var bytes = Encoding.UTF8.GetBytes(body);
-                    await call.Response.OutputStream.WriteAsync(bytes);
-                    call.Response.Close();
-                }
-            });
-            this.fixture.App.Config.Update(new Dictionary<string, object> { { "FactoryConfig_API_Endpoint", prefix } }, null);
+            using var server = this.fixture.Serve(path => answers.TryGetValue(path, out var answer) ? answer : (404, "gone"));
             var api = this.fixture.App.ResolveService<IApiClient>();
 
             var refused = await api.PostAsync<object, object>("payments", new { amount = 10 });

@@ -1270,6 +1270,7 @@ namespace BelneTo.DEM.Foundation.Services
                 }
             }
 
+            result.Success = true;
             return result;
         }
 
