@@ -1,9 +1,12 @@
 using System;
 using BelneTo.DEM.AccountData;
+using BelneTo.DEM.AccountData.Themes;
 using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Module;
 using BelneTo.DEM.Foundation;
 using BelneTo.DEM.Payment;
+using BelneTo.DEM.Payment.Themes;
+using Xamarin.Forms;
 
 namespace BelneTo.DEM.App
 {
@@ -31,6 +34,17 @@ namespace BelneTo.DEM.App
         {
             typeCatalog.Add(new AppServiceInfoBuilder<SettingsConfigurationProvider, IInitialConfigurationProvider>()
                 .RegisterAsSingle().RegisterWithPriority(20).RegisterByName(null).Build());
+        }
+
+        /// <summary>
+        /// The item and control templates of the account-data and payment pages, which the theme
+        /// of the foundation part can't hold: they belong to the parts that use them.
+        /// </summary>
+        public override void ThemeLoading(ResourceDictionary resources)
+        {
+            base.ThemeLoading(resources);
+            resources.MergedDictionaries.Add(new AccountDataTemplates());
+            resources.MergedDictionaries.Add(new PaymentDataTemplates());
         }
     }
 }
