@@ -171,7 +171,7 @@ namespace BelneTo.DEM.Tests
             EnterPin(phone, "2222");
             string dashboard = phone.ShowWhen("100000000000000101", TimeSpan.FromSeconds(30));
             Assert.Contains("== DashboardPage", dashboard);
-            Assert.Contains("label: 100000000000000101\nlabel: 2450.75\nlabel: EUR", dashboard);
+            Assert.Contains("label: 100000000000000101 (tap)\nlabel: 2450.75 (tap)\nlabel: EUR (tap)", dashboard);
             Assert.DoesNotContain("alert:", dashboard);
         }
 
