@@ -1,6 +1,7 @@
 // Stand-in for the bank's REST back end and identity server, which can't be had here: what the
 // session loads for the signed-in user (profile, parties, arrangements, accounts, mailbox summary,
-// entitlements, cards) and the registration of the user's device.
+// entitlements, cards), the registration of the user's device, the accounts' transactions,
+// statements and nicknames, and the user's messages.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,6 +58,81 @@ namespace BankServer
                     account.Balances = account.Balances?.Where(b => balanceKinds.Matches(b.BalanceKind)).ToList();
                 return Json.Write(accounts);
             }));
+
+            // Newest booking first unless a sort is asked for; a date-to covers its whole day.
+            user.MapGet("v1/account-data/transactions", (HttpContext http) => ForActingParty(http, store, party =>
+            {
+                HttpRequest request = http.Request;
+                List<string> accounts = request.List("accounts"), cards = request.List("cards"), currencies = request.List("currencies"),
+                    statuses = request.List("statuses"), kinds = request.List("kinds");
+                string direction = request.Query["direction"];
+                DateTime? from = request.Date("date-from"), to = request.Date("date-to");
+                decimal? low = request.Amount("amount-low"), high = request.Amount("amount-high");
+                IEnumerable<Transaction> transactions = store.Transactions.Where(t => store.HoldsAccount(party, t.AccountNumber)
+                    && accounts.Matches(t.AccountNumber) && cards.Matches(t.Card?.Pan) && currencies.Matches(t.Currency)
+                    && statuses.Matches(t.Status) && kinds.Matches(t.TransactionKind) && (direction == null || t.Direction == direction)
+                    && (from == null || t.BookDate >= from) && (to == null || t.BookDate < to.Value.AddDays(1))
+                    && (low == null || t.Amount >= low) && (high == null || t.Amount <= high)).OrderByDescending(t => t.BookDate);
+                var list = new PagedTransactions();
+                list.Transactions = request.Page(list, transactions, new Dictionary<string, Func<Transaction, object>>
+                {
+                    ["book-date"] = t => t.BookDate,
+                    ["amount"] = t => t.Amount,
+                    ["direction"] = t => t.Direction
+                });
+                return Json.Write(list);
+            }));
+
+            // A statement counts in the year its period ends.
+            user.MapGet("v1/account-data/statements", (HttpContext http) => ForActingParty(http, store, party =>
+            {
+                List<string> accounts = http.Request.List("accounts"), years = http.Request.List("years");
+                return Json.Write(store.Statements.Where(s => store.HoldsAccount(party, s.AccountNumber) && accounts.Matches(s.AccountNumber)
+                    && years.Matches(s.ToDate?.Year.ToString())).OrderByDescending(s => s.ToDate).ToList());
+            }));
+
+            user.MapPut("v1/account-data/accounts/{accountNumber}/nickname", async (string accountNumber, HttpContext http) =>
+            {
+                ChangeAccountNicknameCommand command = await Json.ReadAsync<ChangeAccountNicknameCommand>(http.Request);
+                string party = http.ActingParty(store);
+                Account account = store.Accounts.FirstOrDefault(a => a.AccountNumber == accountNumber);
+                if (party == null || account == null || !store.HoldsAccount(party, accountNumber))
+                    return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden) : Results.NotFound();
+                if (command == null)
+                    return Results.BadRequest();
+                account.Nickname = command.Nickname;
+                return Json.Write(new CommandResult { Id = accountNumber });
+            });
+
+            // Dates are whole days; the flags are left out when any will do.
+            user.MapGet("v1/correspondence/me/messages", (HttpContext http) => ForActingParty(http, store, party =>
+            {
+                HttpRequest request = http.Request;
+                List<string> statuses = request.List("statuses"), categories = request.List("categories"), directions = request.List("direction");
+                bool? read = request.Flag("readed"), archived = request.Flag("archived"), urgent = request.Flag("urgent");
+                DateTime? from = request.Date("from-time"), to = request.Date("to-time");
+                var list = new MailboxMessageList();
+                list.Items = request.Page(list, store.Messages.Where(m => m.CustomerNumber == party && statuses.Matches(m.Status)
+                    && categories.Matches(m.MessageCategory) && directions.Matches(m.Direction)
+                    && (read == null || (m.IsRead == true) == read) && (archived == null || (m.IsArchived == true) == archived)
+                    && (urgent == null || (m.IsUrgent == true) == urgent)
+                    && (from == null || m.Received >= from) && (to == null || m.Received < to.Value.AddDays(1))),
+                    new Dictionary<string, Func<MailboxMessage, object>> { ["received"] = m => m.Received });
+                return Json.Write(list);
+            }));
+
+            // The command's status code becomes the message's status.
+            user.MapPost("v1/correspondence/me/messages/{messageId}/mark-as-read", async (string messageId, HttpContext http) =>
+            {
+                MarkAsReadCommand command = await Json.ReadAsync<MarkAsReadCommand>(http.Request);
+                string party = http.ActingParty(store);
+                MailboxMessage message = store.Messages.FirstOrDefault(m => m.MessageId == messageId && m.CustomerNumber == party);
+                if (message == null)
+                    return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden) : Results.NotFound();
+                message.IsRead = true;
+                message.Status = command?.StatusCode ?? message.Status;
+                return Json.Write(new CommandResult { Id = messageId });
+            });
 
             user.MapGet("v1/correspondence/me/messages/summary", (HttpContext http) => ForActingParty(http, store, party =>
             {

@@ -3,6 +3,7 @@
 // page-number/page-size left out at 1/10, sorting as sort-by/sort-order).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using BelneTo.Rest.Common.DataContracts;
 using Microsoft.AspNetCore.Http;
@@ -22,6 +23,24 @@ namespace BankServer
         public static bool Matches(this List<string> filter, string value)
         {
             return !filter.Any() || filter.Contains(value, StringComparer.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// A date, amount or flag parameter; null when it is missing or unreadable, meaning no filter.
+        /// </summary>
+        public static DateTime? Date(this HttpRequest request, string name)
+        {
+            return DateTime.TryParse(request.Query[name], CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime value) ? value : (DateTime?)null;
+        }
+
+        public static decimal? Amount(this HttpRequest request, string name)
+        {
+            return decimal.TryParse(request.Query[name], NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : (decimal?)null;
+        }
+
+        public static bool? Flag(this HttpRequest request, string name)
+        {
+            return bool.TryParse(request.Query[name], out bool value) ? value : (bool?)null;
         }
 
         private static int Number(HttpRequest request, string name, int missing)

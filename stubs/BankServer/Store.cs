@@ -71,6 +71,8 @@ namespace BankServer
         [JsonProperty("parties")] public List<Party> Parties { get; set; }
         [JsonProperty("arrangements")] public List<Arrangement> Arrangements { get; set; }
         [JsonProperty("accounts")] public List<Account> Accounts { get; set; }
+        [JsonProperty("transactions")] public List<Transaction> Transactions { get; set; }
+        [JsonProperty("statements")] public List<Statement> Statements { get; set; }
         [JsonProperty("issued-devices")] public List<IssuedDevice> IssuedDevices { get; set; }
         [JsonProperty("owned-devices")] public List<OwnedDevice> OwnedDevices { get; set; }
         [JsonProperty("activity-permissions")] public Dictionary<string, List<ActivityPermission>> ActivityPermissions { get; set; }
