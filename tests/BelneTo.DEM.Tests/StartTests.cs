@@ -173,6 +173,12 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("== DashboardPage", dashboard);
             Assert.Contains("label: 100000000000000101 (tap)\nlabel: 2450.75 (tap)\nlabel: EUR (tap)", dashboard);
             Assert.DoesNotContain("alert:", dashboard);
+
+            phone.Do("menu");
+            string menu = phone.ShowWhen("label: Payments", TimeSpan.FromSeconds(10));
+            Assert.Contains("label: Payments", menu);
+            Assert.Contains("label: Log out", menu);
+            Assert.DoesNotContain("label: Login", menu);
         }
 
         [Fact]
