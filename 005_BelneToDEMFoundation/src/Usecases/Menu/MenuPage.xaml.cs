@@ -43,7 +43,16 @@ namespace BelneTo.DEM.Foundation.Usecases.Menu
                 // A view model that is not a MenuViewModel leaves this null, and both loaders then
                 // return with the menu cleared.
                 menuViewModel = viewModel as MenuViewModel;
-                LoadMenuItemsDisplayData();
+                // The view model has built its menu already: the server's when it has one, else
+                // the registered usecases.
+                if (menuViewModel?.HasWebMenu == true)
+                {
+                    LoadMenuItems();
+                }
+                else
+                {
+                    LoadMenuItemsDisplayData();
+                }
             }
         }
 
