@@ -98,6 +98,7 @@ namespace BelneTo.DEM.Foundation
                 {
                     DisplayData = new ViewModelDisplayData(10, "start", AllIcons.Home),
                     ViewType = ViewType.Menu,
+                    ShowLoading = false
                 },
 
                 new ViewModelInfo(typeof(PinInputViewModel), viewType: ViewType.Detail)

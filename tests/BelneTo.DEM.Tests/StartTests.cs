@@ -179,6 +179,11 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("label: Payments", menu);
             Assert.Contains("label: Log out", menu);
             Assert.DoesNotContain("label: Login", menu);
+
+            phone.Do("tap Log out");
+            string start = phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(20));
+            Assert.Contains("== StartPage", start);
+            Assert.DoesNotContain("loading:", start);
         }
 
         [Fact]
