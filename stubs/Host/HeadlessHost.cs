@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -463,7 +464,7 @@ namespace BelneTo.DEM.Host
 
         /// <summary>
         /// Runs one typed command and returns what it prints: show, tap, item, type, pick,
-        /// answer, menu, back, scan, wait, quit. A command that cannot be done returns "! why".
+        /// answer, menu, back, scan, photo, wait, quit. A command that cannot be done returns "! why".
         /// </summary>
         public string Execute(string line)
         {
@@ -508,6 +509,9 @@ namespace BelneTo.DEM.Host
                     case "scan":
                         this.Scan(Unquote(args));
                         break;
+                    case "photo":
+                        Plugin.Media.CrossMedia.NextPhotoPath = Path.GetFullPath(Unquote(args));
+                        break;
                     case "wait":
                         if (!double.TryParse(args, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds))
                             throw new HostException("wait takes seconds");
@@ -517,7 +521,7 @@ namespace BelneTo.DEM.Host
                         this.QuitRequested = true;
                         break;
                     default:
-                        throw new HostException("unknown command '" + command + "': show, tap <text>, item <n>, type <name> <text>, pick <name> <item>, answer <button>, menu, back, scan <text>, wait <seconds>, quit");
+                        throw new HostException("unknown command '" + command + "': show, tap <text>, item <n>, type <name> <text>, pick <name> <item>, answer <button>, menu, back, scan <text>, photo <file>, wait <seconds>, quit");
                 }
             }
             catch (HostException ex)

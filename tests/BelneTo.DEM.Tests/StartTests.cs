@@ -77,6 +77,23 @@ namespace BelneTo.DEM.Tests
             return screen;
         }
 
+        /// <summary>
+        /// Logs in from the start page with the demo PIN and waits for the dashboard.
+        /// </summary>
+        public string LogIn(string pin = "2222")
+        {
+            this.ShowWhen("== StartPage", TimeSpan.FromSeconds(30));
+            this.Do("tap Log in");
+            this.EnterPin(pin);
+            return this.ShowWhen("== DashboardPage", TimeSpan.FromSeconds(30));
+        }
+
+        public void EnterPin(string pin)
+        {
+            foreach (char digit in pin)
+                this.Do("tap " + digit);
+        }
+
         public void Dispose()
         {
             try
@@ -162,13 +179,13 @@ namespace BelneTo.DEM.Tests
         {
             using var phone = new Phone();
             phone.Do("tap Log in");
-            EnterPin(phone, "9999");
+            phone.EnterPin("9999");
             string refused = phone.ShowWhen("alert:", TimeSpan.FromSeconds(20));
             Assert.Contains("== PinInputPage", refused);
             Assert.Contains("alert: 1810 - Login failed", refused);
             phone.Do("answer Dismiss");
 
-            EnterPin(phone, "2222");
+            phone.EnterPin("2222");
             string dashboard = phone.ShowWhen("100000000000000101", TimeSpan.FromSeconds(30));
             Assert.Contains("== DashboardPage", dashboard);
             Assert.Contains("label: 100000000000000101 (tap)\nlabel: 2450.75 (tap)\nlabel: EUR (tap)", dashboard);
@@ -192,12 +209,6 @@ namespace BelneTo.DEM.Tests
             using var client = new HttpClient { BaseAddress = new Uri(this.bank.Address) };
             HttpResponseMessage response = await client.GetAsync("v1/account-data/accounts");
             Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
-        }
-
-        private static void EnterPin(Phone phone, string pin)
-        {
-            foreach (char digit in pin)
-                phone.Do("tap " + digit);
         }
     }
 }
