@@ -90,6 +90,10 @@ namespace BankServer
         [JsonProperty("languages")] public List<Language> Languages { get; set; }
         [JsonProperty("application-menu")] public List<ApplicationType> ApplicationMenu { get; set; }
         [JsonProperty("maintenance-info-messages")] public List<MaintenanceInfo> MaintenanceInfoMessages { get; set; }
+        [JsonProperty("purpose-codes")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.PurposeCode> PurposeCodes { get; set; }
+        [JsonProperty("countries")] public List<BelneTo.Rest.ReferenceAPI.DataContracts.Models.Country> Countries { get; set; }
+        [JsonProperty("transfers")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.Transfer> Transfers { get; set; }
+        [JsonProperty("drafts")] public List<OwnedDraft> Drafts { get; set; }
 
         public static Store Load(string path)
         {

@@ -30,6 +30,23 @@ namespace BelneTo.DEM.Components.Controls
 
         public event EventHandler<SelectedItemChangedEventArgs> ItemSelected;
 
+        public AComboBox()
+        {
+            this.TextChanged += this.OnTextChanged;
+        }
+
+        /// <summary>
+        /// Typing a choice's whole text chooses it.
+        /// </summary>
+        private void OnTextChanged(object sender, TextChangedEventArgs e)
+        {
+            object choice = this.ItemsSource?.FirstOrDefault(i => string.Equals(i?.ToString(), e.NewTextValue?.Trim(), StringComparison.OrdinalIgnoreCase));
+            if (choice != null && !Equals(choice, this.SelectedItem))
+            {
+                this.SelectedItem = choice;
+            }
+        }
+
         /// <summary>
         /// A chosen item is shown as its text; clearing the choice leaves the text as it is.
         /// </summary>

@@ -345,7 +345,7 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
                 TransferId = Data.Value.TransferId
             };
 
-            var result = await apiClient.PostAsync<Rest.Common.DataContracts.CommandResult, TransfersCancelUriParams>(new RequestData<TransfersCancelUriParams>("v1/payment/transfers/{transfer-id}/cancel ", data));
+            var result = await apiClient.PostAsync<Rest.Common.DataContracts.CommandResult, TransfersCancelUriParams>(new RequestData<TransfersCancelUriParams>("v1/payment/transfers/{transfer-id}/cancel", data));
 
             if (result.HasApiResultError())
             {
