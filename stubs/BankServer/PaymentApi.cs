@@ -535,7 +535,7 @@ namespace BankServer
             for (int i = 0; i < objects.Count; i++)
             {
                 offsets.Add(Encoding.Latin1.GetByteCount(pdf.ToString()));
-                pdf.Append(i + 1).Append(" 0 obj").Append(objects[i]).Append("endobj\n");
+                pdf.Append(i + 1).Append(" 0 obj").Append(objects[i]).Append("\nendobj\n");
             }
             int xref = Encoding.Latin1.GetByteCount(pdf.ToString());
             pdf.Append("xref\n0 ").Append(objects.Count + 1).Append("\n0000000000 65535 f \n");

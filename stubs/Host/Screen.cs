@@ -105,6 +105,7 @@ namespace BelneTo.DEM.Host
                 case Page p: keys.Add(p.Title); break;
                 case Image i: keys.Add(ImageName(i.Source)); break;
                 case ImageButton i: keys.Add(ImageName(i.Source)); break;
+                case InputView v: keys.Add(v.Placeholder); break;
             }
             keys.Add(Name(e));
             return keys.Where(k => !string.IsNullOrWhiteSpace(k)).Select(k => k.Trim());

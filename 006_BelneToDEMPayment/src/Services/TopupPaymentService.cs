@@ -16,5 +16,13 @@ namespace BelneTo.DEM.Payment.Services
             : base(apiClient, configuration, convertService, debug, device, string.Empty, "v1/payment/transfers/top-up-transfers")
         {
         }
+
+        /// <summary>
+        /// A top-up has no validation resource: it is initiated without one.
+        /// </summary>
+        public override System.Threading.Tasks.Task<Rest.Common.DataContracts.CommandResult> InitiatePaymentAsync(TopUpTransfer apiClientObject, string authorizationRequestType = "", bool withValidation = true)
+        {
+            return base.InitiatePaymentAsync(apiClientObject, authorizationRequestType, false);
+        }
     }
 }
