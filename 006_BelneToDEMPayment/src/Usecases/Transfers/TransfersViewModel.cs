@@ -167,6 +167,16 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
             return data;
         }
 
+        /// <summary>
+        /// The page lists MultiSelectedCollectionData, which TransformTransfer fills, so it is
+        /// cleared with the collection.
+        /// </summary>
+        public override void CollectionDataClear()
+        {
+            MultiSelectedCollectionData.Clear();
+            base.CollectionDataClear();
+        }
+
         public Command AuthorizeCommand { get; protected set; }
 
         public Command TappedOnListItemCommand { get; protected set; }
@@ -345,7 +355,7 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
                 TransferId = Data.Value.TransferId
             };
 
-            var result = await apiClient.PostAsync<Rest.Common.DataContracts.CommandResult, TransfersCancelUriParams>(new RequestData<TransfersCancelUriParams>("v1/payment/transfers/{transfer-id}/cancel", data));
+            var result = await apiClient.PostAsync<Rest.Common.DataContracts.CommandResult, TransfersCancelUriParams>(new RequestData<TransfersCancelUriParams>("v1/payment/transfers/{transfer-id}/cancel", data) { RouteParams = data });
 
             if (result.HasApiResultError())
             {
