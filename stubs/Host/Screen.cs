@@ -164,6 +164,9 @@ namespace BelneTo.DEM.Host
                         this.WalkRow(layout, child.BindingContext, 0, index++, child, row, parts);
                     return;
             }
+            // The title bar's own view (a NavigationPage.TitleView) sits above the page's content.
+            if (e is Page titled && NavigationPage.GetTitleView(titled) is View title)
+                this.Walk(title, row, parts);
             foreach (Element child in ((IElementController)e).LogicalChildren.ToList())
                 this.Walk(child, row, parts);
         }
@@ -309,6 +312,8 @@ namespace BelneTo.DEM.Host
                     return busy.IsRunning ? "(busy)" : null;
                 case Image image:
                     return Tappable(image) ? "image " + (name ?? ImageName(image.Source)) + " (tap)" : null;
+                case Xamarin.Forms.Maps.Map map:
+                    return "map: " + string.Join(" | ", map.Pins.Select(p => p.Label + " - " + p.Address));
                 case WebView web:
                     return "web: " + (web.Source as UrlWebViewSource)?.Url;
                 case TextCell cell:

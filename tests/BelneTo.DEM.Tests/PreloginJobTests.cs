@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace BelneTo.DEM.Tests
+{
+    /// <summary>
+    /// What a new user does before logging in: the Start page (language, notice, getting started),
+    /// activation, the menu, contacts, locations and products.
+    /// </summary>
+    [Collection("Phone")]
+    public class PreloginJobTests : IClassFixture<BankServerFixture>
+    {
+        private readonly BankServerFixture bank;
+
+        public PreloginJobTests(BankServerFixture bank)
+        {
+            this.bank = bank;
+        }
+
+        [Fact]
+        public async Task TheStartPageSwitchesLanguageAndBackShowsTheValidNoticeAndTheGettingStartedPage()
+        {
+            // A bank that answers at once lets the app's start find it connected and sync the notices.
+            using var client = new HttpClient { BaseAddress = new Uri(this.bank.Address) };
+            await client.GetStringAsync("v1/dialog/localizations/languages");
+            using var phone = new Phone();
+            string start = phone.ShowWhen("button: [English]", TimeSpan.FromSeconds(40));
+            Assert.Contains("label: Card payments may be slow on Sundays between 01:00 and 03:00 during maintenance.", start);
+            Assert.DoesNotContain("Maintenance on 2 January 2024.", start);
+
+            string other = Regex.Matches(start, @"button: \[([^\]]+)\]").Select(m => m.Groups[1].Value).First(b => b != "English" && b != "Activate");
+            phone.Do("tap " + other);
+            phone.Do("tap English");
+            string english = phone.ShowWhen("label: Log in (tap)", TimeSpan.FromSeconds(20));
+            Assert.Contains("label: Welcome to your bank", english);
+
+            // The slide show reaches the third slide, GetStarted, after two turns of 10 s.
+            string slide = phone.ShowWhen("web: ", TimeSpan.FromSeconds(60));
+            Assert.Contains("web: " + this.bank.Address + "get-started", slide);
+            string page = await client.GetStringAsync("get-started");
+            Assert.Contains("Getting started with BelneTo Bank", page);
+            Assert.Contains("<li>Savings account: ", page);
+            Assert.DoesNotContain("Fixed deposit 2023", page);
+        }
+    }
+}
