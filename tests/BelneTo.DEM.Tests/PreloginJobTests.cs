@@ -46,5 +46,24 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("<li>Savings account: ", page);
             Assert.DoesNotContain("Fixed deposit 2023", page);
         }
+
+        [Fact]
+        public void ActivationTellsEmptyAndDifferentPinsApartInWords()
+        {
+            using var phone = new Phone();
+            phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(40));
+            phone.Do("tap Activate");
+            phone.Do("type Identification code 12345");
+            phone.Do("type Activation code 67890");
+            phone.Do("tap Next");
+            phone.Do("tap Activate");
+            Assert.Contains("alert:  - Enter the new PIN in both fields.", phone.ShowWhen("alert:", TimeSpan.FromSeconds(20)));
+            phone.Do("answer OK");
+
+            phone.Do("type New PIN 1234");
+            phone.Do("type Repeat PIN 1235");
+            phone.Do("tap Activate");
+            Assert.Contains("alert:  - The two PINs are not the same.", phone.ShowWhen("alert:", TimeSpan.FromSeconds(20)));
+        }
     }
 }
