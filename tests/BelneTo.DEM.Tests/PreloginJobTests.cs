@@ -65,5 +65,29 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap Activate");
             Assert.Contains("alert:  - The two PINs are not the same.", phone.ShowWhen("alert:", TimeSpan.FromSeconds(20)));
         }
+
+        [Fact]
+        public void TheMenuReadsAsTextBeforeAndAfterLoginAndOpensDigitalOrigination()
+        {
+            using var phone = new Phone();
+            phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(40));
+            string menu = phone.Do("menu");
+            Assert.Contains("label: Open an account (tap)", menu);
+            Assert.Contains("label: Activation (tap)", menu);
+
+            phone.Do("tap Open an account");
+            string origination = phone.ShowWhen("== DigitalOriginationPage", TimeSpan.FromSeconds(20));
+            Assert.Contains("web: https://", origination);
+
+            phone.Do("menu");
+            phone.Do("tap Login");
+            phone.EnterPin("2222");
+            phone.ShowWhen("== DashboardPage", TimeSpan.FromSeconds(30));
+            string after = phone.Do("menu");
+            Assert.Contains("label: Accounts (tap)", after);
+            Assert.Contains("label: Cards (tap)", after);
+            Assert.DoesNotContain("accounts", after);
+            Assert.DoesNotContain("Open an account", after);
+        }
     }
 }
