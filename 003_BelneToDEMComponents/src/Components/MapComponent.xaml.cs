@@ -31,8 +31,8 @@ namespace BelneTo.DEM.Components.Components
                     if (mapView != null)
                     {
                         mapView.PinList = (List<Pin>)n;
-                        // Pins already on the map stay; every pin in the new list is added on top
-                        // of them.
+                        // The map shows the new list's pins in place of the ones it had.
+                        mapView.Pins.Clear();
                         foreach (var p in mapView.PinList)
                         {
                             mapView.Pins.Add(p);

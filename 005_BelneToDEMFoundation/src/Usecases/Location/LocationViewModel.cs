@@ -314,14 +314,14 @@ namespace BelneTo.DEM.Foundation.Usecases.Location
         }
 
         /// <summary>
-        /// Facilities already held in application state take priority, which means the options,
-        /// including search and sort, are ignored whenever cached items exist.
+        /// Facilities already held in application state are shown while no place is searched for;
+        /// a search asks the server.
         /// </summary>
         public override async Task<bool> ExecuteDataSourceAsync(FacilityDataOptions options)
         {
             Facilities facilities = this.App.ResolveService<Core.IApplicationState>()?.GetData<Facilities>();
             List<Facility> itmes = facilities?.Items;
-            if (itmes == null)
+            if (itmes == null || options.Request.PlaceCode != null)
             {
                 return await base.ExecuteDataSourceAsync(options);
             }
