@@ -90,6 +90,9 @@ namespace BankServer
         [JsonProperty("languages")] public List<Language> Languages { get; set; }
         [JsonProperty("application-menu")] public List<ApplicationType> ApplicationMenu { get; set; }
         [JsonProperty("maintenance-info-messages")] public List<MaintenanceInfo> MaintenanceInfoMessages { get; set; }
+        [JsonProperty("product-documentation")] public List<ProductDocumentation> ProductDocumentation { get; set; }
+        [JsonProperty("product-conditions")] public Dictionary<string, ProductConditions> ProductConditions { get; set; }
+        [JsonProperty("bundled-products")] public List<ProductBundle> BundledProducts { get; set; }
 
         public static Store Load(string path)
         {

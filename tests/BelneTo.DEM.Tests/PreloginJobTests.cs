@@ -89,5 +89,40 @@ namespace BelneTo.DEM.Tests
             Assert.DoesNotContain("accounts", after);
             Assert.DoesNotContain("Open an account", after);
         }
+
+        [Fact]
+        public void ContactsReadAsTextAndOpenLinksLocationsAreSearchedByNameAndAProductListsItsDetails()
+        {
+            using var phone = new Phone();
+            phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(40));
+            phone.Do("menu");
+            phone.Do("tap Contact");
+            string contacts = phone.ShowWhen("Call center", TimeSpan.FromSeconds(20));
+            Assert.Contains("2. Call center - +99 10 100 1000", contacts);
+            Assert.Contains("3. E-mail - info@belneto.example", contacts);
+            Assert.DoesNotContain("foundation_contact_", contacts);
+            Assert.Contains("* opened tel:+99 10 100 1000", phone.Do("item 2"));
+
+            phone.Do("tap Locations");
+            Assert.Contains("map: ATM Airport - Airport Road 5 | ", phone.ShowWhen("map: ", TimeSpan.FromSeconds(20)));
+            phone.Do("tap IconSearch");
+            phone.Do("type Search locations harbour");
+            string map = phone.ShowWhen("map: Lindenfeld Harbour - Harbour Road 12", TimeSpan.FromSeconds(20));
+            Assert.Contains("map: Lindenfeld Harbour - Harbour Road 12\n", map + "\n");
+            phone.Do("tap List");
+            string list = phone.Do("show");
+            Assert.Contains("1. Lindenfeld Harbour - Harbour Road 12, 10100 Lindenfeld", list);
+            Assert.DoesNotContain("2. ", list);
+
+            phone.Do("menu");
+            phone.Do("tap Products");
+            phone.ShowWhen("More", TimeSpan.FromSeconds(20));
+            phone.Do("tap More");
+            string details = phone.ShowWhen("Bundled products", TimeSpan.FromSeconds(20));
+            Assert.Contains("label: Everyday current account", details);
+            Assert.Contains("label: Documentation\n  1. Framework agreement\n  2. Price list for current accounts", details);
+            Assert.Contains("label: Conditions\n  3. Monthly account fee\n  4. No overdraft without a separate agreement.", details);
+            Assert.Contains("label: Bundled products\n  5. Debit card", details);
+        }
     }
 }
