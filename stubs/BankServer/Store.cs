@@ -90,6 +90,10 @@ namespace BankServer
         [JsonProperty("languages")] public List<Language> Languages { get; set; }
         [JsonProperty("application-menu")] public List<ApplicationType> ApplicationMenu { get; set; }
         [JsonProperty("maintenance-info-messages")] public List<MaintenanceInfo> MaintenanceInfoMessages { get; set; }
+        [JsonProperty("notification-groups")] public List<NotificationGroup> NotificationGroups { get; set; }
+
+        /// <summary>The SMS code last issued to each user (by user id), until it is used.</summary>
+        [JsonIgnore] public Dictionary<string, string> SmsOtpCodes { get; } = new Dictionary<string, string>();
 
         public static Store Load(string path)
         {

@@ -3,8 +3,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Xamarin.Forms;
 
 namespace BelneTo.DEM.Host
@@ -137,9 +141,33 @@ namespace BelneTo.DEM.Host
 
         public static bool IsScanner(Element e) => e.GetType().GetMethod("RaiseScanResult", new[] { typeof(string) }) != null;
 
+        /// <summary>
+        /// What the image shows: its file or address, or for a picture made from bytes (a photo
+        /// taken or loaded) their count.
+        /// </summary>
         private static string ImageName(ImageSource source)
         {
+            if (source is StreamImageSource stream && stream.Stream != null)
+            {
+                var copy = new MemoryStream();
+                using (Stream bytes = stream.Stream(CancellationToken.None).GetAwaiter().GetResult())
+                    bytes?.CopyTo(copy);
+                return "picture of " + copy.Length + " bytes";
+            }
             return (source as FileImageSource)?.File ?? (source as UriImageSource)?.Uri?.ToString();
+        }
+
+        /// <summary>
+        /// The text a page of HTML shows: without its tags, style and script blocks, entities
+        /// decoded, white space joined.
+        /// </summary>
+        public static string HtmlText(string html)
+        {
+            if (html == null)
+                return null;
+            string text = Regex.Replace(html, @"<(style|script)\b.*?</\1\s*>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            text = WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", " "));
+            return Regex.Replace(text, @"\s+", " ").Trim();
         }
 
         private void Walk(Element e, ListedItem row, List<string> parts)
@@ -310,7 +338,7 @@ namespace BelneTo.DEM.Host
                 case Image image:
                     return Tappable(image) ? "image " + (name ?? ImageName(image.Source)) + " (tap)" : null;
                 case WebView web:
-                    return "web: " + (web.Source as UrlWebViewSource)?.Url;
+                    return "web: " + ((web.Source as UrlWebViewSource)?.Url ?? HtmlText((web.Source as HtmlWebViewSource)?.Html));
                 case TextCell cell:
                     return cell.Text + (string.IsNullOrEmpty(cell.Detail) ? string.Empty : " - " + cell.Detail);
                 case SwitchCell cell:
