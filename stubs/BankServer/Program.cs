@@ -38,6 +38,7 @@ namespace BankServer
             CatalogApi.Map(open, user, store);
             CustomerApi.Map(user, store);
             PaymentApi.Map(user, store);
+            ProfileApi.Map(user, store);
             return app;
         }
     }

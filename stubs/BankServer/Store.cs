@@ -94,6 +94,10 @@ namespace BankServer
         [JsonProperty("countries")] public List<BelneTo.Rest.ReferenceAPI.DataContracts.Models.Country> Countries { get; set; }
         [JsonProperty("transfers")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.Transfer> Transfers { get; set; }
         [JsonProperty("drafts")] public List<OwnedDraft> Drafts { get; set; }
+        [JsonProperty("notification-groups")] public List<NotificationGroup> NotificationGroups { get; set; }
+
+        /// <summary>The SMS code last issued to each user (by user id), until it is used.</summary>
+        [JsonIgnore] public Dictionary<string, string> SmsOtpCodes { get; } = new Dictionary<string, string>();
 
         public static Store Load(string path)
         {
