@@ -16,6 +16,16 @@ namespace BelneTo.DEM.Host.Platform
         private string tokenName = "token";
         private Token loaded;
 
+        /// <summary>
+        /// The phone starts with an activated and loaded token of the demo customer, its PIN 2222
+        /// (as after the SDK's activation), unless its data folder already holds one.
+        /// </summary>
+        public MTokenWrapper()
+        {
+            if (!this.CheckTokenExists())
+                this.ActivateAndLoad("DEMO0001", "22220001", "2222");
+        }
+
         public bool? IsActivated => this.CheckTokenExists();
 
         private string FilePath => Path.Combine(FileSystem.AppDataDirectory, "mtoken-" + string.Concat(this.tokenName.Where(char.IsLetterOrDigit)) + ".json");

@@ -85,9 +85,9 @@ namespace BelneTo.DEM.Foundation.Usecases.PinChangeManagement
             // false.
             if (await this.ValidateAsync(parametar))
             {
-                // The new PIN is passed first, then the old one. A missing wrapper counts as a
+                // The old PIN is passed first, then the new one. A missing wrapper counts as a
                 // failed change.
-                var result = this.mTokenWrapper?.ChangePin(NewPin, OldPin) ?? false; ;
+                var result = this.mTokenWrapper?.ChangePin(OldPin, NewPin) ?? false; ;
 
                 // The user sees a message in both outcomes, and the same boolean is returned to
                 // the command.

@@ -1,0 +1,82 @@
+using System;
+using Xunit;
+
+namespace BelneTo.DEM.Tests
+{
+    /// <summary>
+    /// The settings' jobs, from the program's start, through the real App on the host with the
+    /// bank in-process.
+    /// </summary>
+    [Collection("Phone")]
+    public class SettingsJobTests : IClassFixture<BankServerFixture>
+    {
+        private readonly BankServerFixture bank;
+
+        public SettingsJobTests(BankServerFixture bank)
+        {
+            this.bank = bank;
+        }
+
+        private static string OpenSettings(Phone phone, string entry)
+        {
+            phone.Do("menu");
+            phone.ShowWhen("label: Settings", TimeSpan.FromSeconds(10));
+            phone.Do("tap Settings");
+            phone.ShowWhen("== SettingsSubMenuPage", TimeSpan.FromSeconds(20));
+            phone.Do("tap " + entry);
+            return phone.ShowWhen("== ", TimeSpan.FromSeconds(20));
+        }
+
+        private static string Answered(Phone phone, string text)
+        {
+            string screen = phone.ShowWhen("alert:", TimeSpan.FromSeconds(20));
+            Assert.Contains(text, screen);
+            phone.Do("answer OK");
+            return screen;
+        }
+
+        [Fact]
+        public void TheTokenPinChangesOnlyFromTheCurrentPinAndWebLoginByQrTellsAGoodCodeFromABadOne()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            Assert.Contains("== PinChangeManagementPage", OpenSettings(phone, "Change PIN"));
+            phone.Do("tap Change");
+            Answered(phone, "alert:  - Enter the old and the new PIN");
+
+            phone.Do("type Old PIN 2222");
+            phone.Do("type New PIN 1357");
+            phone.Do("tap Change");
+            Answered(phone, "alert: Info - Your PIN has been changed");
+            phone.Do("type New PIN 1470");
+            phone.Do("tap Change");
+            Answered(phone, "alert: Error - Your PIN has not been changed");
+            phone.Do("type Old PIN 1357");
+            phone.Do("tap Change");
+            Answered(phone, "alert: Info - Your PIN has been changed");
+
+            phone.Do("back");
+            Assert.Contains("camera: scanning", OpenSettings(phone, "Log in with QR code"));
+            phone.Do("scan {\"jsonWebToken\":\"eyJhbGciOiJIUzI1NiJ9.eyJzdWIiOiJ3ZWIifQ.c2ln\",\"jwtType\":\"web-login\"}");
+            Answered(phone, "Successful login on the web");
+            phone.Do("back");
+            OpenSettings(phone, "Log in with QR code");
+            phone.Do("scan {\"jwtType\":\"web-login\"}");
+            Answered(phone, "Invalid code!");
+        }
+
+        [Fact]
+        public void DarkAndLightThemesLeaveALoggedInUserOnTheDashboard()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            foreach (string theme in new[] { "Dark", "Light" })
+            {
+                OpenSettings(phone, theme);
+                string home = phone.ShowWhen("== DashboardPage", TimeSpan.FromSeconds(20));
+                Assert.Contains("== DashboardPage", home);
+                Assert.Contains("label: 100000000000000101 (tap)", home);
+            }
+        }
+    }
+}
