@@ -37,6 +37,8 @@ namespace BankServer
             DialogApi.Map(open, channel, user, store);
             CatalogApi.Map(open, user, store);
             CustomerApi.Map(user, store);
+            PaymentApi.Map(user, store);
+            ProfileApi.Map(user, store);
             PreloginApi.Map(open, store);
             return app;
         }

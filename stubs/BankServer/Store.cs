@@ -90,9 +90,17 @@ namespace BankServer
         [JsonProperty("languages")] public List<Language> Languages { get; set; }
         [JsonProperty("application-menu")] public List<ApplicationType> ApplicationMenu { get; set; }
         [JsonProperty("maintenance-info-messages")] public List<MaintenanceInfo> MaintenanceInfoMessages { get; set; }
+        [JsonProperty("purpose-codes")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.PurposeCode> PurposeCodes { get; set; }
+        [JsonProperty("countries")] public List<BelneTo.Rest.ReferenceAPI.DataContracts.Models.Country> Countries { get; set; }
+        [JsonProperty("transfers")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.Transfer> Transfers { get; set; }
+        [JsonProperty("drafts")] public List<OwnedDraft> Drafts { get; set; }
+        [JsonProperty("notification-groups")] public List<NotificationGroup> NotificationGroups { get; set; }
         [JsonProperty("product-documentation")] public List<ProductDocumentation> ProductDocumentation { get; set; }
         [JsonProperty("product-conditions")] public Dictionary<string, ProductConditions> ProductConditions { get; set; }
         [JsonProperty("bundled-products")] public List<ProductBundle> BundledProducts { get; set; }
+
+        /// <summary>The SMS code last issued to each user (by user id), until it is used.</summary>
+        [JsonIgnore] public Dictionary<string, string> SmsOtpCodes { get; } = new Dictionary<string, string>();
 
         public static Store Load(string path)
         {

@@ -57,7 +57,7 @@ namespace BelneTo.DEM.Tests
             phone.Do("type Activation code 67890");
             phone.Do("tap Next");
             phone.Do("tap Activate");
-            Assert.Contains("alert:  - Enter the new PIN in both fields.", phone.ShowWhen("alert:", TimeSpan.FromSeconds(20)));
+            Assert.Contains("alert:  - Enter the old and the new PIN", phone.ShowWhen("alert:", TimeSpan.FromSeconds(20)));
             phone.Do("answer OK");
 
             phone.Do("type New PIN 1234");
