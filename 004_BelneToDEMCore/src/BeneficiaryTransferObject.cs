@@ -12,7 +12,7 @@ namespace BelneTo.DEM.Core
 
         public string AccountNumber { get; set; }
 
-        public Address Address { get; set; }
+        public Address Address { get; set; } = new Address();
 
         public string EmailAddress { get; set; }
 

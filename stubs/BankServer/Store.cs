@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
+using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using BelneTo.Rest.Common.Authorization.Permissions;
 using BelneTo.Rest.CorrespondenceAPI.DataContracts.Models;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
@@ -23,6 +24,7 @@ using Newtonsoft.Json;
 using Contact = BelneTo.Rest.DialogAPI.DataContracts.Models.Contact;
 using Party = BelneTo.Rest.PartyAPI.DataContracts.Models.Party;
 using Language = BelneTo.Rest.DialogAPI.DataContracts.Models.UI.Language;
+using Folder = BelneTo.Rest.ContentAPI.DataContracts.Models.Folder;
 
 namespace BankServer
 {
@@ -90,6 +92,9 @@ namespace BankServer
         [JsonProperty("languages")] public List<Language> Languages { get; set; }
         [JsonProperty("application-menu")] public List<ApplicationType> ApplicationMenu { get; set; }
         [JsonProperty("maintenance-info-messages")] public List<MaintenanceInfo> MaintenanceInfoMessages { get; set; }
+        [JsonProperty("folders")] public List<Folder> Folders { get; set; } = new List<Folder>();
+        [JsonProperty("personal-beneficiaries")] public Dictionary<string, List<Beneficiary>> PersonalBeneficiaries { get; set; }
+        [JsonProperty("public-beneficiaries")] public List<Beneficiary> PublicBeneficiaries { get; set; }
 
         public static Store Load(string path)
         {

@@ -31,7 +31,7 @@ namespace BelneTo.DEM.Payment.Validators
             isValidAccountFormatValidator.CheckIfInputNullOrEmpty = false;
             isValidAccountFormatValidator.RegexPattern = config.FactoryConfig_Regex_Pattern_AccountFormat;
 
-            AddValidationRule("Accounts.AccountNumber", isValidAccountFormatValidator, "payment_field_benificiary_account_format_is_not_valid");
+            AddValidationRule("AccountNumber", isValidAccountFormatValidator, "payment_field_benificiary_account_format_is_not_valid");
 
             IIsInAccordanceWithRegexPatternValidator emailValidator = locator.Get<IIsInAccordanceWithRegexPatternValidator>();
             Guard.ArgumentNotNull(emailValidator, "Email - InAccordanceWithRegexPatternValidator");

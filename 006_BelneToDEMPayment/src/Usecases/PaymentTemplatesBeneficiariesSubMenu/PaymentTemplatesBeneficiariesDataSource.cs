@@ -91,7 +91,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
             string uri = GetImageUri(data);
             var result = await apiClient.GetByteArrayAsync(uri);
             ImageSource imageSource;
-            if (cache.TryGetValue<string>(uri, out string imageBase64))
+            if (uri != null && cache.TryGetValue<string>(uri, out string imageBase64))
             {
                 imageSource = ImageSource.FromStream(() => new MemoryStream(Convert.FromBase64String(imageBase64)));
             };
@@ -209,7 +209,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
             string uri = GetImageUri(data.BeneficiaryInstance);
             var result = await apiClient.GetByteArrayAsync(uri);
 
-            if (cache.TryGetValue<string>(uri, out string imageBase64))
+            if (uri != null && cache.TryGetValue<string>(uri, out string imageBase64))
             {
                 imageSource = ImageSource.FromStream(() => new MemoryStream(Convert.FromBase64String(imageBase64)));
             }

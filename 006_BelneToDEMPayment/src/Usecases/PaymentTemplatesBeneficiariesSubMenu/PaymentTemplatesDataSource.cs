@@ -362,7 +362,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
             // wins over the fresh bytes.
             var result = await apiClient.GetByteArrayAsync(uri);
 
-            if (cache.TryGetValue(uri, out string imageBase64))
+            if (uri != null && cache.TryGetValue(uri, out string imageBase64))
             {
                 // The stream factory creates a new MemoryStream on each call, so the image source
                 // can be read more than once.
