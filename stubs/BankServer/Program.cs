@@ -40,6 +40,7 @@ namespace BankServer
             PaymentApi.Map(user, store);
             ProfileApi.Map(user, store);
             PreloginApi.Map(open, store);
+            PaymentOrderApi.Map(user, store);
             return app;
         }
     }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
+using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using BelneTo.Rest.Common.Authorization.Permissions;
 using BelneTo.Rest.CorrespondenceAPI.DataContracts.Models;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
@@ -23,6 +24,7 @@ using Newtonsoft.Json;
 using Contact = BelneTo.Rest.DialogAPI.DataContracts.Models.Contact;
 using Party = BelneTo.Rest.PartyAPI.DataContracts.Models.Party;
 using Language = BelneTo.Rest.DialogAPI.DataContracts.Models.UI.Language;
+using Folder = BelneTo.Rest.ContentAPI.DataContracts.Models.Folder;
 
 namespace BankServer
 {
@@ -101,6 +103,9 @@ namespace BankServer
 
         /// <summary>The SMS code last issued to each user (by user id), until it is used.</summary>
         [JsonIgnore] public Dictionary<string, string> SmsOtpCodes { get; } = new Dictionary<string, string>();
+        [JsonProperty("folders")] public List<Folder> Folders { get; set; } = new List<Folder>();
+        [JsonProperty("personal-beneficiaries")] public Dictionary<string, List<Beneficiary>> PersonalBeneficiaries { get; set; }
+        [JsonProperty("public-beneficiaries")] public List<Beneficiary> PublicBeneficiaries { get; set; }
 
         public static Store Load(string path)
         {
