@@ -336,7 +336,8 @@ namespace BelneTo.DEM.Host
                 case ActivityIndicator busy:
                     return busy.IsRunning ? "(busy)" : null;
                 case Image image:
-                    return Tappable(image) ? "image " + (name ?? ImageName(image.Source)) + " (tap)" : null;
+                    string source = ImageName(image.Source);
+                    return Tappable(image) ? "image " + (name == null || source == null ? name ?? source : name + " (" + source + ")") + " (tap)" : null;
                 case WebView web:
                     return "web: " + ((web.Source as UrlWebViewSource)?.Url ?? HtmlText((web.Source as HtmlWebViewSource)?.Html));
                 case TextCell cell:

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace BelneTo.DEM.Tests
@@ -61,6 +65,104 @@ namespace BelneTo.DEM.Tests
             string sent = phone.ShowWhen("Card limit", Timeout);
             Assert.Contains("label: Sent", sent);
             Assert.Contains("1. Card limit (tap)", sent);
+        }
+    }
+
+    [Collection("Phone")]
+    public class ProfileJobTests : IClassFixture<BankServerFixture>
+    {
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+        private readonly BankServerFixture bank;
+
+        public ProfileJobTests(BankServerFixture bank)
+        {
+            this.bank = bank;
+        }
+
+        [Fact]
+        public async Task TheProfilesAddressEmailAndPhoneChangeWithTheSmsCodeAWrongOneIsRefusedAndThePasswordAndUsernameChange()
+        {
+            using var phone = new Phone();
+            OpenProfile(phone);
+            phone.Do("tap Contact address");
+            phone.Do("type Street Oak Street");
+            phone.Do("tap SAVE CHANGES");
+            phone.ShowWhen("== AuthorizeDialogPage", Timeout);
+            phone.Do("tap Confirm");
+            Assert.DoesNotContain("alert:", phone.ShowWhen("== UserProfilePage", Timeout));
+            phone.Do("menu");
+            phone.ShowWhen("label: Log out", Timeout);
+            phone.Do("tap Log out");
+            OpenProfile(phone);
+            phone.Do("tap Residential address");
+            Assert.Contains("label: Address\nlabel: Oak Street 14\nlabel: City\nlabel: Lindenfeld", phone.ShowWhen("Oak Street", Timeout));
+            phone.Do("tap Residential address");
+
+            phone.Do("tap E-mail");
+            phone.Do("tap SAVE CHANGES");
+            string dialog = phone.ShowWhen("== AuthorizeDialogPage", Timeout);
+            Assert.Matches("entryNumber: \"[0-9]{6}\"", dialog);
+            phone.Do("type ctrlEntryNumber 000000");
+            phone.Do("tap Confirm");
+            Assert.Contains("alert: Business problem - The SMS code is wrong", phone.ShowWhen("alert:", Timeout));
+            phone.Do("answer OK");
+            phone.Do("tap SAVE CHANGES");
+            phone.ShowWhen("== AuthorizeDialogPage", Timeout);
+            phone.Do("tap Confirm");
+            phone.Do("wait 2");
+            Assert.DoesNotContain("alert:", phone.ShowWhen("== UserProfilePage", Timeout));
+            phone.Do("tap E-mail");
+            phone.Do("tap Phone numbers");
+            phone.Do("tap SAVE CHANGES");
+            phone.ShowWhen("== AuthorizeDialogPage", Timeout);
+            phone.Do("tap Confirm");
+            phone.Do("wait 2");
+            Assert.DoesNotContain("alert:", phone.ShowWhen("== UserProfilePage", Timeout));
+            phone.Do("tap Phone numbers");
+
+            phone.Do("tap User information");
+            phone.Do("tap CHANGE PASSWORD");
+            phone.ShowWhen("== ChangePasswordPage", Timeout);
+            phone.Do("type Old password Wrong-1");
+            phone.Do("type New password Retail-9999");
+            phone.Do("type Repeat password Retail-9999");
+            phone.Do("tap Confirm");
+            Assert.Contains("label: The current password is wrong", phone.ShowWhen("password is wrong", Timeout));
+            phone.Do("type Old password Retail-2222");
+            phone.Do("tap Confirm");
+            phone.ShowWhen("== UserProfilePage", Timeout);
+            phone.Do("tap CHANGE USERNAME");
+            Assert.Contains("(placeholder: Repeat username)", phone.ShowWhen("== ChangeUsernamePage", Timeout));
+            phone.Do("type New username ana.weber");
+            phone.Do("type Repeat username ana.weber");
+            phone.Do("tap Confirm");
+            phone.ShowWhen("== UserProfilePage", Timeout);
+
+            Assert.Equal(HttpStatusCode.OK, await this.LogInAsync("ana.weber", "Retail-9999"));
+            Assert.Equal(HttpStatusCode.BadRequest, await this.LogInAsync("ana.novak", "Retail-2222"));
+        }
+
+        private static void OpenProfile(Phone phone)
+        {
+            phone.LogIn();
+            phone.Do("menu");
+            phone.ShowWhen("label: Log out", Timeout);
+            phone.Do("tap ProfilePicture");
+            phone.ShowWhen("label: Contact address", Timeout);
+        }
+
+        private async Task<HttpStatusCode> LogInAsync(string username, string password)
+        {
+            using var client = new HttpClient { BaseAddress = new Uri(this.bank.Address) };
+            HttpResponseMessage response = await client.PostAsync("connect/token", new FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                ["client_id"] = "belneto-mobile",
+                ["client_secret"] = "belneto-local-secret",
+                ["grant_type"] = "password",
+                ["username"] = username,
+                ["password"] = password
+            }));
+            return response.StatusCode;
         }
     }
 }

@@ -95,6 +95,8 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
                 Email = App.Session.User.Email,
                 Username = App.Session.User.Name
             }));
+            if (res.HasApiResultError())
+                await App.Device.DisplayApiErrorsAsync(res.ApiResultError);
         }
 
         protected virtual async void SaveNewPhoneNumber()
@@ -113,6 +115,8 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
                 PhoneNumber = App.Session.User.PhoneNumber,
                 Username = App.Session.User.Name
             }));
+            if (res.HasApiResultError())
+                await App.Device.DisplayApiErrorsAsync(res.ApiResultError);
         }
 
         public override Task<bool> StartAsync()
@@ -169,6 +173,8 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
                    },
                    Context= req
                 });
+                if (res.HasApiResultError())
+                    await App.Device.DisplayApiErrorsAsync(res.ApiResultError);
             }
         }
 

@@ -10,7 +10,10 @@ namespace BelneTo.Rest.Common.Exceptions
     /// </summary>
     public class ApiResult : Exception
     {
-        public ApiResult(FaultType faultType, Problem problem)
+        /// <summary>
+        /// A business problem's title is the exception's message.
+        /// </summary>
+        public ApiResult(FaultType faultType, Problem problem) : base((problem as BusinessProblem)?.Title)
         {
             FaultType = faultType;
             Problem = problem;
