@@ -339,7 +339,8 @@ namespace BelneTo.DEM.Host
                 case ActivityIndicator busy:
                     return busy.IsRunning ? "(busy)" : null;
                 case Image image:
-                    return Tappable(image) ? "image " + (name ?? ImageName(image.Source)) + " (tap)" : null;
+                    string source = ImageName(image.Source);
+                    return Tappable(image) ? "image " + (name == null || source == null ? name ?? source : name + " (" + source + ")") + " (tap)" : null;
                 case Xamarin.Forms.Maps.Map map:
                     return "map: " + string.Join(" | ", map.Pins.Select(p => p.Label + " - " + p.Address));
                 case WebView web:
