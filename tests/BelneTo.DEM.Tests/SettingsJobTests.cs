@@ -31,7 +31,7 @@ namespace BelneTo.DEM.Tests
         {
             string screen = phone.ShowWhen("alert:", TimeSpan.FromSeconds(20));
             Assert.Contains(text, screen);
-            phone.Do("answer OK");
+            phone.Do("answer " + (screen.Contains("[ok]") ? "ok" : "OK"));
             return screen;
         }
 
@@ -63,6 +63,27 @@ namespace BelneTo.DEM.Tests
             OpenSettings(phone, "Log in with QR code");
             phone.Do("scan {\"jwtType\":\"web-login\"}");
             Answered(phone, "Invalid code!");
+        }
+
+        [Fact]
+        public void NotificationPreferencesLoadChangeSaveAndReadBack()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            OpenSettings(phone, "Notifications");
+            string loaded = phone.ShowWhen("switch push", TimeSpan.FromSeconds(20));
+            Assert.Contains("1. account-balance | daily | sms | switch sms: on | email | switch email: off", loaded);
+            Assert.Contains("2. card-transaction | immediately | push | switch push: on", loaded);
+
+            phone.Do("tap email");
+            phone.Do("tap push");
+            phone.Do("tap SAVE CHANGES");
+            Answered(phone, "alert: Your notification settings have been saved");
+            phone.Do("back");
+            OpenSettings(phone, "Notifications");
+            string read = phone.ShowWhen("switch push", TimeSpan.FromSeconds(20));
+            Assert.Contains("1. account-balance | daily | sms | switch sms: on | email | switch email: on", read);
+            Assert.Contains("switch push: off", read);
         }
 
         [Fact]
