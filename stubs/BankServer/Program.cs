@@ -41,6 +41,7 @@ namespace BankServer
             ProfileApi.Map(user, store);
             PreloginApi.Map(open, store);
             PaymentOrderApi.Map(user, store);
+            SettingsApi.Map(user, store);
             return app;
         }
     }

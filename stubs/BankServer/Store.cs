@@ -100,12 +100,13 @@ namespace BankServer
         [JsonProperty("product-documentation")] public List<ProductDocumentation> ProductDocumentation { get; set; }
         [JsonProperty("product-conditions")] public Dictionary<string, ProductConditions> ProductConditions { get; set; }
         [JsonProperty("bundled-products")] public List<ProductBundle> BundledProducts { get; set; }
-
-        /// <summary>The SMS code last issued to each user (by user id), until it is used.</summary>
-        [JsonIgnore] public Dictionary<string, string> SmsOtpCodes { get; } = new Dictionary<string, string>();
         [JsonProperty("folders")] public List<Folder> Folders { get; set; } = new List<Folder>();
         [JsonProperty("personal-beneficiaries")] public Dictionary<string, List<Beneficiary>> PersonalBeneficiaries { get; set; }
         [JsonProperty("public-beneficiaries")] public List<Beneficiary> PublicBeneficiaries { get; set; }
+        [JsonProperty("notification-preferences")] public List<Preference> NotificationPreferences { get; set; }
+
+        /// <summary>The SMS code last issued to each user (by user id), until it is used.</summary>
+        [JsonIgnore] public Dictionary<string, string> SmsOtpCodes { get; } = new Dictionary<string, string>();
 
         public static Store Load(string path)
         {
