@@ -242,7 +242,7 @@ namespace BankServer
             return party == null ? Results.NotFound() : answer(party);
         }
 
-        private static IResult ForActingParty(HttpContext http, Store store, Func<string, IResult> answer)
+        internal static IResult ForActingParty(HttpContext http, Store store, Func<string, IResult> answer)
         {
             string party = http.ActingParty(store);
             return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden) : answer(party);

@@ -37,6 +37,7 @@ namespace BankServer
             DialogApi.Map(open, channel, user, store);
             CatalogApi.Map(open, user, store);
             CustomerApi.Map(user, store);
+            ExchangeApi.Map(open, user, store);
             return app;
         }
     }

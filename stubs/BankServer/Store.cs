@@ -23,6 +23,7 @@ using Newtonsoft.Json;
 using Contact = BelneTo.Rest.DialogAPI.DataContracts.Models.Contact;
 using Party = BelneTo.Rest.PartyAPI.DataContracts.Models.Party;
 using Language = BelneTo.Rest.DialogAPI.DataContracts.Models.UI.Language;
+using ExchangeOrder = BelneTo.Rest.ExchangeAPI.DataContracts.Models.ExchangeOrder;
 
 namespace BankServer
 {
@@ -81,6 +82,10 @@ namespace BankServer
         [JsonProperty("documents")] public List<Document> Documents { get; set; }
         [JsonProperty("facilities")] public List<Facility> Facilities { get; set; }
         [JsonProperty("exchange-rate-lists")] public List<ExchangeRateList> ExchangeRateLists { get; set; }
+        [JsonProperty("local-currency")] public string LocalCurrency { get; set; }
+        [JsonProperty("exchange-fee-rate")] public decimal ExchangeFeeRate { get; set; }
+        [JsonProperty("exchange-orders")] public List<ExchangeOrder> ExchangeOrders { get; set; } = new List<ExchangeOrder>();
+        [JsonIgnore] public List<Offer> ExchangeOffers { get; } = new List<Offer>();
         [JsonProperty("products")] public List<Product> Products { get; set; }
         [JsonProperty("faq")] public Dictionary<int, List<Faq>> Faq { get; set; }
         [JsonProperty("faq-categories")] public Dictionary<int, List<Category>> FaqCategories { get; set; }

@@ -72,6 +72,13 @@ namespace BelneTo.DEM.Payment.ViewModels
 
             var initialized = await base.InitializeAsync(navigationParameters);
 
+            // Buy and Conversion take their currencies from the credit account, which the base
+            // loads only after it built the currency list, so the list is built again now.
+            if (initialized && PaymentData.Direction != Models.Directions.Sell)
+            {
+                SetCurrencyCodesList();
+            }
+
             // Account checks run only after base initialization succeeds, because they read the
             // account collections that base loading fills. The && stops at the first failure, so
             // only one message is shown.
@@ -221,6 +228,8 @@ namespace BelneTo.DEM.Payment.ViewModels
             // offer just fetched.
             CalculateLocalAmount();
 
+            // The details show the rate of the exchanged currency from the list loaded at start.
+            PaymentData.Rate = exchangeRateService.GetRateByCurrency(PaymentData.InstructedAmount.Code)?.Value;
 
             return true;
         }
