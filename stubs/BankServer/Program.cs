@@ -42,6 +42,7 @@ namespace BankServer
             PreloginApi.Map(open, store);
             PaymentOrderApi.Map(user, store);
             SettingsApi.Map(user, store);
+            ExchangeApi.Map(open, user, store);
             return app;
         }
     }
