@@ -37,6 +37,7 @@ namespace BankServer
             DialogApi.Map(open, channel, user, store);
             CatalogApi.Map(open, user, store);
             CustomerApi.Map(user, store);
+            CardApi.Map(user, store);
             return app;
         }
     }

@@ -10,6 +10,8 @@ using BelneTo.Rest.Common.Authorization.Permissions;
 using BelneTo.Rest.CorrespondenceAPI.DataContracts.Models;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
 using BelneTo.Rest.DialogAPI.DataContracts.Models;
+using BelneTo.Rest.DialogAPI.DataContracts.Models.Classifications;
+using BelneTo.Rest.EntitlementsAPI.DataContracts.Models;
 using BelneTo.Rest.DialogAPI.DataContracts.Models.Configuration;
 using BelneTo.Rest.DialogAPI.DataContracts.Models.LocalizationStrings;
 using BelneTo.Rest.DialogAPI.DataContracts.Models.Settings;
@@ -64,6 +66,30 @@ namespace BankServer
         public DateTime ValidTo { get; set; }
     }
 
+    /// <summary>
+    /// A card order the bank took: a blockade, a replacement or a PIN change.
+    /// </summary>
+    public class CardOrder
+    {
+        [JsonProperty("id")] public string Id { get; set; }
+        [JsonProperty("kind")] public string Kind { get; set; }
+        [JsonProperty("card-number")] public string CardNumber { get; set; }
+        [JsonProperty("reason")] public string Reason { get; set; }
+        [JsonProperty("description")] public string Description { get; set; }
+        [JsonProperty("created")] public DateTime Created { get; set; }
+    }
+
+    /// <summary>
+    /// The fee of a service on the arrangements of one product.
+    /// </summary>
+    public class ServiceFee
+    {
+        [JsonProperty("service-code")] public string ServiceCode { get; set; }
+        [JsonProperty("product-code")] public string ProductCode { get; set; }
+        [JsonProperty("amount")] public decimal Amount { get; set; }
+        [JsonProperty("currency")] public string Currency { get; set; }
+    }
+
     public class Store
     {
         [JsonProperty("clients")] public List<Client> Clients { get; set; }
@@ -90,6 +116,14 @@ namespace BankServer
         [JsonProperty("languages")] public List<Language> Languages { get; set; }
         [JsonProperty("application-menu")] public List<ApplicationType> ApplicationMenu { get; set; }
         [JsonProperty("maintenance-info-messages")] public List<MaintenanceInfo> MaintenanceInfoMessages { get; set; }
+        [JsonProperty("card-limits")] public Dictionary<string, List<Limit>> CardLimits { get; set; }
+        [JsonProperty("card-switches")] public Dictionary<string, List<AccessSwitch>> CardSwitches { get; set; }
+        [JsonProperty("card-orders")] public List<CardOrder> CardOrders { get; set; } = new List<CardOrder>();
+        [JsonProperty("classifications")] public Dictionary<string, ClassificationCodes> Classifications { get; set; }
+        [JsonProperty("service-fees")] public List<ServiceFee> ServiceFees { get; set; }
+        [JsonProperty("administrative-divisions")] public List<AdministrativeDivision> AdministrativeDivisions { get; set; }
+        [JsonProperty("places")] public List<Place> Places { get; set; }
+        [JsonProperty("streets")] public List<Street> Streets { get; set; }
 
         public static Store Load(string path)
         {

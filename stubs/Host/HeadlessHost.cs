@@ -314,11 +314,11 @@ namespace BelneTo.DEM.Host
 
         /// <summary>
         /// Chooses the item in the picker of that x:Name or title; a date (yyyy-MM-dd) or time
-        /// (HH:mm) for date and time pickers.
+        /// (HH:mm) for date and time pickers; one of the choices an entry holding a list offers.
         /// </summary>
         public void Pick(string name, string item)
         {
-            var pickers = this.ReadScreen().Reachable.Where(r => r.Element is Picker || r.Element is DatePicker || r.Element is TimePicker).ToList();
+            var pickers = this.ReadScreen().Reachable.Where(r => r.Element is Picker || r.Element is DatePicker || r.Element is TimePicker || Screen.Choices(r.Element) != null).ToList();
             int found = Find(pickers, name, r => Screen.InputKeys(r.Element), null);
             if (found < 0)
                 throw new HostException("no picker '" + name + "' here");
@@ -338,6 +338,14 @@ namespace BelneTo.DEM.Host
                     break;
                 case TimePicker time:
                     this.Edit(time, TimePicker.TimeProperty, TimeSpan.Parse(item, CultureInfo.InvariantCulture));
+                    break;
+                case InputView combo:
+                    List<object> choices = Screen.Choices(combo);
+                    int chosen = Find(choices, item, c => new[] { c?.ToString() ?? string.Empty }, null);
+                    if (chosen < 0)
+                        throw new HostException("'" + name + "' has no '" + item + "': " + string.Join(" | ", choices));
+                    var selected = (BindableProperty)combo.GetType().GetField("SelectedItemProperty", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+                    this.Edit(combo, selected, choices[chosen]);
                     break;
             }
             this.Settle();
@@ -494,7 +502,7 @@ namespace BelneTo.DEM.Host
                         this.Type(input, text);
                         break;
                     case "pick":
-                        var pickers = this.ReadScreen().Reachable.Where(r => r.Element is Picker || r.Element is DatePicker || r.Element is TimePicker).ToList();
+                        var pickers = this.ReadScreen().Reachable.Where(r => r.Element is Picker || r.Element is DatePicker || r.Element is TimePicker || Screen.Choices(r.Element) != null).ToList();
                         SplitKey(args, k => pickers.Any(r => Screen.InputKeys(r.Element).Any(n => Same(n, k))), false, out string picker, out string item);
                         this.Pick(picker, item);
                         break;
@@ -699,7 +707,7 @@ namespace BelneTo.DEM.Host
 
         private static bool Actionable(Element e)
         {
-            return e is Button || e is ImageButton || e is MenuItem || e is Switch || e is CheckBox || e is RadioButton || e is Page || Screen.Tappable(e);
+            return e is Button || e is ImageButton || e is MenuItem || e is Switch || e is CheckBox || e is RadioButton || e is Page || Screen.CheckedProperty(e) != null || Screen.Tappable(e);
         }
 
         private void TapElement(Element target, ListedItem row)
@@ -728,6 +736,9 @@ namespace BelneTo.DEM.Host
                     return;
                 case Page tab when tab.Parent is TabbedPage tabs:
                     tabs.CurrentPage = tab;
+                    return;
+                case VisualElement check when Screen.CheckedProperty(check) is BindableProperty isChecked:
+                    this.Edit(check, isChecked, !(bool)check.GetValue(isChecked));
                     return;
             }
             for (Element e = target; e != null && !(e is Page) && e != row?.Owner; e = e.Parent)

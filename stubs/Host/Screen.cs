@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 
@@ -106,6 +107,8 @@ namespace BelneTo.DEM.Host
                 case Image i: keys.Add(ImageName(i.Source)); break;
                 case ImageButton i: keys.Add(ImageName(i.Source)); break;
             }
+            if (CheckedProperty(e) != null || e is Switch)
+                keys.Add(Beside(e));
             keys.Add(Name(e));
             return keys.Where(k => !string.IsNullOrWhiteSpace(k)).Select(k => k.Trim());
         }
@@ -133,6 +136,31 @@ namespace BelneTo.DEM.Host
                 if (Taps(e).Any())
                     return true;
             return false;
+        }
+
+        /// <summary>
+        /// The IsChecked property of a check box of the app's own or a package's (a view with a
+        /// bindable IsChecked of its own), null for any other element.
+        /// </summary>
+        public static BindableProperty CheckedProperty(Element e)
+        {
+            return e is CheckBox || e is RadioButton ? null
+                : e.GetType().GetField("IsCheckedProperty", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy)?.GetValue(null) as BindableProperty;
+        }
+
+        /// <summary>
+        /// The choices of an entry that holds a list of them (a combo box's ItemsSource), null for
+        /// other elements.
+        /// </summary>
+        public static List<object> Choices(Element e)
+        {
+            return e is InputView && e.GetType().GetProperty("ItemsSource")?.GetValue(e) is IEnumerable items ? items.Cast<object>().ToList() : null;
+        }
+
+        /// <summary>The text of the first label beside the element, in the same layout.</summary>
+        private static string Beside(Element e)
+        {
+            return e.Parent == null ? null : ((IElementController)e.Parent).LogicalChildren.OfType<Label>().Select(LabelText).FirstOrDefault(t => t != null);
         }
 
         public static bool IsScanner(Element e) => e.GetType().GetMethod("RaiseScanResult", new[] { typeof(string) }) != null;
@@ -282,7 +310,8 @@ namespace BelneTo.DEM.Host
                     string kind = input is Editor ? "editor" : input is SearchBar ? "search" : "entry";
                     return Named(kind, input) + ": \"" + value + "\""
                         + (string.IsNullOrEmpty(input.Placeholder) ? string.Empty : " (placeholder: " + input.Placeholder + ")")
-                        + (input.IsReadOnly ? " (read-only)" : disabled) + (Tappable(input) ? " (tap)" : string.Empty);
+                        + (input.IsReadOnly ? " (read-only)" : disabled) + (Tappable(input) ? " (tap)" : string.Empty)
+                        + (Choices(input)?.Count > 0 ? "  [items: " + string.Join(" | ", Choices(input)) + "]" : string.Empty);
                 case Button button:
                     return "button: [" + (button.Text ?? name ?? ImageName(button.ImageSource)) + "]" + disabled;
                 case ImageButton button:
@@ -321,6 +350,8 @@ namespace BelneTo.DEM.Host
                 case ItemsView _:
                     return inRow || name == null ? null : "list " + name + ":";
             }
+            if (CheckedProperty(e) is BindableProperty isChecked && e.GetValue(isChecked) is bool ticked)
+                return Named("checkbox", e) + ": " + (ticked ? "[x]" : "[ ]") + " " + Beside(e) + disabled;
             if (IsScanner(e))
                 return "camera: scanning (scan <text>)";
             return null;

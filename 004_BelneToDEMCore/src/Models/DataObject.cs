@@ -314,6 +314,11 @@ namespace BelneTo.DEM.Core.Models
 
         public T Value { get; set; }
 
+        /// <summary>
+        /// The record's own text, as a list or action sheet of records shows each one.
+        /// </summary>
+        public override string ToString() => Value?.ToString() ?? base.ToString();
+
         public ObservableCollection<Parametar> ValueCollection { get; protected set; }
         public ObservableCollection<Parametar> DisplayCollection { get; protected set; }
 

@@ -76,7 +76,7 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
 
         public AccountDetailsViewModel() : base()
         {
-            PageTitle = "accountdata_account_details";
+            PageTitle = App.Translation["accountdata_account_details"];
             PageSubtitle = "";
             AccountCollection = new AccountList();
             Account = new DataObject<Account>(null);

@@ -22,7 +22,7 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountSubMenu
 		{
 			// These are translation keys, not display text; the page shows whatever the keys
 			// resolve to.
-			PageTitle = "accountdata_accounts";
+			PageTitle = App.Translation["accountdata_accounts"];
 			PageSubtitle = "accountdata_accounts_subtitle";
 		}
 

@@ -45,7 +45,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardBlockade
 
         public CardBlockadeViewModel()
         {
-            PageTitle = "accountdata_card_blockade";
+            PageTitle = App.Translation["accountdata_card_blockade"];
             BlockTypeList = new ObservableCollection<KeyValuePair<string, string>>();
             BlockadeReasons = new DataListObject<ClassificationValue>();
             Country = App.Config.FactoryConfig_DefaultCountry;
@@ -322,7 +322,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardBlockade
                 RequestData<RegisterContactPointCommand> requestRegisterContactPoint =
                     new RequestData<RegisterContactPointCommand>("v1/party/parties/{party-number}/contact-points", registerContactPointCommand)
                 {
-                    RouteParams = new PartiesRegisterContactPointsUriParams()
+                    RouteParams = new PartiesRegisterContactPointsUriParams() { PartyNumber = party?.PartyNumber }
                 };
 
                 ResponseData<CommandResult, RegisterContactPointCommand> registerContactResponse =

@@ -3,7 +3,9 @@ using BelneTo.DEM.Core;
 using BelneTo.DEM.Core.Models;
 using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
+using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
+using BelneTo.Rest.DeviceAPI.DataContracts.UriParams;
 using BelneTo.Rest.OfferAPI.DataContracts.Models;
 using System;
 using System.Threading.Tasks;
@@ -18,8 +20,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardChangePIN
         /// </summary>
         public CardChangePINViewModel()
         {
-            // A resource key, not display text.
-            PageTitle = "accountdata_card_change_pin";
+            PageTitle = App.Translation["accountdata_card_change_pin"];
         }
 
         protected override void InitiateCommands()
@@ -93,9 +94,24 @@ namespace BelneTo.DEM.AccountData.Usecases.CardChangePIN
         }
 
 
+        /// <summary>
+        /// Sends the new PIN for the card and reports the bank's answer, then returns to where the
+        /// wizard started.
+        /// </summary>
         protected virtual async Task<bool> SubmitChangePin(object parametar)
         {
-            return await Task.FromResult(true);
+            var result = await App.Device.SetLoadingAsync(() => App.ResolveService<IApiClient>().PostAsync<CommandResult, SetPaymentCardPinCommand>(
+                new RequestData<SetPaymentCardPinCommand>("v1/device/payment-cards/{card-number}/pin", new SetPaymentCardPinCommand { NewPin = CardPinNewEntry })
+                {
+                    RouteParams = new PaymentCardsSetPinUriParams { CardNumber = Data.Value.CardNumber }
+                }), App.Translation.Translate("core_sending"));
+            if (!result.HasData())
+            {
+                return false;
+            }
+            await App.Device.DisplayMessageAsync(App.Translation.Translate("accountdata_card_change_pin_sent"), App.Translation.Translate("core_info"));
+            await App.Navigation.NavigateToParentAsync(new AccountDetailsNavigationParams());
+            return true;
         }
         protected virtual async Task<bool> GotoChangePinEntryPage(object parametar)
         {

@@ -24,7 +24,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardLimits
     {
         public CardLimitsViewModel()
         {
-            this.PageTitle = "accountdata_card_limits";
+            this.PageTitle = App.Translation["accountdata_card_limits"];
             this.ShowEmptyView = false;
         }
 

@@ -15,6 +15,7 @@ using BelneTo.Rest.DeviceAPI.DataContracts.Models;
 using BelneTo.Rest.LocationAPI.DataContracts.Models;
 using BelneTo.Rest.OfferAPI.DataContracts;
 using BelneTo.Rest.OfferAPI.DataContracts.Models;
+using BelneTo.Rest.OrderAPI.DataContracts.Models;
 using BelneTo.Rest.PartyAPI;
 using BelneTo.Rest.PartyAPI.DataContracts.Models;
 using System;
@@ -30,7 +31,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardReIssue
 
         public CardReIssueViewModel()
         {
-            PageTitle = "accountdata_card_re_issue";
+            PageTitle = App.Translation["accountdata_card_re_issue"];
             AddPageTask(GetReissueingReason);
             AddPageTask(GetCardReissueFee); 
             AddPageTask(GetParty);
@@ -180,11 +181,27 @@ namespace BelneTo.DEM.AccountData.Usecases.CardReIssue
 
         public Command GotoAddressCommand { get; protected set; } = null;
 
+        /// <summary>
+        /// Orders the replacement of the card and reports the bank's answer, then returns to where
+        /// the wizard started.
+        /// </summary>
         protected virtual async Task<bool> ReissueCard(object parametar)
         {
-            // Always reports failure here. A derived view model overrides this to submit the
-            // request.
-            return await Task.FromResult(false);
+            var result = await App.Device.SetLoadingAsync(() => App.ResolveService<IApiClient>().PostAsync<CommandResult, RequestCardReplacementCommand>(
+                "v1/order/orders/card-replacements", new RequestCardReplacementCommand
+                {
+                    CardId = Data.Value.CardNumber,
+                    EmbossementLine1 = Data.Value.CardholderName,
+                    ReplacementReason = SelectedReissueingReason?.Value.Literal,
+                    Description = "Card replacement requested from mobile."
+                }), App.Translation.Translate("core_sending"));
+            if (!result.HasData())
+            {
+                return false;
+            }
+            await App.Device.DisplayMessageAsync(App.Translation.Translate("accountdata_card_reissue_sent"), App.Translation.Translate("core_info"));
+            await App.Navigation.NavigateToParentAsync(new AccountDetailsNavigationParams());
+            return true;
         }
 
         protected virtual async Task<bool> GotoAddress(object parametar)

@@ -19,7 +19,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardSwitches
         public CardSwitchesViewModel()
             : base()
         {
-            PageTitle = TextResources.AccountData_Card_Switches;
+            PageTitle = App.Translation[TextResources.AccountData_Card_Switches];
         }
 
         public Command SaveCommand { get; protected set; }

@@ -19,7 +19,7 @@ namespace BelneTo.DEM.AccountData.Usecases.ChangeImage
         {
             // Holds a translation key rather than display text; the title view is expected to
             // resolve it.
-            PageTitle = "accountdata_change_image";
+            PageTitle = App.Translation["accountdata_change_image"];
         }
         /// <summary>
         /// Adds no commands of its own yet.

@@ -35,7 +35,7 @@ namespace BelneTo.DEM.AccountData.Usecases.ChangeNickname
         public ChangeAccountNicknameViewModel()
         {
             // Translation key, not display text; the title view resolves it.
-            PageTitle = "accountdata_change_nickname";
+            PageTitle = App.Translation["accountdata_change_nickname"];
         }
 
         protected override void InitiateCommands()

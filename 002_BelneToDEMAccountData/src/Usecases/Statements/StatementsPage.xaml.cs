@@ -38,7 +38,7 @@ namespace BelneTo.DEM.AccountData.Usecases.Statements
         #region Constructors
         public StatementsViewModel(IApiClient apiClient) : base()
         {
-            PageTitle = "accountdata_statements";
+            PageTitle = App.Translation["accountdata_statements"];
 
             this.transactionService = App.ResolveService<ITransactionService>();
             this.apiClient = Guard.ArgumentNotNull(apiClient, nameof(apiClient));

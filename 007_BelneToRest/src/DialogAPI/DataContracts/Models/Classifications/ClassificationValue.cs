@@ -12,5 +12,7 @@ namespace BelneTo.Rest.DialogAPI.DataContracts.Models.Classifications
     {
         [DataMember(Name = "literal")]
         public string Literal { get; set; }
+
+        public override string ToString() => this.Literal;
     }
 }

@@ -1,0 +1,136 @@
+using System;
+using Xunit;
+
+namespace BelneTo.DEM.Tests
+{
+    /// <summary>
+    /// The card services, from the card list's settings of the retail user's debit card.
+    /// </summary>
+    [Collection("Phone")]
+    public class CardJobTests : IClassFixture<BankServerFixture>
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(30);
+
+        private static Phone OpenCardSettings()
+        {
+            var phone = new Phone();
+            phone.LogIn();
+            phone.Do("menu");
+            phone.ShowWhen("label: cards", Wait);
+            phone.Do("tap cards");
+            phone.ShowWhen("button: [Card settings]", Wait);
+            phone.Do("tap Card settings");
+            phone.ShowWhen("== CardSettingsPage", Wait);
+            return phone;
+        }
+
+        [Fact]
+        public void TheCardShowsItsBrandStatusAndExpiryAndItsSwitchesAndLimitsAreSavedAndReadBack()
+        {
+            using Phone phone = OpenCardSettings();
+            string settings = phone.ShowWhen("img_logo_visa.png", Wait);
+            Assert.Contains("label: Visa\n", settings);
+            Assert.Contains("label: 02 27 (tap)\nlabel: Valid (tap)", settings);
+
+            phone.Do("tap CARD USAGE");
+            string switches = phone.ShowWhen("checkbox: [ ] Online", Wait);
+            Assert.Contains("== CardSwitchesPage \"Card usage\"", switches);
+            Assert.Contains("checkbox: [x] ATM", switches);
+            phone.Do("tap Online");
+            phone.Do("tap ATM");
+            phone.Do("tap SAVE");
+            Assert.Contains("The card settings have been changed.", phone.ShowWhen("alert:", Wait));
+            phone.Do("answer OK");
+            phone.ShowWhen("== CardSettingsPage", Wait);
+            phone.Do("tap CARD USAGE");
+            string saved = phone.ShowWhen("checkbox: [x] Online", Wait);
+            Assert.Contains("checkbox: [ ] ATM", saved);
+            Assert.Contains("checkbox: [x] Shops", saved);
+            phone.Do("back");
+
+            phone.ShowWhen("== CardSettingsPage", Wait);
+            phone.Do("tap LIMITS");
+            string limits = phone.ShowWhen("\"400.00\" (placeholder: Daily amount)", Wait);
+            Assert.Contains("\"30\" (placeholder: Monthly transactions)", limits);
+            phone.Do("type Daily amount 650");
+            phone.Do("type Monthly transactions 25");
+            phone.Do("tap SAVE");
+            Assert.Contains("The card limits have been changed.", phone.ShowWhen("alert:", Wait));
+            phone.Do("answer OK");
+            phone.ShowWhen("== CardSettingsPage", Wait);
+            phone.Do("tap LIMITS");
+            string read = phone.ShowWhen("\"650.00\" (placeholder: Daily amount)", Wait);
+            Assert.Contains("\"25\" (placeholder: Monthly transactions)", read);
+            Assert.Contains("\"1,000.00\" (placeholder: Daily amount)", read);
+        }
+
+        [Fact]
+        public void ChangingThePinAndReissuingShowTheFeeOfTheCardsAccountAndComplete()
+        {
+            using Phone phone = OpenCardSettings();
+            phone.Do("tap CHANGE PIN");
+            string pin = phone.ShowWhen("EUR 2.50", Wait);
+            Assert.Contains("label: PIN change fee\nlabel: EUR 2.50", pin);
+            phone.Do("tap I agree");
+            phone.Do("tap CONFIRM");
+            phone.ShowWhen("== CardChangePINEntryPage", Wait);
+            phone.Do("type New PIN 4321");
+            phone.Do("type Repeat the new PIN 4321");
+            phone.Do("tap CONFIRM");
+            phone.ShowWhen("== CardChangePINConfirmPage", Wait);
+            phone.Do("tap CONFIRM");
+            Assert.Contains("alert: Info - The PIN of the card has been changed.", phone.ShowWhen("alert:", Wait));
+            phone.Do("answer OK");
+
+            phone.ShowWhen("button: [Card settings]", Wait);
+            phone.Do("tap Card settings");
+            phone.ShowWhen("== CardSettingsPage", Wait);
+            phone.Do("tap REISSUE CARD");
+            string reissue = phone.ShowWhen("EUR 10.00", Wait);
+            Assert.Contains("label: Replacement fee\nlabel: EUR 10.00", reissue);
+            Assert.Contains("2. name-change", reissue);
+            phone.Do("tap CONFIRM");
+            phone.ShowWhen("== CardReIssueConfirmPage", Wait);
+            phone.Do("tap CONFIRM");
+            Assert.Contains("alert: Info - The new card has been ordered.", phone.ShowWhen("alert:", Wait));
+        }
+
+        [Fact]
+        public void ATemporaryBlockSendsTheReasonAndAPermanentOneTheDeliveryAddressPickedFromTheLookups()
+        {
+            using Phone phone = OpenCardSettings();
+            phone.Do("tap BLOCK CARD");
+            phone.ShowWhen("2. Permanent blockade", Wait);
+            phone.Do("item 1");
+            phone.Do("tap entryCombobox");
+            string reasons = phone.ShowWhen("action sheet:", Wait);
+            Assert.Contains("[lost-temporary] [travel-temporary] [Cancel]", reasons);
+            phone.Do("answer travel-temporary");
+            phone.Do("tap CONFIRM");
+            phone.ShowWhen("Block the card temporarily?", Wait);
+            phone.Do("answer OK");
+            Assert.Contains("alert: Info - The card has been blocked.", phone.ShowWhen("alert: Info", Wait));
+            phone.Do("answer OK");
+
+            phone.ShowWhen("== CardSettingsPage", Wait);
+            phone.Do("tap BLOCK CARD");
+            phone.ShowWhen("2. Permanent blockade", Wait);
+            phone.Do("item 2");
+            phone.Do("tap CONFIRM");
+            phone.ShowWhen("== CardPermanentBlockadePage", Wait);
+            phone.Do("type Municipality Lind");
+            Assert.Contains("[items: Lindenfeld District 11]", phone.ShowWhen("[items: Lindenfeld District 11]", Wait));
+            phone.Do("pick Municipality Lindenfeld District 11");
+            Assert.Contains("[items: Lindenfeld 10100 | Lindenbrook 10120]", phone.ShowWhen("[items: Lindenfeld 10100", Wait));
+            phone.Do("pick Place Lindenfeld 10100");
+            phone.ShowWhen("[items: Birch Lane 110101 | Harbour Road 110102]", Wait);
+            phone.Do("pick Street Birch Lane 110101");
+            Assert.Contains("[items: 12 | 14 | 16]", phone.ShowWhen("[items: 12 | 14 | 16]", Wait));
+            phone.Do("pick Street number 14");
+            phone.Do("tap CONFIRM");
+            phone.ShowWhen("Block the card permanently", Wait);
+            phone.Do("answer OK");
+            Assert.Contains("alert: Info - The card has been blocked.", phone.ShowWhen("alert: Info", Wait));
+        }
+    }
+}
