@@ -38,6 +38,7 @@ namespace BankServer
             CatalogApi.Map(open, user, store);
             CustomerApi.Map(user, store);
             CardApi.Map(user, store);
+            AccountApi.Map(user, store);
             return app;
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for the CardsView package (PanCardView, not served here): shared base of CarouselView and CoverFlowView.
 // It shows the selected item's view (built from ItemTemplate, or the item itself when it is a view) under
-// its other children, such as an IndicatorsControl, which it binds to its items and selection.
+// its other children, such as an IndicatorsControl, which it binds to its items and selection, between two
+// arrow buttons that move to the previous and next item (a swipe on the phone).
 using System.Collections;
 using System.Collections.Specialized;
 using System.Linq;
@@ -32,13 +33,17 @@ namespace PanCardView
         public static readonly BindableProperty IsUserInteractionRunningProperty =
             BindableProperty.Create(nameof(IsUserInteractionRunning), typeof(bool), typeof(CardsView), false, BindingMode.TwoWay);
 
-        private readonly ContentView card = new ContentView();
+        private readonly ContentView card = new ContentView { HorizontalOptions = LayoutOptions.FillAndExpand };
+        private readonly Button previous = new Button { Text = "<" };
+        private readonly Button next = new Button { Text = ">" };
         private object shownItem;
         private DataTemplate shownTemplate;
 
         public CardsView()
         {
-            this.Children.Add(this.card);
+            this.previous.Clicked += (s, e) => this.Move(-1);
+            this.next.Clicked += (s, e) => this.Move(1);
+            this.Children.Add(new StackLayout { Orientation = StackOrientation.Horizontal, Children = { this.previous, this.card, this.next } });
         }
 
         public IEnumerable ItemsSource { get => (IEnumerable)this.GetValue(ItemsSourceProperty); set => this.SetValue(ItemsSourceProperty, value); }
@@ -96,6 +101,24 @@ namespace PanCardView
             this.Refresh();
         }
 
+        /// <summary>
+        /// The user's swipe: one item on, wrapping round only when IsCyclical.
+        /// </summary>
+        private void Move(int step)
+        {
+            int index = this.SelectedIndex + step;
+            if (this.IsCyclical && this.Count > 0)
+            {
+                index = (index + this.Count) % this.Count;
+            }
+            if (index >= 0 && index < this.Count)
+            {
+                this.IsUserInteractionRunning = true;
+                this.SelectedIndex = index;
+                this.IsUserInteractionRunning = false;
+            }
+        }
+
         private void Refresh()
         {
             var item = this.ItemsSource?.Cast<object>().ElementAtOrDefault(this.SelectedIndex);
@@ -112,6 +135,8 @@ namespace PanCardView
                 this.card.Content = view;
             }
             this.SelectedItem = item;
+            this.previous.IsVisible = this.Count > 1 && (this.IsCyclical || this.SelectedIndex > 0);
+            this.next.IsVisible = this.Count > 1 && (this.IsCyclical || this.SelectedIndex < this.Count - 1);
         }
     }
 }

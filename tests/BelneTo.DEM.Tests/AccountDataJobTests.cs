@@ -1,8 +1,60 @@
 using System;
+using System.Globalization;
+using System.Linq;
 using Xunit;
 
 namespace BelneTo.DEM.Tests
 {
+    /// <summary>
+    /// The retail user's accounts: the side menu's account list, their details and the loan.
+    /// </summary>
+    [Collection("Phone")]
+    public class AccountJobTests : IClassFixture<BankServerFixture>
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(30);
+
+        [Fact]
+        public void TheAccountsAreBrowsedAndRenamedAndTheLoanShowsItsNextInstallmentWhichPayOpensAsATransfer()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            phone.Do("menu");
+            phone.ShowWhen("label: accounts", Wait);
+            phone.Do("tap accounts");
+            Assert.Contains("label: Everyday (tap)\nlabel: 100000000000000101", phone.ShowWhen("== AccountListPage", Wait));
+            phone.Do("tap >");
+            Assert.Contains("label: Dollars (tap)\nlabel: 100000000000000202", phone.Do("show"));
+
+            phone.Do("tap Account details");
+            phone.ShowWhen("button: [CHANGE NICKNAME]", Wait);
+            phone.Do("tap CHANGE NICKNAME");
+            phone.ShowWhen("New nickname", Wait);
+            phone.Do("type New nickname Travel money");
+            phone.Do("tap Confirm");
+            string details = phone.ShowWhen("label: Travel money", Wait);
+            Assert.Contains("label: Account owner\nlabel: Ana Novak", details);
+            Assert.Contains("label: Available balance\nlabel: USD 830.00", details);
+            phone.Do("back");
+            Assert.Contains("label: Travel money (tap)\nlabel: 100000000000000202", phone.ShowWhen("== AccountListPage", Wait));
+
+            phone.Do("tap >");
+            phone.Do("tap >");
+            Assert.Contains("label: Car loan (tap)\nlabel: 100000000000000404", phone.Do("show"));
+            phone.Do("tap Account details");
+            // The loan of 15 March 2026 is repaid on the 15th of each month.
+            var due = Enumerable.Range(1, 60).Select(i => new DateTime(2026, 3, 15).AddMonths(i)).Where(d => d > DateTime.Now).ToList();
+            string loan = phone.ShowWhen("label: Next installment\n", Wait);
+            Assert.Contains("label: Next installment date\nlabel: " + due[0].ToString("dd.MM.yyyy", CultureInfo.InvariantCulture), loan);
+            Assert.Contains("label: Next installment\nlabel: EUR 234.80", loan);
+            Assert.Contains("label: Remaining installments\nlabel: " + due.Count, loan);
+            Assert.Contains("label: Account owner\nlabel: Ana Novak", loan);
+            phone.Do("tap Pay");
+            string transfer = phone.ShowWhen("== BalanceTransferInitiatePage", Wait);
+            Assert.Contains("label: To account\nbutton: [<]\nlabel: Car loan (tap)", transfer);
+            Assert.Contains("entry ctrlEntryAmount/entryNumber: \"234.80\" (placeholder: Amount)", transfer);
+        }
+    }
+
     /// <summary>
     /// The card services, from the card list's settings of the retail user's debit card.
     /// </summary>
