@@ -43,6 +43,8 @@ namespace BankServer
             PaymentOrderApi.Map(user, store);
             SettingsApi.Map(user, store);
             ExchangeApi.Map(open, user, store);
+            CardApi.Map(user, store);
+            AccountApi.Map(user, store);
             return app;
         }
     }
