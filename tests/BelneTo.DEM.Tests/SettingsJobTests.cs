@@ -87,6 +87,28 @@ namespace BelneTo.DEM.Tests
         }
 
         [Fact]
+        public void ADefaultAccountChosenForOneFeatureIsKeptByTheBankAcrossLogins()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            OpenSettings(phone, "Default account management");
+            string shown = phone.ShowWhen("picker (Default account for standard payment)", TimeSpan.FromSeconds(20));
+            Assert.Contains("2. 100000000000000101 | picker (Default account for standard payment)", shown);
+
+            phone.Do("pick Default account for standard payment 100000000000000202");
+            phone.Do("back");
+            Answered(phone, "alert: Choose the default accounts");
+            phone.Do("menu");
+            phone.ShowWhen("label: Log out", TimeSpan.FromSeconds(10));
+            phone.Do("tap Log out");
+            phone.LogIn();
+            OpenSettings(phone, "Default account management");
+            string kept = phone.ShowWhen("picker (Default account for standard payment)", TimeSpan.FromSeconds(20));
+            Assert.Contains("1. 100000000000000101 | picker (Default account on the home screen)", kept);
+            Assert.Contains("2. 100000000000000202 | picker (Default account for standard payment)", kept);
+        }
+
+        [Fact]
         public void DarkAndLightThemesLeaveALoggedInUserOnTheDashboard()
         {
             using var phone = new Phone();
