@@ -1,4 +1,4 @@
-// Stand-in for the Plugin.FirebasePushNotification package (not served here): no push service is reached from this machine, so it only keeps the handlers it is given and raises nothing itself.
+// Stand-in for the Plugin.FirebasePushNotification package (not served here): no push service is reached from this machine, so it makes the start's device token itself and hands it to each token handler it is given.
 using System;
 using System.Collections.Generic;
 using Plugin.FirebasePushNotification.Abstractions;
@@ -32,9 +32,24 @@ namespace Plugin.FirebasePushNotification
     {
         public static CrossFirebasePushNotification Current { get; } = new CrossFirebasePushNotification();
 
-        // Kept for the subscribers; no token ever arrives on this machine, so it is never raised.
-#pragma warning disable CS0067
-        public event EventHandler<FirebasePushNotificationTokenEventArgs> OnTokenRefresh;
-#pragma warning restore CS0067
+        private EventHandler<FirebasePushNotificationTokenEventArgs> onTokenRefresh;
+
+        /// <summary>
+        /// The device token this start got, as the push service hands one to each app start.
+        /// </summary>
+        public string Token { get; } = "fcm-" + Guid.NewGuid().ToString("N");
+
+        /// <summary>
+        /// A subscriber is handed the token at once, as the service raises it once it is ready.
+        /// </summary>
+        public event EventHandler<FirebasePushNotificationTokenEventArgs> OnTokenRefresh
+        {
+            add
+            {
+                this.onTokenRefresh += value;
+                value?.Invoke(this, new FirebasePushNotificationTokenEventArgs(this.Token));
+            }
+            remove => this.onTokenRefresh -= value;
+        }
     }
 }

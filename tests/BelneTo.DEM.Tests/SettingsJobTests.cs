@@ -109,6 +109,40 @@ namespace BelneTo.DEM.Tests
         }
 
         [Fact]
+        public void MyDevicesListsThisPhoneRenamesItUnregistersAnotherAndBlockingThisOneEndsTheSession()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            OpenSettings(phone, "Devices");
+            string listed = phone.ShowWhen("BelneTo Headless", TimeSpan.FromSeconds(20));
+            Assert.Contains("1. Ana's tablet (tap) | active (tap)", listed);
+            Assert.Contains("2. BelneTo Headless (tap) | active (tap)", listed);
+
+            phone.Do("tap BelneTo Headless");
+            phone.Do("tap CHANGE NICKNAME");
+            phone.ShowWhen("== InputDialogPage", TimeSpan.FromSeconds(20));
+            phone.Do("type New nickname Ana's phone");
+            phone.Do("tap Confirm");
+            phone.ShowWhen("== MobileDeviceManagementPage", TimeSpan.FromSeconds(20));
+            phone.Do("tap Ana's tablet");
+            phone.Do("tap UNREGISTER DEVICE");
+            phone.ShowWhen("alert:", TimeSpan.FromSeconds(20));
+            phone.Do("answer Yes");
+            phone.Do("back");
+            OpenSettings(phone, "Devices");
+            string changed = phone.ShowWhen("Ana's phone", TimeSpan.FromSeconds(20));
+            Assert.Contains("1. Ana's phone (tap) | active (tap)", changed);
+            Assert.DoesNotContain("Ana's tablet", changed);
+            Assert.DoesNotContain("BelneTo Headless", changed);
+
+            phone.Do("tap Ana's phone");
+            phone.Do("tap BLOCK DEVICE");
+            Answered(phone, "alert: Block this device?");
+            string start = phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(20));
+            Assert.Contains("label: Log in (tap)", start);
+        }
+
+        [Fact]
         public void DarkAndLightThemesLeaveALoggedInUserOnTheDashboard()
         {
             using var phone = new Phone();

@@ -87,8 +87,8 @@ namespace BelneTo.DEM.Core.Services
             });
 
 
-            // With no data, or with no active device, a new registration is made.
-            if (result.Data == null || !result.Data.Devices.Any((x) => x.Status.Equals("active")))
+            // With no data, or with no active device of this id, a new registration is made.
+            if (result.Data == null || !result.Data.Devices.Any((x) => x.Status.Equals("active") && x.DeviceId.Equals(currentDeviceId)))
             {
                 RegisterDeviceCommand device = new RegisterDeviceCommand()
                 {
@@ -122,8 +122,8 @@ namespace BelneTo.DEM.Core.Services
             }
             else
             {
-                // When an active device matches but its handle equals pushHandle, or when no
-                // device matches, nothing is sent and the method returns false.
+                // When the active device's handle equals pushHandle, nothing is sent and the
+                // method returns false.
                 var device = result.Data.Devices
                     .Where((d) => !string.IsNullOrEmpty(d.Status) && d.Status.Equals("active") 
                     && d.DeviceId.Equals(currentDeviceId) && d.PushHandle != pushHandle)

@@ -131,9 +131,9 @@ namespace BelneTo.DEM.Core.Services
         {
             try
             {
-                // Registration only goes ahead while the main form is a MasterDetailPage with its
-                // menu presented; otherwise the method returns false and does nothing.
-                if (!((App.GetMainForm() as MasterDetailPage) is MasterDetailPage page) || !page.IsPresented)
+                // Registration only goes ahead once the main form is the app's MasterDetailPage;
+                // otherwise the method returns false and does nothing.
+                if (!(App.GetMainForm() is MasterDetailPage))
                     return false;
 
                 var deviceData = App.ResolveService<IDeviceData>();
