@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -163,6 +164,44 @@ namespace BelneTo.DEM.Tests
                 ["password"] = password
             }));
             return response.StatusCode;
+        }
+    }
+
+    [Collection("Phone")]
+    public class ProfilePictureJobTests : IClassFixture<BankServerFixture>
+    {
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+
+        [Fact]
+        public void APickedPhotoBecomesTheProfilePictureShownInTheProfileAndInTheMenuOfTheNextPhone()
+        {
+            string photo = Path.Combine(Path.GetTempPath(), "belneto-photo-" + Guid.NewGuid().ToString("N") + ".png");
+            byte[] bytes = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAADCAIAAADZSiLoAAAAEElEQVR4nGNQaDgAQQxYWAC0Hgxh0JyLPAAAAABJRU5ErkJggg==");
+            File.WriteAllBytes(photo, bytes);
+            try
+            {
+                using (var phone = new Phone())
+                {
+                    phone.LogIn();
+                    phone.Do("menu");
+                    phone.ShowWhen("label: Log out", Timeout);
+                    phone.Do("tap ProfilePicture");
+                    phone.ShowWhen("label: Contact address", Timeout);
+                    phone.Do("photo " + photo);
+                    phone.Do("tap picture");
+                    Assert.Contains("image picture of " + bytes.Length + " bytes (tap)", phone.ShowWhen(bytes.Length + " bytes", Timeout));
+                }
+                using (var next = new Phone())
+                {
+                    next.LogIn();
+                    next.Do("menu");
+                    Assert.Contains("image ProfilePicture (picture of " + bytes.Length + " bytes) (tap)", next.ShowWhen(bytes.Length + " bytes", Timeout));
+                }
+            }
+            finally
+            {
+                File.Delete(photo);
+            }
         }
     }
 }
