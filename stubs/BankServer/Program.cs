@@ -3,6 +3,7 @@
 // the app makes, from state held in memory and seeded from seed.json.
 using System;
 using System.IO;
+using System.Linq;
 using BankServer;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -20,7 +21,8 @@ namespace BankServer
     {
         public static WebApplication Build(string[] args)
         {
-            WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
+            // No watching of settings files: tests start many servers, each watcher costs an inotify instance.
+            WebApplicationBuilder builder = WebApplication.CreateBuilder(args.Append("--hostBuilder:reloadConfigOnChange=false").ToArray());
             if (string.IsNullOrEmpty(builder.Configuration["urls"]))
                 builder.WebHost.UseUrls("http://127.0.0.1:5080/");
             builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
