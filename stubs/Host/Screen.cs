@@ -3,8 +3,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Xamarin.Forms;
 
 namespace BelneTo.DEM.Host
@@ -107,6 +112,8 @@ namespace BelneTo.DEM.Host
                 case ImageButton i: keys.Add(ImageName(i.Source)); break;
                 case InputView v: keys.Add(v.Placeholder); break;
             }
+            if (CheckedProperty(e) != null || e is Switch)
+                keys.Add(Beside(e));
             keys.Add(Name(e));
             return keys.Where(k => !string.IsNullOrWhiteSpace(k)).Select(k => k.Trim());
         }
@@ -136,11 +143,60 @@ namespace BelneTo.DEM.Host
             return false;
         }
 
+        /// <summary>
+        /// The IsChecked property of a check box of the app's own or a package's (a view with a
+        /// bindable IsChecked of its own), null for any other element.
+        /// </summary>
+        public static BindableProperty CheckedProperty(Element e)
+        {
+            return e is CheckBox || e is RadioButton ? null
+                : e.GetType().GetField("IsCheckedProperty", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy)?.GetValue(null) as BindableProperty;
+        }
+
+        /// <summary>
+        /// The choices of an entry that holds a list of them (a combo box's ItemsSource), null for
+        /// other elements.
+        /// </summary>
+        public static List<object> Choices(Element e)
+        {
+            return e is InputView && e.GetType().GetProperty("ItemsSource")?.GetValue(e) is IEnumerable items ? items.Cast<object>().ToList() : null;
+        }
+
+        /// <summary>The text of the first label beside the element, in the same layout.</summary>
+        private static string Beside(Element e)
+        {
+            return e.Parent == null ? null : ((IElementController)e.Parent).LogicalChildren.OfType<Label>().Select(LabelText).FirstOrDefault(t => t != null);
+        }
+
         public static bool IsScanner(Element e) => e.GetType().GetMethod("RaiseScanResult", new[] { typeof(string) }) != null;
 
+        /// <summary>
+        /// What the image shows: its file or address, or for a picture made from bytes (a photo
+        /// taken or loaded) their count.
+        /// </summary>
         private static string ImageName(ImageSource source)
         {
+            if (source is StreamImageSource stream && stream.Stream != null)
+            {
+                var copy = new MemoryStream();
+                using (Stream bytes = stream.Stream(CancellationToken.None).GetAwaiter().GetResult())
+                    bytes?.CopyTo(copy);
+                return "picture of " + copy.Length + " bytes";
+            }
             return (source as FileImageSource)?.File ?? (source as UriImageSource)?.Uri?.ToString();
+        }
+
+        /// <summary>
+        /// The text a page of HTML shows: without its tags, style and script blocks, entities
+        /// decoded, white space joined.
+        /// </summary>
+        public static string HtmlText(string html)
+        {
+            if (html == null)
+                return null;
+            string text = Regex.Replace(html, @"<(style|script)\b.*?</\1\s*>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            text = WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", " "));
+            return Regex.Replace(text, @"\s+", " ").Trim();
         }
 
         private void Walk(Element e, ListedItem row, List<string> parts)
@@ -165,6 +221,9 @@ namespace BelneTo.DEM.Host
                         this.WalkRow(layout, child.BindingContext, 0, index++, child, row, parts);
                     return;
             }
+            // The title bar's own view (a NavigationPage.TitleView) sits above the page's content.
+            if (e is Page titled && NavigationPage.GetTitleView(titled) is View title)
+                this.Walk(title, row, parts);
             foreach (Element child in ((IElementController)e).LogicalChildren.ToList())
                 this.Walk(child, row, parts);
         }
@@ -283,7 +342,8 @@ namespace BelneTo.DEM.Host
                     string kind = input is Editor ? "editor" : input is SearchBar ? "search" : "entry";
                     return Named(kind, input) + ": \"" + value + "\""
                         + (string.IsNullOrEmpty(input.Placeholder) ? string.Empty : " (placeholder: " + input.Placeholder + ")")
-                        + (input.IsReadOnly ? " (read-only)" : disabled) + (Tappable(input) ? " (tap)" : string.Empty);
+                        + (input.IsReadOnly ? " (read-only)" : disabled) + (Tappable(input) ? " (tap)" : string.Empty)
+                        + (Choices(input)?.Count > 0 ? "  [items: " + string.Join(" | ", Choices(input)) + "]" : string.Empty);
                 case Button button:
                     return "button: [" + (button.Text ?? name ?? ImageName(button.ImageSource)) + "]" + disabled;
                 case ImageButton button:
@@ -309,9 +369,12 @@ namespace BelneTo.DEM.Host
                 case ActivityIndicator busy:
                     return busy.IsRunning ? "(busy)" : null;
                 case Image image:
-                    return Tappable(image) ? "image " + (name ?? ImageName(image.Source)) + " (tap)" : null;
+                    string source = ImageName(image.Source);
+                    return Tappable(image) ? "image " + (name == null || source == null ? name ?? source : name + " (" + source + ")") + " (tap)" : null;
+                case Xamarin.Forms.Maps.Map map:
+                    return "map: " + string.Join(" | ", map.Pins.Select(p => p.Label + " - " + p.Address));
                 case WebView web:
-                    return "web: " + (web.Source as UrlWebViewSource)?.Url;
+                    return "web: " + ((web.Source as UrlWebViewSource)?.Url ?? HtmlText((web.Source as HtmlWebViewSource)?.Html));
                 case TextCell cell:
                     return cell.Text + (string.IsNullOrEmpty(cell.Detail) ? string.Empty : " - " + cell.Detail);
                 case SwitchCell cell:
@@ -322,6 +385,8 @@ namespace BelneTo.DEM.Host
                 case ItemsView _:
                     return inRow || name == null ? null : "list " + name + ":";
             }
+            if (CheckedProperty(e) is BindableProperty isChecked && e.GetValue(isChecked) is bool ticked)
+                return Named("checkbox", e) + ": " + (ticked ? "[x]" : "[ ]") + " " + Beside(e) + disabled;
             if (IsScanner(e))
                 return "camera: scanning (scan <text>)";
             return null;
