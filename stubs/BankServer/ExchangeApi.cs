@@ -64,7 +64,7 @@ namespace BankServer
                         offer = store.ExchangeOffers.FirstOrDefault(o => o.OfferId == command.OfferId && o.CustomerId == party && o.ValidUntill >= DateTime.Now
                             && o.ForeignCurrency == fresh.ForeignCurrency && o.Amount == fresh.Amount && o.Direction == fresh.Direction
                             && o.FromCurrency.Code == fresh.FromCurrency.Code && o.ToCurrency.Code == fresh.ToCurrency.Code) ?? fresh;
-                    lock (store.Accounts)
+                    lock (store)
                     {
                         if (!Funded(store, command.DebitedAccount, offer))
                             return NotFunded();
@@ -107,7 +107,7 @@ namespace BankServer
                 decimal? low = request.Amount("from-amount"), high = request.Amount("to-amount");
                 string credited = request.Query["credited-account"], debited = request.Query["debited-account"];
                 List<ExchangeOrder> orders;
-                lock (store.Accounts)
+                lock (store)
                     orders = store.ExchangeOrders.Where(o => o.CustomerId == party && statuses.Matches(o.Status) && directions.Matches(o.Direction)
                         && currencies.Matches(o.ForeignCurrency?.Code) && fromCurrencies.Matches(o.FromCurrency?.Code) && toCurrencies.Matches(o.ToCurrency?.Code)
                         && (credited == null || o.CreditedAccount == credited) && (debited == null || o.DebitedAccount == debited)
@@ -188,7 +188,7 @@ namespace BankServer
         /// </summary>
         private static bool Funded(Store store, string accountNumber, Offer offer)
         {
-            lock (store.Accounts)
+            lock (store)
                 return store.Accounts.First(a => a.AccountNumber == accountNumber).Balances?.FirstOrDefault(b => b.BalanceKind == "available")?.Amount
                     >= offer.FromCurrency.Amount + offer.ExchangeFee.Amount;
         }

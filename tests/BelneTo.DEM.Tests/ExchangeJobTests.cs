@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace BelneTo.DEM.Tests
@@ -171,7 +173,7 @@ namespace BelneTo.DEM.Tests
         }
 
         [Fact]
-        public void Converting50ChfFromTheDollarAccountPaysTheCrossRateAndListsTheOrder()
+        public void Converting50ChfFromTheDollarAccountPaysTheCrossRateAndTheOrdersListExportsAPdf()
         {
             decimal dollars = ExchangeSeed.Round(50 * ExchangeSeed.ChfSell / ExchangeSeed.UsdBuy), fee = ExchangeSeed.Round(dollars * ExchangeSeed.FeeRate);
             using var phone = new Phone();
@@ -187,13 +189,22 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("Fee | USD " + ExchangeSeed.Text(fee), offer);
             phone.Do("tap CONFIRM");
             Assert.Contains("label: Payment successful", phone.ShowWhen("== PostTransactionPage", TimeSpan.FromSeconds(30)));
-            phone.Do("tap See exchange list");
-            Assert.Contains("1. 100000000000000404 | " + ExchangeSeed.Text(dollars) + " 50.00", phone.ShowWhen("executed", TimeSpan.FromSeconds(30)));
 
             ExchangeSeed.LogInAgain(phone);
             convert = ExchangeSeed.OpenPayment(phone, "Currency conversion");
             Assert.Contains("label: USD " + ExchangeSeed.Text(ExchangeSeed.Usd - dollars - fee) + " (tap)", convert);
             Assert.Contains("label: CHF " + ExchangeSeed.Text(ExchangeSeed.Chf + 50) + " (tap)", convert);
+
+            phone.Do("menu");
+            phone.ShowWhen("label: Payments", TimeSpan.FromSeconds(20));
+            phone.Do("tap Payments");
+            phone.ShowWhen("Currency exchange orders", TimeSpan.FromSeconds(20));
+            phone.Do("tap Currency exchange orders");
+            Assert.Contains("1. 100000000000000404 | " + ExchangeSeed.Text(dollars) + " 50.00", phone.ShowWhen("executed", TimeSpan.FromSeconds(30)));
+            string export = phone.Do("tap Export to PDF");
+            string saved = export.Split('\n').First(l => l.StartsWith("* saved file ")).Substring("* saved file ".Length).Trim();
+            Assert.EndsWith("Currency-Exchange-Orders.pdf", saved);
+            Assert.StartsWith("%PDF", File.ReadAllText(saved));
         }
     }
 }
