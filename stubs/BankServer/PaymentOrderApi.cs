@@ -12,6 +12,7 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
 using ContentDocument = BelneTo.Rest.ContentAPI.DataContracts.Models.Document;
+using Problems = BelneTo.Rest.Common.Problems;
 
 namespace BankServer
 {
@@ -21,6 +22,7 @@ namespace BankServer
         {
             MapContent(user, store);
             MapBeneficiaries(user, store);
+            MapStandingOrders(user, store);
         }
 
         private static void MapContent(RouteGroupBuilder user, Store store)
@@ -147,6 +149,140 @@ namespace BankServer
                         ? Results.NotFound() : Json.Write(new CommandResult { Id = beneficiaryId });
                 }
             }));
+        }
+
+        private static void MapStandingOrders(RouteGroupBuilder user, Store store)
+        {
+            user.MapGet("v1/payment/standing-orders", (HttpContext http) => CustomerApi.ForActingParty(http, store, party =>
+            {
+                HttpRequest request = http.Request;
+                List<string> statuses = request.List("statuses");
+                string debtor = request.Query["debtor-account"], creditor = request.Query["creditor-account"], type = request.Query["order-type"],
+                    currency = request.Query["currency-code"], reference = request.Query["reference"], option = request.Query["execution-option"];
+                decimal? low = request.Amount("amount-low"), high = request.Amount("amount-high");
+                var list = new StandingOrderList();
+                lock (store.StandingOrders)
+                    list.Items = request.Page(list, store.StandingOrders.Where(o => o.CustomerNumber == party && statuses.Matches(o.Status)
+                        && (string.IsNullOrEmpty(debtor) || (o.InstructionDetails as BalanceTransfer)?.DebtorAccount == debtor)
+                        && (string.IsNullOrEmpty(creditor) || (o.InstructionDetails as BalanceTransfer)?.CreditorAccount == creditor)
+                        && (string.IsNullOrEmpty(type) || o.StandingOrderType == type) && (string.IsNullOrEmpty(option) || o.ExecutionOption == option)
+                        && (string.IsNullOrEmpty(currency) || o.DebitedAmount?.Code == currency)
+                        && (string.IsNullOrEmpty(reference) || (o.InstructionDetails as BalanceTransfer)?.TransferReference == reference)
+                        && (low == null || o.DebitedAmount?.Amount >= low) && (high == null || o.DebitedAmount?.Amount <= high)).ToList(),
+                        new Dictionary<string, Func<StandingOrder, object>> { ["next-execution"] = o => o.NextExecution, ["nickname"] = o => o.Nickname });
+                return Json.Write(list);
+            }));
+
+            user.MapPost("v1/payment/standing-orders/{orderNumber}/cancel", (string orderNumber, HttpContext http) =>
+                ForOrder(http, store, orderNumber, order => order.Status = "canceled"));
+
+            // Skipping moves the next execution one period on.
+            user.MapPost("v1/payment/standing-orders/{orderNumber}/skip", (string orderNumber, HttpContext http) =>
+                ForOrder(http, store, orderNumber, order => order.NextExecution = After(order.NextExecution ?? DateTime.Today, order.Period)));
+
+            user.MapPut("v1/payment/standing-orders/{orderNumber}/nickname", async (string orderNumber, HttpContext http) =>
+            {
+                SetStandingOrderNicknameCommand command = await Json.ReadAsync<SetStandingOrderNicknameCommand>(http.Request);
+                return string.IsNullOrWhiteSpace(command?.Nickname) ? Results.BadRequest()
+                    : ForOrder(http, store, orderNumber, order => order.Nickname = command.Nickname);
+            });
+
+            user.MapPost("v1/payment/standing-orders/validate", async (HttpContext http) =>
+            {
+                InitiateStandingOrderCommand command = await Json.ReadAsync<InitiateStandingOrderCommand>(http.Request);
+                string party = http.ActingParty(store);
+                string problem = party == null ? null : Problem(store, party, command, false);
+                return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden)
+                    : problem != null ? Invalid(problem)
+                    : Json.Write(new CommandResult { Id = "valid" });
+            });
+
+            user.MapPost("v1/payment/standing-orders", async (HttpContext http) =>
+            {
+                InitiateStandingOrderCommand command = await Json.ReadAsync<InitiateStandingOrderCommand>(http.Request);
+                string party = http.ActingParty(store);
+                string problem = party == null ? null : Problem(store, party, command, true);
+                if (party == null || problem != null)
+                    return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden) : Invalid(problem);
+                var transfer = (BalanceTransfer)command.InstructionDetails;
+                var order = new StandingOrder
+                {
+                    OrderNumber = "SO-" + Guid.NewGuid().ToString("N").Substring(0, 8),
+                    StandingOrderType = command.StandingOrderType ?? command.ProductCode,
+                    ExecutionOption = command.ExecutionOption,
+                    DayOfMonth = command.DayOfMonth,
+                    Nickname = command.Nickname,
+                    CustomerNumber = party,
+                    CustomerName = store.Party(party)?.ContactName,
+                    InstructionDetails = transfer,
+                    DebitedAmount = transfer.InstructedAmount,
+                    FirstExecution = command.FirstExecution ?? command.ActiveFrom,
+                    NextExecution = command.FirstExecution ?? command.ActiveFrom,
+                    Period = command.Period,
+                    ActiveFrom = command.ActiveFrom,
+                    ActiveUntil = command.ActiveUntil,
+                    Status = "active"
+                };
+                lock (store.StandingOrders)
+                    store.StandingOrders.Add(order);
+                return Json.Write(new CommandResult { Id = order.OrderNumber, CreatedRecordStatus = order.Status }, StatusCodes.Status201Created);
+            });
+        }
+
+        /// <summary>
+        /// Why the bank would not take the standing order, or null when it would: it debits an
+        /// account of the party, another account, a positive amount, every so often. A check before
+        /// the order is placed may leave out the transfer; the order itself must carry one.
+        /// </summary>
+        private static string Problem(Store store, string party, InitiateStandingOrderCommand command, bool placing)
+        {
+            var transfer = command?.InstructionDetails as BalanceTransfer;
+            if (command == null || transfer == null && (placing || command.InstructionDetails != null))
+                return "The standing order has no transfer.";
+            if (transfer != null && !store.HoldsAccount(party, transfer.DebtorAccount))
+                return "The debited account is not yours.";
+            if (transfer != null && (string.IsNullOrWhiteSpace(transfer.CreditorAccount) || transfer.CreditorAccount == transfer.DebtorAccount))
+                return "The credited account must be another account.";
+            if (transfer != null && (transfer.InstructedAmount?.Amount == null || transfer.InstructedAmount.Amount <= 0))
+                return "The amount must be greater than zero.";
+            return After(DateTime.Today, command.Period) > DateTime.Today ? null : "The period is not valid.";
+        }
+
+        private static IResult Invalid(string problem)
+        {
+            return Json.Write(new Problems.ValidationProblem { Errors = new List<Problems.ValidationError> { new Problems.ValidationError { Message = problem } } }, StatusCodes.Status400BadRequest);
+        }
+
+        private static IResult ForOrder(HttpContext http, Store store, string orderNumber, Action<StandingOrder> change)
+        {
+            string party = http.ActingParty(store);
+            lock (store.StandingOrders)
+            {
+                StandingOrder order = store.StandingOrders.FirstOrDefault(o => o.OrderNumber == orderNumber && o.CustomerNumber == party);
+                if (order == null)
+                    return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden) : Results.NotFound();
+                change(order);
+                return Json.Write(new CommandResult { Id = orderNumber, CreatedRecordStatus = order.Status });
+            }
+        }
+
+        /// <summary>
+        /// The date one period (such as "P1M", "P2W", "P1Q") after the given one; the same date
+        /// when the period can't be read.
+        /// </summary>
+        private static DateTime After(DateTime date, string period)
+        {
+            int count = int.TryParse(new string((period ?? "").Where(char.IsDigit).ToArray()), out int n) ? n : 1;
+            switch ((period ?? "").LastOrDefault(char.IsLetter))
+            {
+                case 'D': return date.AddDays(count);
+                case 'W': return date.AddDays(7 * count);
+                case 'M': return date.AddMonths(count);
+                case 'Q': return date.AddMonths(3 * count);
+                case 'B': return date.AddMonths(6 * count);
+                case 'Y': return date.AddYears(count);
+                default: return date;
+            }
         }
 
         private static List<Beneficiary> Personal(Store store, string party)

@@ -146,6 +146,7 @@ namespace BankServer
         [JsonProperty("administrative-divisions")] public List<AdministrativeDivision> AdministrativeDivisions { get; set; }
         [JsonProperty("places")] public List<Place> Places { get; set; }
         [JsonProperty("streets")] public List<Street> Streets { get; set; }
+        [JsonProperty("standing-orders")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.StandingOrder> StandingOrders { get; set; }
 
         public static Store Load(string path)
         {

@@ -137,4 +137,115 @@ namespace BelneTo.DEM.Tests
             return client;
         }
     }
+
+    /// <summary>
+    /// Standing orders: the list and an order's details, skipping its next payment, renaming and
+    /// cancelling it, and new ones to an own account and to another one.
+    /// </summary>
+    [Collection("Phone")]
+    public class StandingOrderJobTests : IClassFixture<BankServerFixture>
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(30);
+
+        public StandingOrderJobTests(BankServerFixture bank)
+        {
+        }
+
+        private static Phone OpenStandingOrders()
+        {
+            var phone = new Phone();
+            phone.LogIn();
+            phone.Do("menu");
+            phone.Do("tap Payments");
+            phone.ShowWhen("Standing orders", Wait);
+            phone.Do("item 12");
+            phone.ShowWhen("Holiday fund", Wait);
+            return phone;
+        }
+
+        [Fact]
+        public void AnOrdersNextPaymentIsSkippedItIsRenamedAndCancelled()
+        {
+            using Phone phone = OpenStandingOrders();
+            string list = phone.Do("show");
+            Assert.Contains("1. Monthly savings | 200.00 | active", list);
+            Assert.Contains("3. Holiday fund | 50.00 | expired", list);
+            phone.Do("item 1");
+            string details = phone.ShowWhen("core_nextexecution", Wait);
+            Assert.Contains("05.01.2027", details);
+            Assert.Contains("100000000000000303", details);
+
+            phone.Do("tap Skip next payment");
+            phone.Do("tap CHANGE NAME");
+            phone.ShowWhen("New nickname", Wait);
+            phone.Do("type New nickname Savings plan");
+            phone.Do("tap Confirm");
+            phone.ShowWhen("== StandingOrdersDetailsPage", Wait);
+            phone.Do("back");
+            Assert.Contains("1. Savings plan | 200.00 | active", phone.ShowWhen("Savings plan", Wait));
+
+            // The active ones, read again: the next payment is a month later.
+            phone.Do("tap >");
+            phone.ShowWhen("label: Active", Wait);
+            phone.Do("item 1");
+            string skipped = phone.ShowWhen("== StandingOrdersDetailsPage", Wait);
+            Assert.Contains("core_nextexecution | 05.02.2027", skipped);
+            Assert.Contains("core_nickname | Savings plan", skipped);
+
+            phone.Do("tap Cancel standing order");
+            phone.Do("back");
+            phone.Do("tap >");
+            phone.Do("tap >");
+            phone.Do("tap >");
+            string canceled = phone.ShowWhen("| canceled", Wait);
+            Assert.Contains("1. Savings plan | 200.00 | canceled", canceled);
+            Assert.DoesNotContain("Rent", canceled);
+        }
+
+        [Fact]
+        public void NewOrdersToAnOwnAndToAnotherAccountAreCheckedConfirmedAndListed()
+        {
+            using Phone phone = OpenStandingOrders();
+            phone.Do("tap New standing order between own accounts");
+            phone.ShowWhen("== StandingOrderBalanceTransferPage", Wait);
+            phone.Do("tap >");
+            phone.Do("type Amount 75");
+            phone.Do("type Nickname Rainy day");
+            phone.Do("tap CONTINUE");
+            string review = phone.ShowWhen("== PaymentConfirmationPage", Wait);
+            Assert.Contains("From account | 100000000000000202", review);
+            Assert.Contains("To account | 100000000000000101", review);
+            Assert.Contains("Amount | USD 75.00", review);
+            Assert.Contains("Standing order nickname | Rainy day", review);
+            phone.Do("tap CONFIRM");
+            Assert.Contains("Payment successful", phone.ShowWhen("== PostTransactionPage", Wait));
+
+            phone.Do("menu");
+            phone.Do("tap Payments");
+            phone.ShowWhen("Standing orders", Wait);
+            phone.Do("item 12");
+            phone.ShowWhen("Rainy day", Wait);
+            phone.Do("tap New standing order payment");
+            phone.ShowWhen("== StandingOrderCreditTransferPage", Wait);
+            phone.Do("type Creditor name Maria Horvat");
+            phone.Do("type Creditor account 300000000000000404");
+            phone.Do("type Amount 40");
+            phone.Do("type Payment description Piano lessons");
+            phone.Do("type Nickname Piano");
+            phone.Do("tap CONTINUE");
+            string creditReview = phone.ShowWhen("== PaymentConfirmationPage", Wait);
+            Assert.Contains("To account | 300000000000000404", creditReview);
+            Assert.Contains("Amount | EUR 40.00", creditReview);
+            phone.Do("tap CONFIRM");
+            Assert.Contains("Payment successful", phone.ShowWhen("== PostTransactionPage", Wait));
+
+            phone.Do("menu");
+            phone.Do("tap Payments");
+            phone.ShowWhen("Standing orders", Wait);
+            phone.Do("item 12");
+            string list = phone.ShowWhen("Piano", Wait);
+            Assert.Contains("Rainy day | 75.00 | active", list);
+            Assert.Contains("Piano | 40.00 | active", list);
+        }
+    }
 }

@@ -122,7 +122,7 @@ namespace BelneTo.DEM.Payment.Usecases.StandingOrders
                     OrderNumber = standingOrder.Value.OrderNumber
                 };
 
-                var result = await apiClient.PostAsync<Rest.Common.DataContracts.CommandResult, StandingOrdersCancelUriParams>(new RequestData<StandingOrdersCancelUriParams>("v1/payment/standing-orders/{order-number}/cancel", uriParams));
+                var result = await apiClient.PostAsync<Rest.Common.DataContracts.CommandResult, StandingOrdersCancelUriParams>(new RequestData<StandingOrdersCancelUriParams>("v1/payment/standing-orders/{order-number}/cancel", uriParams) { RouteParams = uriParams });
 
                 if (result.HasData())
                 {
@@ -150,7 +150,7 @@ namespace BelneTo.DEM.Payment.Usecases.StandingOrders
                     OrderNumber = standingOrder.Value.OrderNumber
                 };
 
-                var result = await apiClient.PostAsync<Rest.Common.DataContracts.CommandResult, StandingOrdersSkipUriParams>(new RequestData<StandingOrdersSkipUriParams>("v1/payment/standing-orders/{order-number}/skip", uriParams));
+                var result = await apiClient.PostAsync<Rest.Common.DataContracts.CommandResult, StandingOrdersSkipUriParams>(new RequestData<StandingOrdersSkipUriParams>("v1/payment/standing-orders/{order-number}/skip", uriParams) { RouteParams = uriParams });
 
                 if (result.HasData())
                 {
