@@ -157,10 +157,14 @@ namespace BelneTo.DEM.Host
             return e is InputView && e.GetType().GetProperty("ItemsSource")?.GetValue(e) is IEnumerable items ? items.Cast<object>().ToList() : null;
         }
 
-        /// <summary>The text of the first label beside the element, in the same layout.</summary>
+        /// <summary>The element's own text, else the text of the label next to it in its layout.</summary>
         private static string Beside(Element e)
         {
-            return e.Parent == null ? null : ((IElementController)e.Parent).LogicalChildren.OfType<Label>().Select(LabelText).FirstOrDefault(t => t != null);
+            if (e.GetType().GetProperty("Text")?.GetValue(e) is string text && text.Length > 0)
+                return text;
+            var siblings = e.Parent == null ? new List<Element>() : ((IElementController)e.Parent).LogicalChildren.ToList();
+            int index = siblings.IndexOf(e);
+            return LabelText((siblings.ElementAtOrDefault(index + 1) ?? siblings.ElementAtOrDefault(index - 1)) as Label ?? new Label());
         }
 
         public static bool IsScanner(Element e) => e.GetType().GetMethod("RaiseScanResult", new[] { typeof(string) }) != null;

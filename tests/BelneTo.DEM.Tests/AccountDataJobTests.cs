@@ -56,6 +56,88 @@ namespace BelneTo.DEM.Tests
     }
 
     /// <summary>
+    /// The everyday account's transactions and statements, from the side menu's account list.
+    /// </summary>
+    [Collection("Phone")]
+    public class TransactionJobTests : IClassFixture<BankServerFixture>
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(30);
+
+        private static Phone OpenAccounts()
+        {
+            var phone = new Phone();
+            phone.LogIn();
+            phone.Do("menu");
+            phone.ShowWhen("label: accounts", Wait);
+            phone.Do("tap accounts");
+            phone.ShowWhen("button: [Account details]", Wait);
+            return phone;
+        }
+
+        [Fact]
+        public void TransactionsSortAndFilterByDateAmountAndKindOpenReadableDetailsAndRepeatFillsThePayment()
+        {
+            using Phone phone = OpenAccounts();
+            phone.Do("tap Transactions");
+            phone.ShowWhen("5. Ana Novak", Wait);
+            phone.Do("tap Sort by amount");
+            string sorted = phone.ShowWhen("1. Ana Novak", Wait);
+            Assert.Contains("1. Ana Novak | 01.12.2026 | EUR 1,850.00\n  2. City Utilities | 05.12.2026 | - EUR 120.00", sorted);
+            Assert.Contains("5. 100000000000000101 | 12.12.2026 | - EUR 15.60", sorted);
+
+            phone.Do("tap Filter");
+            phone.ShowWhen("== TransactionFilterPage", Wait);
+            phone.Do("tap entryDate");
+            phone.ShowWhen("prompt: From date", Wait);
+            phone.Do("answer 2026-12-06");
+            phone.Do("type From 40");
+            phone.Do("tap All");
+            phone.Do("tap Payment");
+            Assert.Contains("checkbox: [x] Payment", phone.Do("show"));
+            phone.Do("tap APPLY");
+            string filtered = phone.ShowWhen("button: [CLOSE]", Wait);
+            Assert.Contains("1. 100000000000000101 | 11.12.2026 | - EUR 42.90", filtered);
+            Assert.DoesNotContain("2. ", filtered);
+
+            phone.Do("item 1");
+            string details = phone.ShowWhen("Transaction number", Wait);
+            Assert.Contains("Status | Booked", details);
+            Assert.Contains("Booking date | 11.12.2026", details);
+            Assert.Contains("Kind of transaction | Payment", details);
+            Assert.Contains("Transaction number | T-101-0005", details);
+            Assert.DoesNotContain("core_", details);
+            phone.Do("back");
+
+            phone.ShowWhen("button: [CLOSE]", Wait);
+            phone.Do("tap CLOSE");
+            phone.ShowWhen("City Utilities", Wait);
+            phone.Do("tap City Utilities");
+            phone.ShowWhen("button: [Repeat payment]", Wait);
+            phone.Do("tap Repeat payment");
+            string payment = phone.ShowWhen("== StandardPaymentInitiatePage", Wait);
+            Assert.Contains("\"City Utilities\" (placeholder: Creditor name)", payment);
+            Assert.Contains("\"RF18 2026 11\" (placeholder: Reference)", payment);
+            Assert.Contains("\"120.00\" (placeholder: Amount)", payment);
+            Assert.Contains("\"Electricity November\" (placeholder: Payment description)", payment);
+        }
+
+        [Fact]
+        public void TheAccountsStatementsAreListedAndOpenTheirPdf()
+        {
+            using Phone phone = OpenAccounts();
+            phone.Do("tap Account details");
+            phone.ShowWhen("toolbar: [Transactions] [Statements]", Wait);
+            phone.Do("tap Statements");
+            string statements = phone.ShowWhen("2. 01.12.2025", Wait);
+            Assert.Contains("== StatementsPage \"Statements\"", statements);
+            Assert.Contains("1. 02.01.2026 | EUR 2,047.70 | button: [Download PDF]", statements);
+            string opened = phone.Do("tap Download PDF");
+            Assert.Contains("* opened file ", opened);
+            Assert.Contains("Statement-S-101-2025-12.pdf", opened);
+        }
+    }
+
+    /// <summary>
     /// The card services, from the card list's settings of the retail user's debit card.
     /// </summary>
     [Collection("Phone")]

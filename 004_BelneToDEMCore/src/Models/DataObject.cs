@@ -127,6 +127,15 @@ namespace BelneTo.DEM.Core.Models
                             tmpParam.Caption = $"core_{item.PropertyName?.ToLower()}";
                         }
 
+                        // The "TranslateValue" pattern shows a value that is a key of its own,
+                        // such as a status code, translated; a value with no translation (which
+                        // comes back as "$value$") stays as it is.
+                        if (item.DisplayPattern == "TranslateValue" && !string.IsNullOrWhiteSpace(tmpParam.StringValue)
+                            && translation.Translate(tmpParam.StringValue) is string translated && translated != $"${tmpParam.StringValue}$")
+                        {
+                            tmpParam.StringValue = translated;
+                        }
+
                         // Blank or whitespace-only text becomes the shared unknown-value
                         // placeholder.
                         if (string.IsNullOrWhiteSpace(tmpParam.StringValue))

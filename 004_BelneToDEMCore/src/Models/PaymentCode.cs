@@ -40,8 +40,8 @@ namespace BelneTo.DEM.Core.Models
 
         public bool Equals(PaymentCode other)
         {
-            // Ordinal, case-sensitive comparison. A null other gives false.
-            return other?.Code.Equals(Code) ?? false;
+            // Ordinal, case-sensitive comparison. A null other gives false; two missing codes are equal.
+            return other != null && string.Equals(other.Code, Code);
         }
         public bool IsForeignCode { get; set; }
 

@@ -75,7 +75,9 @@ namespace BelneTo.DEM.Core.Services
         }
 
         /// <summary>
-        /// The parameters in the segment's query, followed by the given ones.
+        /// The parameters in the segment's query, followed by the given ones, which the result is
+        /// based on (so that a typed parameter object such as a payment's template reaches the view
+        /// model).
         /// </summary>
         public INavigationParameters GetSegmentParameters(string segment, INavigationParameters parameters)
         {
@@ -83,6 +85,7 @@ namespace BelneTo.DEM.Core.Services
             var output = new NavigationParameters(queryStart >= 0 ? segment.Substring(queryStart) : string.Empty);
             if (parameters != null)
             {
+                output.BasedOn = parameters.BasedOn ?? parameters;
                 foreach (var parameter in parameters)
                 {
                     output.Add(parameter.Key, parameter.Value);
