@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
+using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using BelneTo.Rest.Common.Authorization.Permissions;
 using BelneTo.Rest.CorrespondenceAPI.DataContracts.Models;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
@@ -25,6 +26,8 @@ using Newtonsoft.Json;
 using Contact = BelneTo.Rest.DialogAPI.DataContracts.Models.Contact;
 using Party = BelneTo.Rest.PartyAPI.DataContracts.Models.Party;
 using Language = BelneTo.Rest.DialogAPI.DataContracts.Models.UI.Language;
+using ExchangeOrder = BelneTo.Rest.ExchangeAPI.DataContracts.Models.ExchangeOrder;
+using Folder = BelneTo.Rest.ContentAPI.DataContracts.Models.Folder;
 
 namespace BankServer
 {
@@ -107,6 +110,10 @@ namespace BankServer
         [JsonProperty("documents")] public List<Document> Documents { get; set; }
         [JsonProperty("facilities")] public List<Facility> Facilities { get; set; }
         [JsonProperty("exchange-rate-lists")] public List<ExchangeRateList> ExchangeRateLists { get; set; }
+        [JsonProperty("local-currency")] public string LocalCurrency { get; set; }
+        [JsonProperty("exchange-fee-rate")] public decimal ExchangeFeeRate { get; set; }
+        [JsonProperty("exchange-orders")] public List<ExchangeOrder> ExchangeOrders { get; set; } = new List<ExchangeOrder>();
+        [JsonIgnore] public List<Offer> ExchangeOffers { get; } = new List<Offer>();
         [JsonProperty("products")] public List<Product> Products { get; set; }
         [JsonProperty("faq")] public Dictionary<int, List<Faq>> Faq { get; set; }
         [JsonProperty("faq-categories")] public Dictionary<int, List<Category>> FaqCategories { get; set; }
@@ -116,6 +123,21 @@ namespace BankServer
         [JsonProperty("languages")] public List<Language> Languages { get; set; }
         [JsonProperty("application-menu")] public List<ApplicationType> ApplicationMenu { get; set; }
         [JsonProperty("maintenance-info-messages")] public List<MaintenanceInfo> MaintenanceInfoMessages { get; set; }
+        [JsonProperty("purpose-codes")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.PurposeCode> PurposeCodes { get; set; }
+        [JsonProperty("countries")] public List<BelneTo.Rest.ReferenceAPI.DataContracts.Models.Country> Countries { get; set; }
+        [JsonProperty("transfers")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.Transfer> Transfers { get; set; }
+        [JsonProperty("drafts")] public List<OwnedDraft> Drafts { get; set; }
+        [JsonProperty("notification-groups")] public List<NotificationGroup> NotificationGroups { get; set; }
+        [JsonProperty("product-documentation")] public List<ProductDocumentation> ProductDocumentation { get; set; }
+        [JsonProperty("product-conditions")] public Dictionary<string, ProductConditions> ProductConditions { get; set; }
+        [JsonProperty("bundled-products")] public List<ProductBundle> BundledProducts { get; set; }
+        [JsonProperty("folders")] public List<Folder> Folders { get; set; } = new List<Folder>();
+        [JsonProperty("personal-beneficiaries")] public Dictionary<string, List<Beneficiary>> PersonalBeneficiaries { get; set; }
+        [JsonProperty("public-beneficiaries")] public List<Beneficiary> PublicBeneficiaries { get; set; }
+        [JsonProperty("notification-preferences")] public List<Preference> NotificationPreferences { get; set; }
+
+        /// <summary>The SMS code last issued to each user (by user id), until it is used.</summary>
+        [JsonIgnore] public Dictionary<string, string> SmsOtpCodes { get; } = new Dictionary<string, string>();
         [JsonProperty("card-limits")] public Dictionary<string, List<Limit>> CardLimits { get; set; }
         [JsonProperty("card-switches")] public Dictionary<string, List<AccessSwitch>> CardSwitches { get; set; }
         [JsonProperty("card-orders")] public List<CardOrder> CardOrders { get; set; } = new List<CardOrder>();

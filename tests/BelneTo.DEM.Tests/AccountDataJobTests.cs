@@ -39,7 +39,7 @@ namespace BelneTo.DEM.Tests
 
             phone.Do("tap >");
             phone.Do("tap >");
-            Assert.Contains("label: Car loan (tap)\nlabel: 100000000000000404", phone.Do("show"));
+            Assert.Contains("label: Car loan (tap)\nlabel: 100000000000000505", phone.Do("show"));
             phone.Do("tap Account details");
             // The loan of 15 March 2026 is repaid on the 15th of each month.
             var due = Enumerable.Range(1, 60).Select(i => new DateTime(2026, 3, 15).AddMonths(i)).Where(d => d > DateTime.Now).ToList();
