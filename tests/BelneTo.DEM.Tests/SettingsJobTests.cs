@@ -143,6 +143,32 @@ namespace BelneTo.DEM.Tests
         }
 
         [Fact]
+        public void WidgetsSwitchedOffAndMovedUpAreLeftOutAndMovedOnTheDashboard()
+        {
+            using var phone = new Phone();
+            string before = phone.LogIn();
+            Assert.Contains("label: Nearest ATM", before);
+            Assert.True(before.IndexOf("image _DEM_banner_eng.png") < before.IndexOf("label: Exchange rates"));
+            OpenSettings(phone, "Widgets");
+            string listed = phone.ShowWhen("MapViewWidgetViewModel", TimeSpan.FromSeconds(20));
+            Assert.Contains("5. BannerAdWidgetViewModel | 90 | switch BannerAdWidgetViewModel: on (disabled)", listed);
+            Assert.Contains("6. CurrencyListWidgetViewModel | 95 | switch CurrencyListWidgetViewModel: on", listed);
+
+            phone.Do("tap MapViewWidgetViewModel");
+            phone.Do("tap up CurrencyListWidgetViewModel");
+            string changed = phone.Do("show");
+            Assert.Contains("5. CurrencyListWidgetViewModel | 40 | switch CurrencyListWidgetViewModel: on", changed);
+            Assert.Contains("7. MapViewWidgetViewModel | 60 | switch MapViewWidgetViewModel: off", changed);
+            phone.Do("back");
+            phone.Do("menu");
+            phone.ShowWhen("label: Home", TimeSpan.FromSeconds(10));
+            phone.Do("tap Home");
+            string after = phone.ShowWhen("image _DEM_banner_eng.png", TimeSpan.FromSeconds(20));
+            Assert.DoesNotContain("Nearest ATM", after);
+            Assert.True(after.IndexOf("label: Exchange rates") < after.IndexOf("image _DEM_banner_eng.png"));
+        }
+
+        [Fact]
         public void DarkAndLightThemesLeaveALoggedInUserOnTheDashboard()
         {
             using var phone = new Phone();

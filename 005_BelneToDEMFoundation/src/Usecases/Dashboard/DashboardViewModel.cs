@@ -71,7 +71,8 @@ namespace BelneTo.DEM.Foundation.Usecases.Dashboard
 
         /// <summary>
         /// A widget the user switched off is left out, and one with a saved position takes it;
-        /// the others keep the order and state they were registered with.
+        /// the others keep the order and state they were registered with. As in widget
+        /// management, a widget registered disabled stays off whatever was saved.
         /// </summary>
         protected virtual void LoadWidgets()
         {
@@ -87,6 +88,10 @@ namespace BelneTo.DEM.Foundation.Usecases.Dashboard
                     {
                         continue;
                     }
+                }
+                if (!widget.IsEnabled)
+                {
+                    continue;
                 }
                 widgets.Add(widget);
             }

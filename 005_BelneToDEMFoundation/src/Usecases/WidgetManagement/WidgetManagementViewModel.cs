@@ -48,7 +48,8 @@ namespace BelneTo.DEM.Foundation.Usecases.WidgetManagement
 
         public override async Task<bool> StartAsync()
         {
-            this.CollectionData = new RangedObservableCollection<WidgetInfo>(GetWidgetCatalog());
+            // In the order the dashboard shows them, which the list's positions then save.
+            this.CollectionData = new RangedObservableCollection<WidgetInfo>(GetWidgetCatalog().OrderBy(w => w.Order));
             // This flag decides whether StartAsync reports success and whether closing the screen
             // saves anything.
             this.HasCollectionData = this.CollectionData != null && this.CollectionData.Any();
