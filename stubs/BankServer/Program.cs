@@ -37,7 +37,14 @@ namespace BankServer
             DialogApi.Map(open, channel, user, store);
             CatalogApi.Map(open, user, store);
             CustomerApi.Map(user, store);
+            PaymentApi.Map(user, store);
+            ProfileApi.Map(user, store);
+            PreloginApi.Map(open, store);
+            PaymentOrderApi.Map(user, store);
             SettingsApi.Map(user, store);
+            ExchangeApi.Map(open, user, store);
+            CardApi.Map(user, store);
+            AccountApi.Map(user, store);
             return app;
         }
     }

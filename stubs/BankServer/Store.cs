@@ -6,10 +6,13 @@ using System.IO;
 using System.Linq;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
+using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using BelneTo.Rest.Common.Authorization.Permissions;
 using BelneTo.Rest.CorrespondenceAPI.DataContracts.Models;
 using BelneTo.Rest.DeviceAPI.DataContracts.Models;
 using BelneTo.Rest.DialogAPI.DataContracts.Models;
+using BelneTo.Rest.DialogAPI.DataContracts.Models.Classifications;
+using BelneTo.Rest.EntitlementsAPI.DataContracts.Models;
 using BelneTo.Rest.DialogAPI.DataContracts.Models.Configuration;
 using BelneTo.Rest.DialogAPI.DataContracts.Models.LocalizationStrings;
 using BelneTo.Rest.DialogAPI.DataContracts.Models.Settings;
@@ -23,6 +26,8 @@ using Newtonsoft.Json;
 using Contact = BelneTo.Rest.DialogAPI.DataContracts.Models.Contact;
 using Party = BelneTo.Rest.PartyAPI.DataContracts.Models.Party;
 using Language = BelneTo.Rest.DialogAPI.DataContracts.Models.UI.Language;
+using ExchangeOrder = BelneTo.Rest.ExchangeAPI.DataContracts.Models.ExchangeOrder;
+using Folder = BelneTo.Rest.ContentAPI.DataContracts.Models.Folder;
 
 namespace BankServer
 {
@@ -64,6 +69,30 @@ namespace BankServer
         public DateTime ValidTo { get; set; }
     }
 
+    /// <summary>
+    /// A card order the bank took: a blockade, a replacement or a PIN change.
+    /// </summary>
+    public class CardOrder
+    {
+        [JsonProperty("id")] public string Id { get; set; }
+        [JsonProperty("kind")] public string Kind { get; set; }
+        [JsonProperty("card-number")] public string CardNumber { get; set; }
+        [JsonProperty("reason")] public string Reason { get; set; }
+        [JsonProperty("description")] public string Description { get; set; }
+        [JsonProperty("created")] public DateTime Created { get; set; }
+    }
+
+    /// <summary>
+    /// The fee of a service on the arrangements of one product.
+    /// </summary>
+    public class ServiceFee
+    {
+        [JsonProperty("service-code")] public string ServiceCode { get; set; }
+        [JsonProperty("product-code")] public string ProductCode { get; set; }
+        [JsonProperty("amount")] public decimal Amount { get; set; }
+        [JsonProperty("currency")] public string Currency { get; set; }
+    }
+
     public class Store
     {
         [JsonProperty("clients")] public List<Client> Clients { get; set; }
@@ -81,6 +110,10 @@ namespace BankServer
         [JsonProperty("documents")] public List<Document> Documents { get; set; }
         [JsonProperty("facilities")] public List<Facility> Facilities { get; set; }
         [JsonProperty("exchange-rate-lists")] public List<ExchangeRateList> ExchangeRateLists { get; set; }
+        [JsonProperty("local-currency")] public string LocalCurrency { get; set; }
+        [JsonProperty("exchange-fee-rate")] public decimal ExchangeFeeRate { get; set; }
+        [JsonProperty("exchange-orders")] public List<ExchangeOrder> ExchangeOrders { get; set; } = new List<ExchangeOrder>();
+        [JsonIgnore] public List<Offer> ExchangeOffers { get; } = new List<Offer>();
         [JsonProperty("products")] public List<Product> Products { get; set; }
         [JsonProperty("faq")] public Dictionary<int, List<Faq>> Faq { get; set; }
         [JsonProperty("faq-categories")] public Dictionary<int, List<Category>> FaqCategories { get; set; }
@@ -90,7 +123,29 @@ namespace BankServer
         [JsonProperty("languages")] public List<Language> Languages { get; set; }
         [JsonProperty("application-menu")] public List<ApplicationType> ApplicationMenu { get; set; }
         [JsonProperty("maintenance-info-messages")] public List<MaintenanceInfo> MaintenanceInfoMessages { get; set; }
+        [JsonProperty("purpose-codes")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.PurposeCode> PurposeCodes { get; set; }
+        [JsonProperty("countries")] public List<BelneTo.Rest.ReferenceAPI.DataContracts.Models.Country> Countries { get; set; }
+        [JsonProperty("transfers")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.Transfer> Transfers { get; set; }
+        [JsonProperty("drafts")] public List<OwnedDraft> Drafts { get; set; }
+        [JsonProperty("notification-groups")] public List<NotificationGroup> NotificationGroups { get; set; }
+        [JsonProperty("product-documentation")] public List<ProductDocumentation> ProductDocumentation { get; set; }
+        [JsonProperty("product-conditions")] public Dictionary<string, ProductConditions> ProductConditions { get; set; }
+        [JsonProperty("bundled-products")] public List<ProductBundle> BundledProducts { get; set; }
+        [JsonProperty("folders")] public List<Folder> Folders { get; set; } = new List<Folder>();
+        [JsonProperty("personal-beneficiaries")] public Dictionary<string, List<Beneficiary>> PersonalBeneficiaries { get; set; }
+        [JsonProperty("public-beneficiaries")] public List<Beneficiary> PublicBeneficiaries { get; set; }
         [JsonProperty("notification-preferences")] public List<Preference> NotificationPreferences { get; set; }
+
+        /// <summary>The SMS code last issued to each user (by user id), until it is used.</summary>
+        [JsonIgnore] public Dictionary<string, string> SmsOtpCodes { get; } = new Dictionary<string, string>();
+        [JsonProperty("card-limits")] public Dictionary<string, List<Limit>> CardLimits { get; set; }
+        [JsonProperty("card-switches")] public Dictionary<string, List<AccessSwitch>> CardSwitches { get; set; }
+        [JsonProperty("card-orders")] public List<CardOrder> CardOrders { get; set; } = new List<CardOrder>();
+        [JsonProperty("classifications")] public Dictionary<string, ClassificationCodes> Classifications { get; set; }
+        [JsonProperty("service-fees")] public List<ServiceFee> ServiceFees { get; set; }
+        [JsonProperty("administrative-divisions")] public List<AdministrativeDivision> AdministrativeDivisions { get; set; }
+        [JsonProperty("places")] public List<Place> Places { get; set; }
+        [JsonProperty("streets")] public List<Street> Streets { get; set; }
 
         public static Store Load(string path)
         {
