@@ -297,7 +297,10 @@ namespace BelneTo.DEM.Foundation
             // modules.
             var returnList = new List<ITypeInfo>
             {
-                new TranslationResourceInfo<FoundationModule>(@"BelneTo.DEM.Foundation.Data.textResources.csv") {Priority = 20}
+                new TranslationResourceInfo<FoundationModule>(@"BelneTo.DEM.Foundation.Data.textResources.csv") {Priority = 20},
+                // The sr-Latn-RS texts of every part's keys, read after all en-US texts (Priority
+                // 30), so that the keys of the other parts are known by then.
+                new TranslationResourceInfo<FoundationModule>(@"BelneTo.DEM.Foundation.Data.textResources.sr-Latn-RS.csv") {Priority = 30}
 
             };
 

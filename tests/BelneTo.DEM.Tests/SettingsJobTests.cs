@@ -169,6 +169,38 @@ namespace BelneTo.DEM.Tests
         }
 
         [Fact]
+        public void SrpskiShowsTheAppInSerbianAndEnglishBringsEnglishBack()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            OpenSettings(phone, "Srpski");
+            string home = phone.ShowWhen("== DashboardPage \"Početna\"", TimeSpan.FromSeconds(20));
+            Assert.Contains("label: Poslednje transakcije", home);
+            phone.Do("menu");
+            string menu = phone.ShowWhen("label: Podešavanja", TimeSpan.FromSeconds(10));
+            Assert.Contains("label: Plaćanja (tap)", menu);
+            Assert.Contains("label: Odjava (tap)", menu);
+            phone.Do("tap Podešavanja");
+            string settings = phone.ShowWhen("== SettingsSubMenuPage \"Podešavanja\"", TimeSpan.FromSeconds(20));
+            Assert.Contains("1. Vidžeti - Izaberite i poređajte vidžete početne strane", settings);
+            Assert.Contains("-- Izaberite jezik --", settings);
+            Assert.Contains("10. Tamna - Tamne boje", settings);
+
+            phone.Do("menu");
+            phone.ShowWhen("label: Odjava", TimeSpan.FromSeconds(10));
+            phone.Do("tap Odjava");
+            string start = phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(20));
+            Assert.Contains("label: Dobro došli u svoju banku", start);
+            Assert.Contains("label: Prijavi se (tap)", start);
+
+            phone.Do("tap English");
+            phone.Do("menu");
+            string english = phone.ShowWhen("label: Locations", TimeSpan.FromSeconds(10));
+            Assert.Contains("label: Exchange rates (tap)", english);
+            Assert.DoesNotContain("Kursna lista", english);
+        }
+
+        [Fact]
         public void DarkAndLightThemesLeaveALoggedInUserOnTheDashboard()
         {
             using var phone = new Phone();
