@@ -317,7 +317,14 @@ namespace BelneTo.DEM.Core.ViewModels
         /// </summary>
         protected virtual async Task<NavigationResult> GoToHomepageAsync()
         {
-            return await NavigationService.NavigateToRootAsync();
+            var output = await NavigationService.NavigateToRootAsync();
+            // The navigation's root is the pre-login start page, so a logged-in user goes on to the
+            // page shown after login, as the login itself does.
+            if (App.Session.UserIsLoggedIn)
+            {
+                output = await NavigationService.NavigateToAsync(App.Config.FactoryConfig_Display_ViewModel_After_Login);
+            }
+            return output;
         }
 
         protected virtual async Task<bool> ClosePopupPageAsync(object parametar)
