@@ -278,8 +278,17 @@ namespace BankServer
                 Transfer transfer = store.Transfers.FirstOrDefault(t => t.TransferId == data?.Element("TransferId")?.Value && Owns(store, party, t));
                 if (transfer != null)
                     lines.AddRange(Describe(transfer));
+                // An account's list is the one the template names: its transactions, its exchange
+                // orders, else its transfers.
                 string account = data?.Element("AccountNumber")?.Value;
-                if (account != null && store.HoldsAccount(party, account))
+                if (account != null && store.HoldsAccount(party, account) && command.Template == "AccountData_Transactions")
+                    lines.AddRange(store.Transactions.Where(t => t.AccountNumber == account).OrderByDescending(t => t.BookDate).Select(t => string.Join("  ",
+                        t.BookDate?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), t.TransactionId, t.Direction, t.Amount?.ToString("N2", CultureInfo.InvariantCulture) + " " + t.Currency, t.Description)));
+                else if (account != null && store.HoldsAccount(party, account) && command.Template == "Payment_Currency_Exchange_Orders")
+                    lines.AddRange(store.ExchangeOrders.Where(o => o.DebitedAccount == account || o.CreditedAccount == account).Select(o => string.Join("  ",
+                        o.OrderId, o.Originated?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), o.Status, o.FromCurrency?.Amount.ToString("N2", CultureInfo.InvariantCulture) + " " + o.FromCurrency?.Code,
+                        o.ToCurrency?.Amount.ToString("N2", CultureInfo.InvariantCulture) + " " + o.ToCurrency?.Code, o.Rate?.ToString(CultureInfo.InvariantCulture))));
+                else if (account != null && store.HoldsAccount(party, account))
                     foreach (Transfer t in store.Transfers.Where(t => Debtor(t.Instruction) == account || Creditor(t.Instruction) == account))
                         lines.Add(string.Join("  ", Describe(t).Select(l => l.Substring(l.IndexOf(':') + 2))));
                 return Results.Bytes(Pdf(lines), "application/pdf");
