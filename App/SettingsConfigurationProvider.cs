@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using BelneTo.DEM.Core;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace BelneTo.DEM.App
 {
@@ -15,7 +17,11 @@ namespace BelneTo.DEM.App
             using (var stream = typeof(SettingsConfigurationProvider).Assembly.GetManifestResourceStream("BelneTo.DEM.App.settings.json"))
             using (var reader = new StreamReader(stream))
             {
-                return JsonConvert.DeserializeObject<Dictionary<string, object>>(reader.ReadToEnd());
+                // A setting given as an object (a relation of names) is read as a dictionary of strings.
+                Dictionary<string, object> settings = JsonConvert.DeserializeObject<Dictionary<string, object>>(reader.ReadToEnd());
+                foreach (var setting in settings.Where(s => s.Value is JObject).ToList())
+                    settings[setting.Key] = ((JObject)setting.Value).ToObject<Dictionary<string, string>>();
+                return settings;
             }
         }
     }

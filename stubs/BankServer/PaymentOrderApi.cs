@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using BelneTo.Rest.BillPresentmentAPI.DataContracts.Models;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.ContentAPI.DataContracts.Models;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
@@ -23,6 +24,7 @@ namespace BankServer
             MapContent(user, store);
             MapBeneficiaries(user, store);
             MapStandingOrders(user, store);
+            MapDirectDebits(user, store);
         }
 
         private static void MapContent(RouteGroupBuilder user, Store store)
@@ -283,6 +285,110 @@ namespace BankServer
                 case 'Y': return date.AddYears(count);
                 default: return date;
             }
+        }
+
+        private static void MapDirectDebits(RouteGroupBuilder user, Store store)
+        {
+            // The issuer-name filter matches part of the name of the subscription's issuer.
+            user.MapGet("v1/bill-presentment/me/subscriptions", (HttpContext http) => CustomerApi.ForActingParty(http, store, party =>
+            {
+                HttpRequest request = http.Request;
+                List<string> statuses = request.List("statuses"), mandates = request.List("mandate-types"), accounts = request.List("debtor-accounts");
+                var list = new SubscriptionList();
+                lock (store.Subscriptions)
+                    list.Subscriptions = request.Page(list, Subscriptions(store, party).Where(s => Holds(IssuerName(store, s.IssuerId), request.Query["issuer-name"])
+                        && statuses.Matches(s.Status) && mandates.Matches(s.MandateType) && accounts.Matches(s.DebtorAccount)).ToList(),
+                        new Dictionary<string, Func<Subscription, object>> { ["subscription-id"] = s => s.SubscriptionId, ["friendly-name"] = s => s.FriendlyName });
+                return Json.Write(list);
+            }));
+
+            // A party's bills are those of its subscriptions; the total is what the listed bills ask.
+            user.MapGet("v1/bill-presentment/me/bills", (HttpContext http) => CustomerApi.ForActingParty(http, store, party =>
+            {
+                HttpRequest request = http.Request;
+                List<string> statuses = request.List("statuses");
+                List<Bill> bills;
+                lock (store.Subscriptions)
+                    bills = store.Bills.Where(b => Subscriptions(store, party).Any(s => s.SubscriptionId == b.SubscriptionId
+                        && Holds(IssuerName(store, s.IssuerId), request.Query["issuer-name"])) && statuses.Matches(b.PaymentStatus)).ToList();
+                var list = new BillList
+                {
+                    TotalAmountDue = new BelneTo.Rest.BillPresentmentAPI.DataContracts.Models.Currency
+                    {
+                        Amount = bills.Sum(b => b.AmountDue?.Amount ?? 0),
+                        Code = bills.Select(b => b.AmountDue?.Code).FirstOrDefault()
+                    }
+                };
+                list.Bills = request.Page(list, bills, new Dictionary<string, Func<Bill, object>> { ["bill-id"] = b => b.BillId, ["due-date"] = b => b.DueDate });
+                return Json.Write(list);
+            }));
+
+            user.MapPost("v1/bill-presentment/subscriptions/{subscriptionId}/cancel", (string subscriptionId, HttpContext http) => CustomerApi.ForActingParty(http, store, party =>
+            {
+                lock (store.Subscriptions)
+                {
+                    Subscription subscription = Subscriptions(store, party).FirstOrDefault(s => s.SubscriptionId == subscriptionId);
+                    if (subscription == null)
+                        return Results.NotFound();
+                    subscription.Status = "canceled";
+                    subscription.EndDate = DateTime.Today;
+                    return Json.Write(new CommandResult { Id = subscriptionId, CreatedRecordStatus = subscription.Status });
+                }
+            }));
+
+            user.MapGet("v1/bill-presentment/issuers", (HttpRequest request) =>
+            {
+                bool? directDebit = request.Flag("is-direct-debit-enabled");
+                var list = new IssuerList();
+                list.Issuers = request.Page(list, store.Issuers.Where(i => Holds(i.Name, request.Query["issuer-name"])
+                    && (directDebit == null || (i.IsDirectDebitEnabled == true) == directDebit)).ToList(),
+                    new Dictionary<string, Func<Issuer, object>> { ["issuer-id"] = i => i.IssuerId, ["name"] = i => i.Name });
+                return Json.Write(list);
+            });
+
+            // A new subscription debits an account of the party for bills of a known issuer.
+            user.MapPost("v1/bill-presentment/me/subscriptions", async (HttpContext http) =>
+            {
+                RegisterSubscriptionCommand command = await Json.ReadAsync<RegisterSubscriptionCommand>(http.Request);
+                string party = http.ActingParty(store);
+                Issuer issuer = store.Issuers.FirstOrDefault(i => i.IssuerId == command?.IssuerId);
+                if (party == null)
+                    return Results.StatusCode(StatusCodes.Status403Forbidden);
+                if (issuer == null || !store.HoldsAccount(party, command.DebtorAccount))
+                    return Invalid(issuer == null ? "The issuer is not known." : "The debited account is not yours.");
+                var subscription = new Subscription
+                {
+                    SubscriptionId = "S-" + Guid.NewGuid().ToString("N").Substring(0, 8),
+                    FriendlyName = string.IsNullOrWhiteSpace(command.FriendlyName) ? issuer.Name : command.FriendlyName,
+                    IssuerId = issuer.IssuerId,
+                    IssuerReference = command.IssuerReference,
+                    Status = "active",
+                    Debtor = command.Debtor,
+                    DebtorAccount = command.DebtorAccount,
+                    BillPaymentKind = command.BillPaymentKind,
+                    MandateType = issuer.MandateType,
+                    Amount = command.MaximalAmount,
+                    StartDate = command.StartDate ?? DateTime.Today,
+                    EndDate = command.EndDate,
+                    EffectiveDate = command.EffectiveDate ?? command.StartDate ?? DateTime.Today,
+                    IssuerFields = command.UtilityFields
+                };
+                lock (store.Subscriptions)
+                    Subscriptions(store, party).Add(subscription);
+                return Json.Write(new CommandResult { Id = subscription.SubscriptionId, CreatedRecordStatus = subscription.Status }, StatusCodes.Status201Created);
+            });
+        }
+
+        private static List<Subscription> Subscriptions(Store store, string party)
+        {
+            if (!store.Subscriptions.TryGetValue(party, out List<Subscription> list))
+                store.Subscriptions[party] = list = new List<Subscription>();
+            return list;
+        }
+
+        private static string IssuerName(Store store, string issuerId)
+        {
+            return store.Issuers.FirstOrDefault(i => i.IssuerId == issuerId)?.Name ?? string.Empty;
         }
 
         private static List<Beneficiary> Personal(Store store, string party)

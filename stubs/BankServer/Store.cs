@@ -146,6 +146,9 @@ namespace BankServer
         [JsonProperty("administrative-divisions")] public List<AdministrativeDivision> AdministrativeDivisions { get; set; }
         [JsonProperty("places")] public List<Place> Places { get; set; }
         [JsonProperty("streets")] public List<Street> Streets { get; set; }
+        [JsonProperty("issuers")] public List<BelneTo.Rest.BillPresentmentAPI.DataContracts.Models.Issuer> Issuers { get; set; }
+        [JsonProperty("subscriptions")] public Dictionary<string, List<BelneTo.Rest.BillPresentmentAPI.DataContracts.Models.Subscription>> Subscriptions { get; set; }
+        [JsonProperty("bills")] public List<BelneTo.Rest.BillPresentmentAPI.DataContracts.Models.Bill> Bills { get; set; }
         [JsonProperty("standing-orders")] public List<BelneTo.Rest.PaymentAPI.DataContracts.Models.StandingOrder> StandingOrders { get; set; }
 
         public static Store Load(string path)

@@ -11,7 +11,7 @@ namespace BelneTo.DEM.Tests
 {
     /// <summary>
     /// Templates and beneficiaries: the bank's and the user's own beneficiaries, a new one, its
-    /// photo and its deletion.
+    /// photo and its deletion, and paying from a template.
     /// </summary>
     [Collection("Phone")]
     public class BeneficiaryJobTests : IClassFixture<BankServerFixture>
@@ -101,10 +101,31 @@ namespace BelneTo.DEM.Tests
             phone.Do("answer OK");
             phone.Do("back");
             phone.Do("tap <");
-            phone.ShowWhen("Bank templates", Wait);
+            phone.ShowWhen("Electricity", Wait);
             phone.Do("tap >");
             string after = phone.ShowWhen("2. Lindenfeld Tennis Club", Wait);
             Assert.DoesNotContain("Petra Klein", after);
+        }
+
+        [Fact]
+        public void PayingFromATemplateOpensThePaymentFormFilledFromIt()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            phone.Do("menu");
+            phone.Do("tap Payments");
+            phone.ShowWhen("Templates and beneficiaries", Wait);
+            phone.Do("item 14");
+            string templates = phone.ShowWhen("Electricity", Wait);
+            Assert.Contains("1. Electricity | Credit transfer | ZZ330000000000000777", templates);
+            phone.Do("item 1");
+            Assert.Contains("Amount | EUR 120.00", phone.ShowWhen("== TemplateBeneficiaryDetailPage", Wait));
+            phone.Do("tap PAY");
+            string form = phone.ShowWhen("== StandardPaymentInitiatePage", Wait);
+            Assert.Contains("entry ctrlEntryText/entryText: \"City Utilities\" (placeholder: Creditor name)", form);
+            Assert.Contains("\"ZZ330000000000000777\" (placeholder: Creditor account)", form);
+            Assert.Contains("\"120.00\" (placeholder: Amount)", form);
+            Assert.Contains("\"Electricity\" (placeholder: Payment description)", form);
         }
 
         private async Task<JObject> GetAsync(string path)
@@ -246,6 +267,73 @@ namespace BelneTo.DEM.Tests
             string list = phone.ShowWhen("Piano", Wait);
             Assert.Contains("Rainy day | 75.00 | active", list);
             Assert.Contains("Piano | 40.00 | active", list);
+        }
+    }
+
+    /// <summary>
+    /// Direct debits: subscriptions and bills, the filter, details, cancelling a subscription from
+    /// its bill, registering a new one with an issuer and filtering by the issuer.
+    /// </summary>
+    [Collection("Phone")]
+    public class DirectDebitJobTests : IClassFixture<BankServerFixture>
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(30);
+
+        public DirectDebitJobTests(BankServerFixture bank)
+        {
+        }
+
+        [Fact]
+        public void SubscriptionsAndBillsAreListedFilteredCancelledAndRegistered()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            phone.Do("menu");
+            phone.Do("tap Payments");
+            phone.ShowWhen("Direct debits", Wait);
+            phone.Do("item 13");
+            string subscriptions = phone.ShowWhen("Flat electricity", Wait);
+            Assert.Contains("1. I-10 | Flat electricity | EUR 150.00 | active", subscriptions);
+            Assert.Contains("2. I-30 | Phone | --- | active", subscriptions);
+            phone.Do("item 1");
+            Assert.Contains("Issuer reference | EL-448812", phone.ShowWhen("== DirectDebitDetailsPage", Wait));
+            phone.Do("back");
+
+            phone.ShowWhen("== DirectDebitPage", Wait);
+            phone.Do("tap >");
+            string bills = phone.ShowWhen("B-7003", Wait);
+            Assert.Contains("label: Bills", bills);
+            Assert.Contains("2. B-7002 | S-5001 | EUR 58.90 | unpaid", bills);
+            phone.Do("item 3");
+            Assert.Contains("Bill reference | TEL-99120-12", phone.ShowWhen("== DirectDebitDetailsPage", Wait));
+            phone.Do("tap Cancel");
+            phone.ShowWhen("Cancel this subscription?", Wait);
+            phone.Do("answer OK");
+            phone.Do("back");
+            phone.Do("tap <");
+            string left = phone.ShowWhen("label: Subscriptions", Wait);
+            Assert.Contains("1. I-10 | Flat electricity", left);
+            Assert.DoesNotContain("Phone", left);
+
+            phone.Do("tap Register a direct debit");
+            phone.ShowWhen("Lindenfeld Water Works", Wait);
+            phone.Do("item 2");
+            Assert.Contains("Issuer account number | ZZ330000000000000888", phone.ShowWhen("== IssuerDetails", Wait));
+            phone.Do("tap CONTINUE");
+            phone.ShowWhen("== InitiateSubscription", Wait);
+            phone.Do("type Name of the subscription Garden water");
+            phone.Do("tap SUBMIT");
+            string registered = phone.ShowWhen("Garden water", Wait);
+            Assert.Contains("I-20 | Garden water | EUR 0.00 | active", registered);
+            Assert.Contains("I-10 | Flat electricity", registered);
+
+            phone.Do("tap Filter");
+            phone.ShowWhen("== DirectDebitFilterPage", Wait);
+            phone.Do("type Issuer Water");
+            phone.Do("tap APPLY");
+            string filtered = phone.ShowWhen("CLOSE FILTER", Wait);
+            Assert.Contains("1. I-20 | Garden water", filtered);
+            Assert.DoesNotContain("Flat electricity", filtered);
         }
     }
 }

@@ -63,6 +63,7 @@ namespace BelneTo.DEM.Payment.Usecases.DirectDebitRegister
 				},
 				DebtorAccount = this.Register.Value.DebtorAccount,
 				FriendlyName = this.Register.Value.FriendlyName,
+				IssuerId = this.Register.Value.IssuerId,
 				MaximalAmount = new Currency
 				{
 					Amount = this.Register.Value.MaximalAmount?.Amount ?? 0,
