@@ -192,7 +192,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("1. Monthly savings | 200.00 | active", list);
             Assert.Contains("3. Holiday fund | 50.00 | expired", list);
             phone.Do("item 1");
-            string details = phone.ShowWhen("core_nextexecution", Wait);
+            string details = phone.ShowWhen("Next execution", Wait);
             Assert.Contains("05.01.2027", details);
             Assert.Contains("100000000000000303", details);
 
@@ -210,8 +210,8 @@ namespace BelneTo.DEM.Tests
             phone.ShowWhen("label: Active", Wait);
             phone.Do("item 1");
             string skipped = phone.ShowWhen("== StandingOrdersDetailsPage", Wait);
-            Assert.Contains("core_nextexecution | 05.02.2027", skipped);
-            Assert.Contains("core_nickname | Savings plan", skipped);
+            Assert.Contains("Next execution | 05.02.2027", skipped);
+            Assert.Contains("Nickname | Savings plan", skipped);
 
             phone.Do("tap Cancel standing order");
             phone.Do("back");
