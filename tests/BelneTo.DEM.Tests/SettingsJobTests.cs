@@ -143,6 +143,64 @@ namespace BelneTo.DEM.Tests
         }
 
         [Fact]
+        public void WidgetsSwitchedOffAndMovedUpAreLeftOutAndMovedOnTheDashboard()
+        {
+            using var phone = new Phone();
+            string before = phone.LogIn();
+            Assert.Contains("label: Nearest ATM", before);
+            Assert.True(before.IndexOf("image _DEM_banner_eng.png") < before.IndexOf("label: Exchange rates"));
+            OpenSettings(phone, "Widgets");
+            string listed = phone.ShowWhen("MapViewWidgetViewModel", TimeSpan.FromSeconds(20));
+            Assert.Contains("5. BannerAdWidgetViewModel | 90 | switch BannerAdWidgetViewModel: on (disabled)", listed);
+            Assert.Contains("6. CurrencyListWidgetViewModel | 95 | switch CurrencyListWidgetViewModel: on", listed);
+
+            phone.Do("tap MapViewWidgetViewModel");
+            phone.Do("tap up CurrencyListWidgetViewModel");
+            string changed = phone.Do("show");
+            Assert.Contains("5. CurrencyListWidgetViewModel | 40 | switch CurrencyListWidgetViewModel: on", changed);
+            Assert.Contains("7. MapViewWidgetViewModel | 60 | switch MapViewWidgetViewModel: off", changed);
+            phone.Do("back");
+            phone.Do("menu");
+            phone.ShowWhen("label: Home", TimeSpan.FromSeconds(10));
+            phone.Do("tap Home");
+            string after = phone.ShowWhen("image _DEM_banner_eng.png", TimeSpan.FromSeconds(20));
+            Assert.DoesNotContain("Nearest ATM", after);
+            Assert.True(after.IndexOf("label: Exchange rates") < after.IndexOf("image _DEM_banner_eng.png"));
+        }
+
+        [Fact]
+        public void SrpskiShowsTheAppInSerbianAndEnglishBringsEnglishBack()
+        {
+            using var phone = new Phone();
+            phone.LogIn();
+            OpenSettings(phone, "Srpski");
+            string home = phone.ShowWhen("== DashboardPage \"Početna\"", TimeSpan.FromSeconds(20));
+            Assert.Contains("label: Poslednje transakcije", home);
+            phone.Do("menu");
+            string menu = phone.ShowWhen("label: Podešavanja", TimeSpan.FromSeconds(10));
+            Assert.Contains("label: Plaćanja (tap)", menu);
+            Assert.Contains("label: Odjava (tap)", menu);
+            phone.Do("tap Podešavanja");
+            string settings = phone.ShowWhen("== SettingsSubMenuPage \"Podešavanja\"", TimeSpan.FromSeconds(20));
+            Assert.Contains("1. Vidžeti - Izaberite i poređajte vidžete početne strane", settings);
+            Assert.Contains("-- Izaberite jezik --", settings);
+            Assert.Contains("10. Tamna - Tamne boje", settings);
+
+            phone.Do("menu");
+            phone.ShowWhen("label: Odjava", TimeSpan.FromSeconds(10));
+            phone.Do("tap Odjava");
+            string start = phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(20));
+            Assert.Contains("label: Dobro došli u svoju banku", start);
+            Assert.Contains("label: Prijavi se (tap)", start);
+
+            phone.Do("tap English");
+            phone.Do("menu");
+            string english = phone.ShowWhen("label: Locations", TimeSpan.FromSeconds(10));
+            Assert.Contains("label: Exchange rates (tap)", english);
+            Assert.DoesNotContain("Kursna lista", english);
+        }
+
+        [Fact]
         public void DarkAndLightThemesLeaveALoggedInUserOnTheDashboard()
         {
             using var phone = new Phone();
