@@ -167,7 +167,7 @@ namespace BelneTo.DEM.Foundation.Usecases.SettingsSubMenu
                     await App.Translation.SetLanguageAsync(lang[1]);
                     // Returning to the root after switching makes screens rebuild with the new
                     // language, since many titles here are translated when the list is generated.
-                    await ReturnToRootAsync();
+                    await GoToHomepageAsync();
                 }
 
             }
@@ -195,20 +195,9 @@ namespace BelneTo.DEM.Foundation.Usecases.SettingsSubMenu
                     // The theme is applied before navigating, so the root screen is built with the
                     // new theme's resources.
                     themeManager.UpdateTheme(theme[1]);
-                    await ReturnToRootAsync();
+                    await GoToHomepageAsync();
                 }
 
-            }
-        }
-
-        // The navigation's root is the pre-login start page, so a logged-in user goes on to the
-        // page shown after login, as the login itself does.
-        protected virtual async Task ReturnToRootAsync()
-        {
-            await App.Navigation.NavigateToRootAsync();
-            if (App.Session.UserIsLoggedIn)
-            {
-                await App.Navigation.NavigateToAsync(App.Config.FactoryConfig_Display_ViewModel_After_Login);
             }
         }
 
