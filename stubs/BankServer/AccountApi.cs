@@ -1,11 +1,13 @@
 // Stand-in for the bank's REST back end and identity server, which can't be had here: what the
 // account details read of an arrangement, its profile (last transaction, the loan's next
-// installment and what is repaid) and a loan's installment plan, worked out from the loan's terms.
+// installment and what is repaid), a loan's installment plan, worked out from the loan's terms, and
+// the picture of an account.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.ArrangementAPI.DataContracts.Models;
+using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.ProfileAPI.DataContracts.Models;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -26,6 +28,23 @@ namespace BankServer
                     plan.Items = http.Request.Page(plan, Plan(loan), new Dictionary<string, Func<InstallmentPlanRow, object>> { ["date"] = r => r.Date });
                     return Json.Write(plan);
                 }));
+
+            // The account's picture: a document the user uploaded to the content repository.
+            user.MapPut("v1/account-data/accounts/{accountNumber}/image", async (string accountNumber, HttpContext http) =>
+            {
+                SetAccountImageUrlCommand command = await Json.ReadAsync<SetAccountImageUrlCommand>(http.Request);
+                string party = http.ActingParty(store);
+                Account account = store.Accounts.FirstOrDefault(a => a.AccountNumber == accountNumber);
+                if (party == null || account == null || !store.HoldsAccount(party, accountNumber))
+                    return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden) : Results.NotFound();
+                bool uploaded;
+                lock (store.Documents)
+                    uploaded = store.Documents.Any(d => d.Id == command?.ImageUrl && d.Owner == party);
+                if (!uploaded)
+                    return Results.BadRequest();
+                account.ImageUrl = command.ImageUrl;
+                return Json.Write(new CommandResult { Id = accountNumber });
+            });
 
             user.MapGet("v1/profile/arrangement-profiles/{arrangementNumber}", (string arrangementNumber, HttpContext http) =>
                 ForArrangement(http, store, arrangementNumber, arrangement =>

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -37,8 +38,8 @@ namespace BelneTo.DEM.Tests
             phone.Do("back");
             Assert.Contains("label: Travel money (tap)\nlabel: 100000000000000202", phone.ShowWhen("== AccountListPage", Wait));
 
-            phone.Do("tap >");
-            phone.Do("tap >");
+            for (int i = 0; i < 6 && !phone.Do("show").Contains("label: Car loan"); i++)
+                phone.Do("tap >");
             Assert.Contains("label: Car loan (tap)\nlabel: 100000000000000505", phone.Do("show"));
             phone.Do("tap Account details");
             // The loan of 15 March 2026 is repaid on the 15th of each month.
@@ -52,6 +53,54 @@ namespace BelneTo.DEM.Tests
             string transfer = phone.ShowWhen("== BalanceTransferInitiatePage", Wait);
             Assert.Contains("label: To account\nbutton: [<]\nlabel: Car loan (tap)", transfer);
             Assert.Contains("entry ctrlEntryAmount/entryNumber: \"234.80\" (placeholder: Amount)", transfer);
+        }
+    }
+
+    /// <summary>
+    /// The picture of the everyday account, picked from the gallery.
+    /// </summary>
+    [Collection("Phone")]
+    public class AccountImageJobTests : IClassFixture<BankServerFixture>
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(30);
+
+        private static Phone OpenAccountSettings()
+        {
+            var phone = new Phone();
+            phone.LogIn();
+            phone.Do("menu");
+            phone.ShowWhen("label: accounts", Wait);
+            phone.Do("tap accounts");
+            phone.ShowWhen("button: [Card settings]", Wait);
+            phone.Do("tap Card settings");
+            phone.ShowWhen("== AccountSettingsPage", Wait);
+            return phone;
+        }
+
+        [Fact]
+        public void APickedPhotoBecomesTheAccountsPictureWhichTheNextPhoneLoadsFromTheBank()
+        {
+            string photo = Path.Combine(Path.GetTempPath(), "belneto-account-" + Guid.NewGuid().ToString("N") + ".png");
+            byte[] bytes = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAADCAIAAADZSiLoAAAAEElEQVR4nGNQaDgAQQxYWAC0Hgxh0JyLPAAAAABJRU5ErkJggg==");
+            File.WriteAllBytes(photo, bytes);
+            try
+            {
+                using (Phone phone = OpenAccountSettings())
+                {
+                    Assert.DoesNotContain("image AccountPicture (picture of", phone.Do("show"));
+                    phone.Do("photo " + photo);
+                    phone.Do("tap CHANGE IMAGE");
+                    Assert.Contains("image AccountPicture (picture of " + bytes.Length + " bytes) (tap)", phone.ShowWhen(bytes.Length + " bytes", Wait));
+                }
+                using (Phone next = OpenAccountSettings())
+                {
+                    Assert.Contains("image AccountPicture (picture of " + bytes.Length + " bytes) (tap)", next.ShowWhen(bytes.Length + " bytes", Wait));
+                }
+            }
+            finally
+            {
+                File.Delete(photo);
+            }
         }
     }
 
@@ -75,7 +124,7 @@ namespace BelneTo.DEM.Tests
         }
 
         [Fact]
-        public void TransactionsSortAndFilterByDateAmountAndKindOpenReadableDetailsAndRepeatFillsThePayment()
+        public void TransactionsSortFilterAndOpenReadableDetailsWhoseReceiptPayeeAndRepeatWork()
         {
             using Phone phone = OpenAccounts();
             phone.Do("tap Transactions");
@@ -113,12 +162,27 @@ namespace BelneTo.DEM.Tests
             phone.ShowWhen("City Utilities", Wait);
             phone.Do("tap City Utilities");
             phone.ShowWhen("button: [Repeat payment]", Wait);
+            string receipt = phone.Do("tap Download PDF");
+            Assert.Contains("* opened file ", receipt);
+            Assert.Contains("T-101-0003-Transaction.pdf", receipt);
+            phone.Do("tap Save beneficiary");
+            Assert.Contains("alert: Info - The beneficiary was saved.", phone.ShowWhen("alert:", Wait));
+            phone.Do("answer OK");
             phone.Do("tap Repeat payment");
             string payment = phone.ShowWhen("== StandardPaymentInitiatePage", Wait);
             Assert.Contains("\"City Utilities\" (placeholder: Creditor name)", payment);
             Assert.Contains("\"RF18 2026 11\" (placeholder: Reference)", payment);
             Assert.Contains("\"120.00\" (placeholder: Amount)", payment);
             Assert.Contains("\"Electricity November\" (placeholder: Payment description)", payment);
+
+            phone.Do("menu");
+            phone.ShowWhen("label: Payments", Wait);
+            phone.Do("tap Payments");
+            phone.ShowWhen("Templates and beneficiaries", Wait);
+            phone.Do("tap Templates and beneficiaries");
+            phone.ShowWhen("label: My templates", Wait);
+            phone.Do("tap >");
+            Assert.Contains("City Utilities | Market Square 1 | ZZ330000000000000777", phone.ShowWhen("City Utilities", Wait));
         }
 
         [Fact]
@@ -145,7 +209,7 @@ namespace BelneTo.DEM.Tests
     {
         private static readonly TimeSpan Wait = TimeSpan.FromSeconds(30);
 
-        private static Phone OpenCardSettings()
+        internal static Phone OpenCardSettings()
         {
             var phone = new Phone();
             phone.LogIn();
@@ -228,11 +292,20 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap CONFIRM");
             Assert.Contains("alert: Info - The new card has been ordered.", phone.ShowWhen("alert:", Wait));
         }
+    }
+
+    /// <summary>
+    /// Blocking the card, with a bank of its own: the other card services need a valid card.
+    /// </summary>
+    [Collection("Phone")]
+    public class CardBlockadeJobTests : IClassFixture<BankServerFixture>
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(30);
 
         [Fact]
         public void ATemporaryBlockSendsTheReasonAndAPermanentOneTheDeliveryAddressPickedFromTheLookups()
         {
-            using Phone phone = OpenCardSettings();
+            using Phone phone = CardJobTests.OpenCardSettings();
             phone.Do("tap BLOCK CARD");
             phone.ShowWhen("2. Permanent blockade", Wait);
             phone.Do("item 1");

@@ -267,18 +267,13 @@ namespace BelneTo.DEM.AccountData.Services
                 return false;
             }
 
-            // When a validator is injected, its result is returned directly and the payee is not
-            // posted; PostBeneficaryAsync is reached only when no validator was injected.
+            // When a validator is injected, a payee it refuses is not posted.
             if (this.beneficiaryBasicValidate != null)
             {
                 var validationData = this.beneficiaryBasicValidate.Validate(newBeneficiary);
                 if (!validationData.IsValid)
                 {
                     return false;
-                }
-                else
-                {
-                    return true;
                 }
             }
 

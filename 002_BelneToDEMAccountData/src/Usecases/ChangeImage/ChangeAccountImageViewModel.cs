@@ -17,8 +17,6 @@ namespace BelneTo.DEM.AccountData.Usecases.ChangeImage
         public DataObject<BelneTo.Rest.AccountDataAPI.DataContracts.Models.Account> Data { get; set; }
         public ChangeAccountImageViewModel()
         {
-            // Holds a translation key rather than display text; the title view is expected to
-            // resolve it.
             PageTitle = App.Translation["accountdata_change_image"];
         }
         /// <summary>
