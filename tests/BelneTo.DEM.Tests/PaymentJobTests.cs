@@ -192,6 +192,9 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("Fee | EUR 0.00", confirmation);
             Assert.Contains("The top-up was made.", done);
 
+            // Home after a payment is the logged-in user's dashboard, not the pre-login start.
+            phone.Do("tap GO TO HOME PAGE");
+            Assert.Contains("== DashboardPage", phone.ShowWhen("== DashboardPage", PaymentFlow.Wait));
             phone.Do("menu");
             phone.ShowWhen("label: Payments", PaymentFlow.Wait);
             phone.Do("tap Payments");
@@ -255,10 +258,10 @@ namespace BelneTo.DEM.Tests
             phone.Do("back");
 
             phone.Do("tap Filter");
-            phone.ShowWhen("== TransferFilterPage", PaymentFlow.Wait);
+            Assert.Contains("Person-to-person payment", phone.ShowWhen("== TransferFilterPage", PaymentFlow.Wait));
             phone.Do("type Amount from 100");
             phone.Do("type Amount to 500");
-            phone.Do("tap credit-transfer");
+            phone.Do("tap Standard payment");
             phone.Do("tap APPLY");
             phone.ShowWhen("== TransfersPage", PaymentFlow.Wait);
             Assert.DoesNotContain("450.00", phone.ShowWhen("There are no transfers.", PaymentFlow.Wait));
