@@ -20,8 +20,8 @@ namespace BelneTo.DEM.Tests
             using var phone = new Phone();
             phone.LogIn();
             phone.Do("menu");
-            phone.ShowWhen("label: accounts", Wait);
-            phone.Do("tap accounts");
+            phone.ShowWhen("label: Accounts", Wait);
+            phone.Do("tap Accounts");
             Assert.Contains("label: Everyday (tap)\nlabel: 100000000000000101", phone.ShowWhen("== AccountListPage", Wait));
             phone.Do("tap >");
             Assert.Contains("label: Dollars (tap)\nlabel: 100000000000000202", phone.Do("show"));
@@ -69,8 +69,8 @@ namespace BelneTo.DEM.Tests
             var phone = new Phone();
             phone.LogIn();
             phone.Do("menu");
-            phone.ShowWhen("label: accounts", Wait);
-            phone.Do("tap accounts");
+            phone.ShowWhen("label: Accounts", Wait);
+            phone.Do("tap Accounts");
             phone.ShowWhen("button: [Card settings]", Wait);
             phone.Do("tap Card settings");
             phone.ShowWhen("== AccountSettingsPage", Wait);
@@ -117,8 +117,8 @@ namespace BelneTo.DEM.Tests
             var phone = new Phone();
             phone.LogIn();
             phone.Do("menu");
-            phone.ShowWhen("label: accounts", Wait);
-            phone.Do("tap accounts");
+            phone.ShowWhen("label: Accounts", Wait);
+            phone.Do("tap Accounts");
             phone.ShowWhen("button: [Account details]", Wait);
             return phone;
         }
@@ -214,8 +214,8 @@ namespace BelneTo.DEM.Tests
             var phone = new Phone();
             phone.LogIn();
             phone.Do("menu");
-            phone.ShowWhen("label: cards", Wait);
-            phone.Do("tap cards");
+            phone.ShowWhen("label: Cards", Wait);
+            phone.Do("tap Cards");
             phone.ShowWhen("button: [Card settings]", Wait);
             phone.Do("tap Card settings");
             phone.ShowWhen("== CardSettingsPage", Wait);
