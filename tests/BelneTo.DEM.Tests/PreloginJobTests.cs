@@ -24,9 +24,7 @@ namespace BelneTo.DEM.Tests
         [Fact]
         public async Task TheStartPageSwitchesLanguageAndBackShowsTheValidNoticeAndTheGettingStartedPage()
         {
-            // A bank that answers at once lets the app's start find it connected and sync the notices.
             using var client = new HttpClient { BaseAddress = new Uri(this.bank.Address) };
-            await client.GetStringAsync("v1/dialog/localizations/languages");
             using var phone = new Phone();
             string start = phone.ShowWhen("button: [English]", TimeSpan.FromSeconds(40));
             Assert.Contains("label: Card payments may be slow on Sundays between 01:00 and 03:00 during maintenance.", start);

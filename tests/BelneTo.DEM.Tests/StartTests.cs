@@ -128,6 +128,10 @@ namespace BelneTo.DEM.Tests
         {
             this.server = BankServer.Server.Build(new[] { "--urls", this.Address });
             await this.server.StartAsync();
+            // A bank that answers at once lets the app's start find it connected and run the
+            // start's sync (notices, the bank's menu), as a phone does against the bank.
+            using var client = new HttpClient { BaseAddress = new Uri(this.Address) };
+            await client.GetStringAsync("v1/dialog/localizations/languages");
         }
 
         public async Task DisposeAsync()
