@@ -94,8 +94,8 @@ namespace BelneTo.DEM.Tests
             phone.Do("item 1");
             phone.ShowWhen("== StandardPaymentInitiatePage", PaymentFlow.Wait);
             phone.Do("tap Creditor name");
-            phone.ShowWhen("Power bill", PaymentFlow.Wait);
-            phone.Do("item 1");
+            string picker = phone.ShowWhen("Power bill", PaymentFlow.Wait);
+            phone.Do("item " + picker.Split('\n').First(l => l.Contains("Power bill")).Trim().Split('.')[0]);
             string filled = phone.ShowWhen("Lindenfeld Power Co.", PaymentFlow.Wait);
             Assert.Contains("\"ZZ39160000000000012395\" (placeholder: Creditor account)", filled);
             Assert.Contains("\"120.00\" (placeholder: Amount)", filled);
