@@ -65,7 +65,14 @@ namespace BelneTo.DEM.Tests
             phone.EnterPin("2222");
             string dashboard = phone.ShowWhen("USD |", TimeSpan.FromSeconds(40));
             Assert.Contains("USD | 0.9468 | 0.9515 | 0.9562", dashboard);
-            Assert.Contains("GBP | 1.1975 | 1.2035 | 1.2095", dashboard);
+
+            phone.Do("menu");
+            phone.ShowWhen("label: Exchange rates", TimeSpan.FromSeconds(20));
+            phone.Do("tap Exchange rates");
+            string forex = phone.ShowWhen("USD |", TimeSpan.FromSeconds(30));
+            Assert.Contains("== ExchangeRatesPage", forex);
+            Assert.Contains("1. USD | 0.9468 | 0.9515 | 0.9562", forex);
+            Assert.Contains("3. GBP | 1.1975 | 1.2035 | 1.2095", forex);
         }
     }
 
