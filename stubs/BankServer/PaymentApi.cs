@@ -1,7 +1,7 @@
 // Stand-in for the bank's REST back end and identity server, which can't be had here: payments
 // (purpose codes, countries, the transaction fee, validating and initiating the transfer kinds,
 // the transfers list with cancel, geolocation and image), payment drafts and templates, the
-// authorization status of transfers that wait for a signature, and PDF documents rendered from a
+// authorization status of transfers that wait for a signature and their signing, and PDF documents rendered from a
 // template's data. Executing a transfer moves the balances and adds the accounts' transactions.
 using System;
 using System.Collections.Generic;
@@ -12,6 +12,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
+using BelneTo.Rest.AuthorizationAPI.DataContracts.Models;
 using BelneTo.Rest.Common.Authorization.ActionAuthorization;
 using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.Common.Problems;
@@ -203,6 +204,35 @@ namespace BankServer
                     });
                 }
                 return Json.Write(details);
+            });
+
+            // The signature of the user's token (its key made from the activation code the bank
+            // issued) executes the transfer waiting for it: "digits#code", the digits being the
+            // leading digits of the creditor account that the token signed.
+            user.MapPost("v1/authorization/ocra/verify", async (HttpContext http) =>
+            {
+                VerifyOcraResponseRequest request = await Json.ReadAsync<VerifyOcraResponseRequest>(http.Request);
+                string party = http.ActingParty(store);
+                lock (store)
+                {
+                    Transfer transfer = store.Transfers.FirstOrDefault(t => t.Status == "authorization-pending" && Owns(store, party, t) && Challenge(t) == request?.ChallengeId);
+                    if (transfer == null)
+                        return Problem(StatusCodes.Status404NotFound, "No transfer waits for this signature.", "challenge-not-found");
+                    string[] response = (request.ResponseCode ?? "").Split('#');
+                    string digits = new string((Creditor(transfer.Instruction) ?? "").Where(char.IsDigit).ToArray());
+                    if (response.Length != 2 || response[0] != digits.Substring(0, Math.Min(response[0].Length, digits.Length)).PadRight(response[0].Length, '0')
+                        || response[1] != Signature(http.Login().ActivationCode, response[0]))
+                        return Problem(StatusCodes.Status416RangeNotSatisfiable, "The signature is not valid.", "invalid-signature");
+                    IResult problem = Check(store, party, transfer.Instruction);
+                    if (problem != null)
+                        return problem;
+                    transfer.Status = "executed";
+                    transfer.StatusDate = DateTime.Now;
+                    PaymentCurrency amount = Amount(transfer.Instruction);
+                    Execute(store, transfer.TransferId, Debtor(transfer.Instruction), Creditor(transfer.Instruction), amount.Amount ?? 0,
+                        Fee(transfer.TransferKind, amount.Amount ?? 0, (transfer.Instruction as CreditTransfer)?.Urgency), Description(transfer.Instruction) ?? transfer.TransferKind, "pmt");
+                    return Json.Write(new CommandResult { Id = transfer.TransferId, CreatedRecordStatus = transfer.Status });
+                }
             });
 
             // Drafts and templates of the acting party; the name filter matches the whole name.
@@ -507,6 +537,24 @@ namespace BankServer
         {
             using (var sha = System.Security.Cryptography.SHA256.Create())
                 return Convert.ToHexString(sha.ComputeHash(Encoding.UTF8.GetBytes(transfer.TransferId + "|" + Creditor(transfer.Instruction) + "|" + Amount(transfer.Instruction)?.Amount))).Substring(0, 16);
+        }
+
+        /// <summary>
+        /// What the token computes for a text: HMAC-SHA256 keyed by SHA-256 of the activation code,
+        /// truncated to 8 digits (RFC 4226); null without an issued code.
+        /// </summary>
+        private static string Signature(string activationCode, string text)
+        {
+            if (string.IsNullOrEmpty(activationCode))
+                return null;
+            using (var sha = System.Security.Cryptography.SHA256.Create())
+            using (var hmac = new System.Security.Cryptography.HMACSHA256(sha.ComputeHash(Encoding.UTF8.GetBytes(activationCode))))
+            {
+                byte[] hash = hmac.ComputeHash(Encoding.UTF8.GetBytes(text));
+                int offset = hash[hash.Length - 1] & 0x0f;
+                int binary = ((hash[offset] & 0x7f) << 24) | (hash[offset + 1] << 16) | (hash[offset + 2] << 8) | hash[offset + 3];
+                return (binary % 100000000).ToString("00000000");
+            }
         }
 
         private static IEnumerable<string> Describe(Transfer transfer)

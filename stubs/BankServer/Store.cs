@@ -43,6 +43,8 @@ namespace BankServer
     {
         [JsonProperty("password")] public string Password { get; set; }
         [JsonProperty("user")] public User User { get; set; }
+        // The token activation code the bank issued to the user (client part, then code part).
+        [JsonProperty("activation-code")] public string ActivationCode { get; set; }
     }
 
     /// <summary>

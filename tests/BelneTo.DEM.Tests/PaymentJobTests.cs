@@ -224,6 +224,36 @@ namespace BelneTo.DEM.Tests
     }
 
     [Collection("Phone")]
+    public class SigningJobTests : IClassFixture<BankServerFixture>
+    {
+        [Fact]
+        public void ATransferWaitingForASignatureIsSignedWithTheTokenAndThenExecuted()
+        {
+            using var phone = new Phone();
+            string list = PaymentFlow.Open(phone, 7, "authorization-pending");
+            Assert.Contains("2. 13 | Dec | 100000000000000303 | 60.00 | authorization-pending", list);
+            phone.Do("item 2");
+            phone.ShowWhen("TR0904", PaymentFlow.Wait);
+            phone.Do("tap Authorize");
+            phone.ShowWhen("== AuthorizeDialogPage", PaymentFlow.Wait);
+            phone.Do("type ctrlEntryNumber 2222");
+            phone.Do("tap Confirm");
+            phone.ShowWhen("== TransferDetailsPage", PaymentFlow.Wait);
+
+            phone.Do("menu");
+            phone.ShowWhen("label: Payments", PaymentFlow.Wait);
+            phone.Do("tap Payments");
+            phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
+            phone.Do("item 7");
+            Assert.Contains("100000000000000303 | 60.00 | executed", phone.ShowWhen("60.00 | executed", PaymentFlow.Wait));
+            phone.Do("menu");
+            phone.ShowWhen("label: Home", PaymentFlow.Wait);
+            phone.Do("tap Home");
+            Assert.Contains("1. Savings December (tap)", phone.ShowWhen("Savings December", PaymentFlow.Wait));
+        }
+    }
+
+    [Collection("Phone")]
     public class TransfersJobTests : IClassFixture<BankServerFixture>
     {
         [Fact]
