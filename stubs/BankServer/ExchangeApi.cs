@@ -87,10 +87,15 @@ namespace BankServer
                             ExchangeFee = offer.ExchangeFee
                         };
                         string description = "Exchange " + order.FromCurrency.Code + " to " + order.ToCurrency.Code;
-                        Book(store, order, order.DebitedAccount, order.FromCurrency.Amount, "d", description);
-                        Book(store, order, order.CreditedAccount, order.ToCurrency.Amount, "c", description);
+                        var booked = new List<Transaction>
+                        {
+                            PaymentApi.Book(store, order.OrderId, order.DebitedAccount, "d", order.FromCurrency.Amount, description, "fcx"),
+                            PaymentApi.Book(store, order.OrderId, order.CreditedAccount, "c", order.ToCurrency.Amount, description, "fcx")
+                        };
                         if (order.ExchangeFee.Amount > 0)
-                            Book(store, order, order.DebitedAccount, order.ExchangeFee.Amount, "d", "Exchange fee " + order.OrderId);
+                            booked.Add(PaymentApi.Book(store, order.OrderId + "-fee", order.DebitedAccount, "d", order.ExchangeFee.Amount, "Exchange fee " + order.OrderId, "fcx"));
+                        foreach (Transaction transaction in booked)
+                            transaction.Exchange = Json.Read<BelneTo.Rest.AccountDataAPI.DataContracts.Models.ExchangeOrder>(Newtonsoft.Json.JsonConvert.SerializeObject(order, Json.Settings));
                         store.ExchangeOrders.Add(order);
                         return Json.Write(new CommandResult { Id = order.OrderId, CreatedRecordStatus = order.Status }, StatusCodes.Status201Created);
                     }
@@ -202,31 +207,6 @@ namespace BankServer
         /// Moves the amount on every balance of the account but the blocked one, and books the
         /// exchange transaction (kind fcx) carrying the order.
         /// </summary>
-        private static void Book(Store store, ExchangeOrder order, string accountNumber, decimal amount, string direction, string description)
-        {
-            Account account = store.Accounts.First(a => a.AccountNumber == accountNumber);
-            foreach (Balance balance in account.Balances?.Where(b => b.BalanceKind != "blocked") ?? Enumerable.Empty<Balance>())
-            {
-                balance.Amount += direction == "d" ? -amount : amount;
-                balance.Calculated = DateTime.Now;
-            }
-            store.Transactions.Add(new Transaction
-            {
-                AccountNumber = accountNumber,
-                TransactionId = "T-" + order.OrderId + "-" + (store.Transactions.Count(t => t.Exchange?.OrderId == order.OrderId) + 1),
-                Amount = amount,
-                Direction = direction,
-                Status = "b",
-                Currency = account.Currency,
-                ValueDate = order.ValueDate,
-                BookDate = DateTime.Today,
-                TransactionTime = order.StatusDate,
-                Description = description,
-                TransactionKind = "fcx",
-                Exchange = Json.Read<BelneTo.Rest.AccountDataAPI.DataContracts.Models.ExchangeOrder>(Newtonsoft.Json.JsonConvert.SerializeObject(order, Json.Settings))
-            });
-        }
-
         private static IResult Problem(string type, string title, string details)
         {
             return Json.Write(new BusinessProblem { Type = type, Title = title, Details = details }, StatusCodes.Status416RangeNotSatisfiable);

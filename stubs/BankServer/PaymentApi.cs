@@ -370,7 +370,10 @@ namespace BankServer
             }
         }
 
-        private static void Book(Store store, string reference, string accountNumber, string direction, decimal amount, string description, string transactionKind)
+        /// <summary>
+        /// Moves one account's balances and adds its booked transaction.
+        /// </summary>
+        public static Transaction Book(Store store, string reference, string accountNumber, string direction, decimal amount, string description, string transactionKind)
         {
             Account account = store.Accounts.First(a => a.AccountNumber == accountNumber);
             foreach (Balance balance in account.Balances?.Where(b => b.BalanceKind == "available" || b.BalanceKind == "current") ?? Enumerable.Empty<Balance>())
@@ -378,7 +381,7 @@ namespace BankServer
                 balance.Amount += direction == "d" ? -amount : amount;
                 balance.Calculated = DateTime.Now;
             }
-            store.Transactions.Add(new Transaction
+            var transaction = new Transaction
             {
                 AccountNumber = accountNumber,
                 TransactionId = "T-" + reference + "-" + direction,
@@ -392,7 +395,9 @@ namespace BankServer
                 TransactionTime = DateTime.Now,
                 Description = description,
                 TransactionKind = transactionKind
-            });
+            };
+            store.Transactions.Add(transaction);
+            return transaction;
         }
 
         /// <summary>
