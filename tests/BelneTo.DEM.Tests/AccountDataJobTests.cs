@@ -19,9 +19,7 @@ namespace BelneTo.DEM.Tests
         {
             using var phone = new Phone();
             phone.LogIn();
-            phone.Do("menu");
-            phone.ShowWhen("label: Accounts", Wait);
-            phone.Do("tap Accounts");
+            phone.OpenFromMenu("Accounts");
             Assert.Contains("label: Everyday (tap)\nlabel: 100000000000000101", phone.ShowWhen("== AccountListPage", Wait));
             phone.Do("tap >");
             Assert.Contains("label: Dollars (tap)\nlabel: 100000000000000202", phone.Do("show"));
@@ -68,9 +66,7 @@ namespace BelneTo.DEM.Tests
         {
             var phone = new Phone();
             phone.LogIn();
-            phone.Do("menu");
-            phone.ShowWhen("label: Accounts", Wait);
-            phone.Do("tap Accounts");
+            phone.OpenFromMenu("Accounts");
             phone.ShowWhen("button: [Card settings]", Wait);
             phone.Do("tap Card settings");
             phone.ShowWhen("== AccountSettingsPage", Wait);
@@ -116,9 +112,7 @@ namespace BelneTo.DEM.Tests
         {
             var phone = new Phone();
             phone.LogIn();
-            phone.Do("menu");
-            phone.ShowWhen("label: Accounts", Wait);
-            phone.Do("tap Accounts");
+            phone.OpenFromMenu("Accounts");
             phone.ShowWhen("button: [Account details]", Wait);
             return phone;
         }
@@ -175,9 +169,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("\"120.00\" (placeholder: Amount)", payment);
             Assert.Contains("\"Electricity November\" (placeholder: Payment description)", payment);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Payments", Wait);
-            phone.Do("tap Payments");
+            phone.OpenFromMenu("Payments");
             phone.ShowWhen("Templates and beneficiaries", Wait);
             phone.Do("tap Templates and beneficiaries");
             phone.ShowWhen("label: My templates", Wait);
@@ -213,9 +205,7 @@ namespace BelneTo.DEM.Tests
         {
             var phone = new Phone();
             phone.LogIn();
-            phone.Do("menu");
-            phone.ShowWhen("label: Cards", Wait);
-            phone.Do("tap Cards");
+            phone.OpenFromMenu("Cards");
             phone.ShowWhen("button: [Card settings]", Wait);
             phone.Do("tap Card settings");
             phone.ShowWhen("== CardSettingsPage", Wait);

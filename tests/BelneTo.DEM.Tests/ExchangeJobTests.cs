@@ -22,17 +22,13 @@ namespace BelneTo.DEM.Tests
         /// <summary>Logs out and in again, so the session loads the accounts anew.</summary>
         public static string LogInAgain(Phone phone)
         {
-            phone.Do("menu");
-            phone.ShowWhen("label: Log out", TimeSpan.FromSeconds(20));
-            phone.Do("tap Log out");
+            phone.OpenFromMenu("Log out");
             return phone.LogIn();
         }
 
         public static string OpenPayment(Phone phone, string name)
         {
-            phone.Do("menu");
-            phone.ShowWhen("label: Payments", TimeSpan.FromSeconds(20));
-            phone.Do("tap Payments");
+            phone.OpenFromMenu("Payments");
             phone.ShowWhen("Currency exchange", TimeSpan.FromSeconds(20));
             phone.Do("tap " + name);
             return phone.ShowWhen("entryCurrency", TimeSpan.FromSeconds(30));
@@ -51,24 +47,18 @@ namespace BelneTo.DEM.Tests
         {
             using var phone = new Phone();
             phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(30));
-            phone.Do("menu");
-            phone.ShowWhen("label: Exchange rates", TimeSpan.FromSeconds(20));
-            phone.Do("tap Exchange rates");
+            phone.OpenFromMenu("Exchange rates");
             string cash = phone.ShowWhen("USD |", TimeSpan.FromSeconds(30));
             Assert.Contains("label: Middle rate", cash);
             Assert.Contains("1. USD | 0.9053 | 0.9238 | 0.9423", cash);
             Assert.Contains("2. CHF | 1.0066 | 1.0271 | 1.0476", cash);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Login", TimeSpan.FromSeconds(20));
-            phone.Do("tap Login");
+            phone.OpenFromMenu("Login");
             phone.EnterPin("2222");
             string dashboard = phone.ShowWhen("USD |", TimeSpan.FromSeconds(40));
             Assert.Contains("USD | 0.9468 | 0.9515 | 0.9562", dashboard);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Exchange rates", TimeSpan.FromSeconds(20));
-            phone.Do("tap Exchange rates");
+            phone.OpenFromMenu("Exchange rates");
             string forex = phone.ShowWhen("USD |", TimeSpan.FromSeconds(30));
             Assert.Contains("== ExchangeRatesPage", forex);
             Assert.Contains("1. USD | 0.9468 | 0.9515 | 0.9562", forex);
@@ -195,9 +185,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("label: USD " + ExchangeSeed.Text(ExchangeSeed.Usd - dollars - fee) + " (tap)", convert);
             Assert.Contains("label: CHF " + ExchangeSeed.Text(ExchangeSeed.Chf + 50) + " (tap)", convert);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Payments", TimeSpan.FromSeconds(20));
-            phone.Do("tap Payments");
+            phone.OpenFromMenu("Payments");
             phone.ShowWhen("Currency exchange orders", TimeSpan.FromSeconds(20));
             phone.Do("tap Currency exchange orders");
             Assert.Contains("1. 100000000000000404 | " + ExchangeSeed.Text(dollars) + " 50.00", phone.ShowWhen("executed", TimeSpan.FromSeconds(30)));

@@ -21,9 +21,7 @@ namespace BelneTo.DEM.Tests
         public static string Open(Phone phone, int item, string text)
         {
             phone.LogIn();
-            phone.Do("menu");
-            phone.ShowWhen("label: Payments", Wait);
-            phone.Do("tap Payments");
+            phone.OpenFromMenu("Payments");
             phone.ShowWhen("== PaymentSubMenuPage", Wait);
             phone.Do("item " + item);
             return phone.ShowWhen(text, Wait);
@@ -87,9 +85,7 @@ namespace BelneTo.DEM.Tests
             string transfers = phone.ShowWhen("ZZ39160000000000012395", PaymentFlow.Wait);
             Assert.Contains("ZZ39160000000000012395 | 120.00 | executed", transfers);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Payments", PaymentFlow.Wait);
-            phone.Do("tap Payments");
+            phone.OpenFromMenu("Payments");
             phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
             phone.Do("item 1");
             phone.ShowWhen("== StandardPaymentInitiatePage", PaymentFlow.Wait);
@@ -101,9 +97,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("\"120.00\" (placeholder: Amount)", filled);
             Assert.Contains("\"221 - Payment for services\" (placeholder: Purpose code)", filled);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Log out", PaymentFlow.Wait);
-            phone.Do("tap Log out");
+            phone.OpenFromMenu("Log out");
             phone.ShowWhen("== StartPage", PaymentFlow.Wait);
             phone.LogIn();
             string dashboard = phone.ShowWhen("Fee: Electricity December", PaymentFlow.Wait);
@@ -134,9 +128,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("Fee | EUR 0.00", confirmation);
             Assert.Contains("The balance transfer was made.", done);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Payments", PaymentFlow.Wait);
-            phone.Do("tap Payments");
+            phone.OpenFromMenu("Payments");
             phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
             phone.Do("item 3");
             phone.ShowWhen("== P2PPaymentInitiatePage", PaymentFlow.Wait);
@@ -176,9 +168,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("Fee | EUR 5.50", confirmation);
             Assert.Contains("label: Payment successful", done);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Payments", PaymentFlow.Wait);
-            phone.Do("tap Payments");
+            phone.OpenFromMenu("Payments");
             phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
             phone.Do("item 5");
             phone.ShowWhen("== TopUpPaymentInitiatePage", PaymentFlow.Wait);
@@ -195,9 +185,7 @@ namespace BelneTo.DEM.Tests
             // Home after a payment is the logged-in user's dashboard, not the pre-login start.
             phone.Do("tap GO TO HOME PAGE");
             Assert.Contains("== DashboardPage", phone.ShowWhen("== DashboardPage", PaymentFlow.Wait));
-            phone.Do("menu");
-            phone.ShowWhen("label: Payments", PaymentFlow.Wait);
-            phone.Do("tap Payments");
+            phone.OpenFromMenu("Payments");
             phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
             phone.Do("item 6");
             phone.ShowWhen("== CrossBorderPaymentInitiatePage", PaymentFlow.Wait);
@@ -240,15 +228,11 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap Confirm");
             phone.ShowWhen("== TransferDetailsPage", PaymentFlow.Wait);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Payments", PaymentFlow.Wait);
-            phone.Do("tap Payments");
+            phone.OpenFromMenu("Payments");
             phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
             phone.Do("item 7");
             Assert.Contains("100000000000000303 | 60.00 | executed", phone.ShowWhen("60.00 | executed", PaymentFlow.Wait));
-            phone.Do("menu");
-            phone.ShowWhen("label: Home", PaymentFlow.Wait);
-            phone.Do("tap Home");
+            phone.OpenFromMenu("Home");
             Assert.Contains("1. Savings December (tap)", phone.ShowWhen("Savings December", PaymentFlow.Wait));
         }
     }

@@ -18,9 +18,7 @@ namespace BelneTo.DEM.Tests
         {
             using var phone = new Phone();
             phone.LogIn();
-            phone.Do("menu");
-            phone.ShowWhen("label: Messages", Timeout);
-            phone.Do("tap Messages");
+            phone.OpenFromMenu("Messages");
             phone.ShowWhen("New debit card limits", Timeout);
 
             phone.Do("item 1");
@@ -91,9 +89,7 @@ namespace BelneTo.DEM.Tests
             phone.ShowWhen("== AuthorizeDialogPage", Timeout);
             phone.Do("tap Confirm");
             Assert.DoesNotContain("alert:", phone.ShowWhen("== UserProfilePage", Timeout));
-            phone.Do("menu");
-            phone.ShowWhen("label: Log out", Timeout);
-            phone.Do("tap Log out");
+            phone.OpenFromMenu("Log out");
             OpenProfile(phone);
             phone.Do("tap Residential address");
             Assert.Contains("label: Address\nlabel: Oak Street 14\nlabel: City\nlabel: Lindenfeld", phone.ShowWhen("Oak Street", Timeout));

@@ -19,9 +19,7 @@ namespace BelneTo.DEM.Tests
 
         private static string OpenSettings(Phone phone, string entry)
         {
-            phone.Do("menu");
-            phone.ShowWhen("label: Settings", TimeSpan.FromSeconds(10));
-            phone.Do("tap Settings");
+            phone.OpenFromMenu("Settings");
             phone.ShowWhen("== SettingsSubMenuPage", TimeSpan.FromSeconds(20));
             phone.Do("tap " + entry);
             return phone.ShowWhen("== ", TimeSpan.FromSeconds(20));
@@ -98,9 +96,7 @@ namespace BelneTo.DEM.Tests
             phone.Do("pick Default account for standard payment 100000000000000202");
             phone.Do("back");
             Answered(phone, "alert: Choose the default accounts");
-            phone.Do("menu");
-            phone.ShowWhen("label: Log out", TimeSpan.FromSeconds(10));
-            phone.Do("tap Log out");
+            phone.OpenFromMenu("Log out");
             phone.LogIn();
             OpenSettings(phone, "Default account management");
             string kept = phone.ShowWhen("picker (Default account for standard payment)", TimeSpan.FromSeconds(20));
@@ -160,9 +156,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("5. CurrencyListWidgetViewModel | 40 | switch CurrencyListWidgetViewModel: on", changed);
             Assert.Contains("7. MapViewWidgetViewModel | 60 | switch MapViewWidgetViewModel: off", changed);
             phone.Do("back");
-            phone.Do("menu");
-            phone.ShowWhen("label: Home", TimeSpan.FromSeconds(10));
-            phone.Do("tap Home");
+            phone.OpenFromMenu("Home");
             string after = phone.ShowWhen("image _DEM_banner_eng.png", TimeSpan.FromSeconds(20));
             Assert.DoesNotContain("Nearest ATM", after);
             Assert.True(after.IndexOf("label: Exchange rates") < after.IndexOf("image _DEM_banner_eng.png"));
@@ -186,9 +180,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("-- Izaberite jezik --", settings);
             Assert.Contains("10. Tamna - Tamne boje", settings);
 
-            phone.Do("menu");
-            phone.ShowWhen("label: Odjava", TimeSpan.FromSeconds(10));
-            phone.Do("tap Odjava");
+            phone.OpenFromMenu("Odjava");
             string start = phone.ShowWhen("== StartPage", TimeSpan.FromSeconds(20));
             Assert.Contains("label: Dobro došli u svoju banku", start);
             Assert.Contains("label: Prijavi se (tap)", start);

@@ -88,6 +88,14 @@ namespace BelneTo.DEM.Tests
             return this.ShowWhen("== DashboardPage", TimeSpan.FromSeconds(30));
         }
 
+        /// <summary>Opens the side menu and taps its entry once the entry shows.</summary>
+        public void OpenFromMenu(string entry)
+        {
+            this.Do("menu");
+            this.ShowWhen("label: " + entry, TimeSpan.FromSeconds(30));
+            this.Do("tap " + entry);
+        }
+
         public void EnterPin(string pin)
         {
             foreach (char digit in pin)
