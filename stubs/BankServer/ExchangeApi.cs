@@ -7,7 +7,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.Common.DataContracts;
-using BelneTo.Rest.Common.Problems;
 using BelneTo.Rest.ExchangeAPI.DataContracts.Models;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -148,13 +147,13 @@ namespace BankServer
                 Account from = store.Accounts.FirstOrDefault(a => a.AccountNumber == debited && store.HoldsAccount(party, a.AccountNumber));
                 Account to = store.Accounts.FirstOrDefault(a => a.AccountNumber == credited && store.HoldsAccount(party, a.AccountNumber));
                 if (from == null || to == null || from == to)
-                    return Problem("invalid-accounts", "Invalid accounts", "Choose two different accounts of yours.");
+                    return Json.Problem("invalid-accounts", "Invalid accounts", "Choose two different accounts of yours.");
                 if (foreign == null || foreign.Amount <= 0)
-                    return Problem("invalid-amount", "Invalid amount", "The amount must be greater than zero.");
+                    return Json.Problem("invalid-amount", "Invalid amount", "The amount must be greater than zero.");
                 ExchangeRateList list = InForce(store, "forex", DateTime.Now);
                 decimal? buy = Price(store, list, from.Currency, r => r.Buy), sell = Price(store, list, to.Currency, r => r.Sell);
                 if (from.Currency == to.Currency || buy == null || sell == null || (foreign.Code != from.Currency && foreign.Code != to.Currency))
-                    return Problem("currency-not-exchanged", "Currency not exchanged", "These currencies are not exchanged between these accounts.");
+                    return Json.Problem("currency-not-exchanged", "Currency not exchanged", "These currencies are not exchanged between these accounts.");
                 bool debitedIsForeign = foreign.Code == from.Currency;
                 decimal rate = debitedIsForeign ? buy.Value / sell.Value : sell.Value / buy.Value;
                 decimal other = Math.Round(foreign.Amount * rate, 2, MidpointRounding.AwayFromZero);
@@ -200,16 +199,7 @@ namespace BankServer
 
         private static IResult NotFunded()
         {
-            return Problem("insufficient-funds", "Insufficient funds", "The debited account does not cover the amount and the fee.");
-        }
-
-        /// <summary>
-        /// Moves the amount on every balance of the account but the blocked one, and books the
-        /// exchange transaction (kind fcx) carrying the order.
-        /// </summary>
-        private static IResult Problem(string type, string title, string details)
-        {
-            return Json.Write(new BusinessProblem { Type = type, Title = title, Details = details }, StatusCodes.Status416RangeNotSatisfiable);
+            return Json.Problem("insufficient-funds", "Insufficient funds", "The debited account does not cover the amount and the fee.");
         }
     }
 }

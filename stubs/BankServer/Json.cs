@@ -37,6 +37,22 @@ namespace BankServer
             }
         }
 
+        /// <summary>
+        /// A business problem, whose title the app shows (416 unless another status is given).
+        /// </summary>
+        public static IResult Problem(string type, string title, string details = null, int status = StatusCodes.Status416RangeNotSatisfiable)
+        {
+            return Write(new BelneTo.Rest.Common.Problems.BusinessProblem { Type = type, Title = title, Details = details }, status);
+        }
+
+        /// <summary>
+        /// A validation problem (400), one error for each message.
+        /// </summary>
+        public static IResult Invalid(params string[] messages)
+        {
+            return Write(new BelneTo.Rest.Common.Problems.ValidationProblem { Errors = messages.Select(m => new BelneTo.Rest.Common.Problems.ValidationError { Message = m }).ToList() }, StatusCodes.Status400BadRequest);
+        }
+
         public static IResult Write(object value, int status = StatusCodes.Status200OK)
         {
             return Results.Content(JsonConvert.SerializeObject(value, Settings), "application/json", Encoding.UTF8, status);

@@ -15,7 +15,6 @@ using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 using BelneTo.Rest.AuthorizationAPI.DataContracts.Models;
 using BelneTo.Rest.Common.Authorization.ActionAuthorization;
 using BelneTo.Rest.Common.DataContracts;
-using BelneTo.Rest.Common.Problems;
 using BelneTo.Rest.CorrespondenceAPI.DataContracts.Models;
 using BelneTo.Rest.OfferAPI.DataContracts.Models;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
@@ -29,8 +28,6 @@ using BalanceTransfer = BelneTo.Rest.PaymentAPI.DataContracts.Models.BalanceTran
 using Draft = BelneTo.Rest.PaymentAPI.DataContracts.Models.Draft;
 using Transfer = BelneTo.Rest.PaymentAPI.DataContracts.Models.Transfer;
 using Media = BelneTo.Rest.PaymentAPI.DataContracts.Models.Media;
-using ValidationProblem = BelneTo.Rest.Common.Problems.ValidationProblem;
-using BusinessProblem = BelneTo.Rest.Common.Problems.BusinessProblem;
 
 namespace BankServer
 {
@@ -82,7 +79,7 @@ namespace BankServer
             {
                 TransactionFeeRequest request = await Json.ReadAsync<TransactionFeeRequest>(http.Request);
                 if (request?.TransactionAmount == null)
-                    return Problem(StatusCodes.Status400BadRequest, "The amount is missing.");
+                    return Json.Invalid("The amount is missing.");
                 return Json.Write(new TransactionFeeCalculation
                 {
                     FeeAmount = new BelneTo.Rest.OfferAPI.DataContracts.Models.Currency
@@ -118,7 +115,7 @@ namespace BankServer
             });
 
             // Newest first unless a sort is asked for; the account is either side of the transfer.
-            user.MapGet("v1/payment/transfers", (HttpContext http) => ForActingParty(http, store, party =>
+            user.MapGet("v1/payment/transfers", (HttpContext http) => CustomerApi.ForActingParty(http, store, party =>
             {
                 HttpRequest request = http.Request;
                 List<string> kinds = request.List("kinds"), statuses = request.List("statuses");
@@ -152,7 +149,7 @@ namespace BankServer
                 ForTransfer(http, store, transferId, transfer =>
                 {
                     if (transfer.Status != "pending" && transfer.Status != "authorization-pending" && transfer.Status != "scheduled")
-                        return Problem(StatusCodes.Status416RangeNotSatisfiable, "Only a transfer that has not been executed can be canceled.", "not-cancelable");
+                        return Json.Problem("not-cancelable", "Only a transfer that has not been executed can be canceled.");
                     transfer.Status = "canceled";
                     transfer.StatusDate = DateTime.Now;
                     return Json.Write(new CommandResult { Id = transfer.TransferId, CreatedRecordStatus = transfer.Status });
@@ -217,12 +214,12 @@ namespace BankServer
                 {
                     Transfer transfer = store.Transfers.FirstOrDefault(t => t.Status == "authorization-pending" && Owns(store, party, t) && Challenge(t) == request?.ChallengeId);
                     if (transfer == null)
-                        return Problem(StatusCodes.Status404NotFound, "No transfer waits for this signature.", "challenge-not-found");
+                        return Json.Problem("challenge-not-found", "No transfer waits for this signature.", status: StatusCodes.Status404NotFound);
                     string[] response = (request.ResponseCode ?? "").Split('#');
                     string digits = new string((Creditor(transfer.Instruction) ?? "").Where(char.IsDigit).ToArray());
                     if (response.Length != 2 || response[0] != digits.Substring(0, Math.Min(response[0].Length, digits.Length)).PadRight(response[0].Length, '0')
                         || response[1] != Signature(http.Login().ActivationCode, response[0]))
-                        return Problem(StatusCodes.Status416RangeNotSatisfiable, "The signature is not valid.", "invalid-signature");
+                        return Json.Problem("invalid-signature", "The signature is not valid.");
                     IResult problem = Check(store, party, transfer.Instruction);
                     if (problem != null)
                         return problem;
@@ -236,7 +233,7 @@ namespace BankServer
             });
 
             // Drafts and templates of the acting party; the name filter matches the whole name.
-            user.MapGet("v1/payment/drafts", (HttpContext http) => ForActingParty(http, store, party =>
+            user.MapGet("v1/payment/drafts", (HttpContext http) => CustomerApi.ForActingParty(http, store, party =>
             {
                 string name = http.Request.Query["name"], account = http.Request.Query["account"], currency = http.Request.Query["currency-code"];
                 decimal? low = http.Request.Amount("amount-from"), high = http.Request.Amount("amount-to");
@@ -257,11 +254,11 @@ namespace BankServer
                 if (party == null)
                     return Results.StatusCode(StatusCodes.Status403Forbidden);
                 if (string.IsNullOrWhiteSpace(draft?.Name) || draft.Instruction == null)
-                    return Problem(StatusCodes.Status400BadRequest, "A template needs a name and a payment.");
+                    return Json.Invalid("A template needs a name and a payment.");
                 lock (store)
                 {
                     if (store.Drafts.Any(d => d.Owner == party && string.Equals(d.Draft.Name, draft.Name, StringComparison.OrdinalIgnoreCase)))
-                        return Problem(StatusCodes.Status416RangeNotSatisfiable, "There is already a template with the same name.", "duplicate-name");
+                        return Json.Problem("duplicate-name", "There is already a template with the same name.");
                     draft.DraftId = "D" + ++lastNumber;
                     draft.Created = DateTime.Now;
                     draft.TransferKind = draft.TransferKind ?? draft.Instruction.Kind;
@@ -299,7 +296,7 @@ namespace BankServer
                 if (party == null)
                     return Results.StatusCode(StatusCodes.Status403Forbidden);
                 if (string.IsNullOrWhiteSpace(command?.Template))
-                    return Problem(StatusCodes.Status400BadRequest, "The template is missing.");
+                    return Json.Invalid("The template is missing.");
                 var lines = new List<string> { command.Template.Replace('_', ' ') };
                 XElement data = null;
                 try { data = XElement.Parse(command.Data ?? "<parameters/>"); } catch (System.Xml.XmlException) { }
@@ -450,19 +447,18 @@ namespace BankServer
             if (instruction is TopUpTransfer topUp && string.IsNullOrWhiteSpace(topUp.Msisdn))
                 errors.Add("The phone number is mandatory.");
             if (errors.Any())
-                return Json.Write(new ValidationProblem { Errors = errors.Select(e => new ValidationError { Message = e }).ToList() }, StatusCodes.Status400BadRequest);
+                return Json.Invalid(errors.ToArray());
 
             Account account = store.Accounts.FirstOrDefault(a => a.AccountNumber == debtor);
             if (account == null || !store.HoldsAccount(party, debtor))
-                return Problem(StatusCodes.Status416RangeNotSatisfiable, "The debit account is not one of yours.", "invalid-debtor-account");
+                return Json.Problem("invalid-debtor-account", "The debit account is not one of yours.");
             if (instruction.Kind == "balance-transfer" && (creditor == debtor || !store.HoldsAccount(party, creditor)))
-                return Problem(StatusCodes.Status416RangeNotSatisfiable, "A balance transfer goes to another of your own accounts.", "invalid-creditor-account");
+                return Json.Problem("invalid-creditor-account", "A balance transfer goes to another of your own accounts.");
             decimal fee = Fee(instruction.Kind, amount.Amount.Value, (instruction as CreditTransfer)?.Urgency);
             decimal available = account.Balances?.FirstOrDefault(b => b.BalanceKind == "available")?.Amount ?? 0;
             if (amount.Amount + fee > available)
-                return Problem(StatusCodes.Status416RangeNotSatisfiable,
-                    $"The available balance ({available.ToString("N2", CultureInfo.InvariantCulture)} {account.Currency}) does not cover the amount and the fee ({(amount.Amount + fee)?.ToString("N2", CultureInfo.InvariantCulture)} {account.Currency}).",
-                    "insufficient-funds");
+                return Json.Problem("insufficient-funds",
+                    $"The available balance ({available.ToString("N2", CultureInfo.InvariantCulture)} {account.Currency}) does not cover the amount and the fee ({(amount.Amount + fee)?.ToString("N2", CultureInfo.InvariantCulture)} {account.Currency}).");
             return null;
         }
 
@@ -610,19 +606,6 @@ namespace BankServer
         private static string Escape(string line)
         {
             return new string((line ?? "").Select(c => c > 255 ? '?' : c).ToArray()).Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
-        }
-
-        private static IResult Problem(int status, string message, string problem = "invalid-request")
-        {
-            if (status == StatusCodes.Status400BadRequest)
-                return Json.Write(new ValidationProblem { Errors = new List<ValidationError> { new ValidationError { Message = message } } }, status);
-            return Json.Write(new BusinessProblem { Type = problem, Title = message }, status);
-        }
-
-        private static IResult ForActingParty(HttpContext http, Store store, Func<string, IResult> answer)
-        {
-            string party = http.ActingParty(store);
-            return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden) : answer(party);
         }
 
         private static IResult ForTransfer(HttpContext http, Store store, string transferId, Func<Transfer, IResult> answer)

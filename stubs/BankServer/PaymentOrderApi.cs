@@ -13,7 +13,6 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
 using ContentDocument = BelneTo.Rest.ContentAPI.DataContracts.Models.Document;
-using Problems = BelneTo.Rest.Common.Problems;
 
 namespace BankServer
 {
@@ -195,7 +194,7 @@ namespace BankServer
                 string party = http.ActingParty(store);
                 string problem = party == null ? null : Problem(store, party, command, false);
                 return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden)
-                    : problem != null ? Invalid(problem)
+                    : problem != null ? Json.Invalid(problem)
                     : Json.Write(new CommandResult { Id = "valid" });
             });
 
@@ -205,7 +204,7 @@ namespace BankServer
                 string party = http.ActingParty(store);
                 string problem = party == null ? null : Problem(store, party, command, true);
                 if (party == null || problem != null)
-                    return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden) : Invalid(problem);
+                    return party == null ? Results.StatusCode(StatusCodes.Status403Forbidden) : Json.Invalid(problem);
                 var transfer = (BalanceTransfer)command.InstructionDetails;
                 var order = new StandingOrder
                 {
@@ -248,11 +247,6 @@ namespace BankServer
             if (transfer != null && (transfer.InstructedAmount?.Amount == null || transfer.InstructedAmount.Amount <= 0))
                 return "The amount must be greater than zero.";
             return After(DateTime.Today, command.Period) > DateTime.Today ? null : "The period is not valid.";
-        }
-
-        private static IResult Invalid(string problem)
-        {
-            return Json.Write(new Problems.ValidationProblem { Errors = new List<Problems.ValidationError> { new Problems.ValidationError { Message = problem } } }, StatusCodes.Status400BadRequest);
         }
 
         private static IResult ForOrder(HttpContext http, Store store, string orderNumber, Action<StandingOrder> change)
@@ -355,7 +349,7 @@ namespace BankServer
                 if (party == null)
                     return Results.StatusCode(StatusCodes.Status403Forbidden);
                 if (issuer == null || !store.HoldsAccount(party, command.DebtorAccount))
-                    return Invalid(issuer == null ? "The issuer is not known." : "The debited account is not yours.");
+                    return Json.Invalid(issuer == null ? "The issuer is not known." : "The debited account is not yours.");
                 var subscription = new Subscription
                 {
                     SubscriptionId = "S-" + Guid.NewGuid().ToString("N").Substring(0, 8),

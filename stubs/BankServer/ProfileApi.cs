@@ -14,7 +14,6 @@ using BelneTo.Rest.PartyAPI.DataContracts.Models;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
-using BusinessProblem = BelneTo.Rest.Common.Problems.BusinessProblem;
 using ContactPoint = BelneTo.Rest.PartyAPI.DataContracts.Models.ContactPoint;
 
 namespace BankServer
@@ -54,7 +53,7 @@ namespace BankServer
                 if (party == null)
                     return Results.StatusCode(StatusCodes.Status403Forbidden);
                 if (string.IsNullOrWhiteSpace(command?.Message?.Title))
-                    return Problem("message-title-missing", "The message has no title");
+                    return Json.Problem("message-title-missing", "The message has no title");
                 var message = new MailboxMessage
                 {
                     CustomerNumber = party,
@@ -86,7 +85,7 @@ namespace BankServer
                 SendSmsOtpCommand command = await Json.ReadAsync<SendSmsOtpCommand>(http.Request);
                 User me = http.Login().User;
                 if (!string.IsNullOrWhiteSpace(command?.PhoneNumber) && command.PhoneNumber != me.PhoneNumber)
-                    return Problem("phone-number-unknown", "The phone number is not the user's");
+                    return Json.Problem("phone-number-unknown", "The phone number is not the user's");
                 string code = RandomNumberGenerator.GetInt32(1000000).ToString("D6");
                 lock (store.SmsOtpCodes)
                     store.SmsOtpCodes[me.UserId] = code;
@@ -98,7 +97,7 @@ namespace BankServer
                 ConfirmEmailCommand command = await Json.ReadAsync<ConfirmEmailCommand>(http.Request);
                 User me = http.Login().User;
                 if (command?.Email != me.Email)
-                    return Problem("email-unknown", "The e-mail address is not the user's");
+                    return Json.Problem("email-unknown", "The e-mail address is not the user's");
                 if (!TakeSmsOtp(store, me, command.ConfirmationCode))
                     return WrongCode();
                 me.EmailVerified = true;
@@ -110,7 +109,7 @@ namespace BankServer
                 ConfirmPhoneNumberCommand command = await Json.ReadAsync<ConfirmPhoneNumberCommand>(http.Request);
                 User me = http.Login().User;
                 if (command?.PhoneNumber != me.PhoneNumber)
-                    return Problem("phone-number-unknown", "The phone number is not the user's");
+                    return Json.Problem("phone-number-unknown", "The phone number is not the user's");
                 if (!TakeSmsOtp(store, me, command.ConfirmationCode))
                     return WrongCode();
                 me.PhoneNumberVerified = true;
@@ -124,7 +123,7 @@ namespace BankServer
                 if (string.IsNullOrWhiteSpace(command?.NewPassword))
                     return Results.BadRequest();
                 if (command.OldPassword != login.Password)
-                    return Problem("wrong-password", "The current password is wrong");
+                    return Json.Problem("wrong-password", "The current password is wrong");
                 login.Password = command.NewPassword;
                 login.User.LastPasswordReset = DateTime.Now;
                 return Json.Write(new CommandResult { Id = login.User.UserId });
@@ -139,7 +138,7 @@ namespace BankServer
                 lock (store.Logins)
                 {
                     if (store.Logins.Any(l => l != login && string.Equals(l.User.Username, command.NewUsername, StringComparison.OrdinalIgnoreCase)))
-                        return Problem("username-taken", "The username is taken");
+                        return Json.Problem("username-taken", "The username is taken");
                     login.User.Username = command.NewUsername;
                 }
                 return Json.Write(new CommandResult { Id = login.User.UserId });
@@ -192,15 +191,7 @@ namespace BankServer
 
         private static IResult WrongCode()
         {
-            return Problem("wrong-sms-otp", "The SMS code is wrong");
-        }
-
-        /// <summary>
-        /// A business problem, with the status the app reads as one.
-        /// </summary>
-        private static IResult Problem(string type, string title)
-        {
-            return Json.Write(new BusinessProblem { Type = type, Title = title }, StatusCodes.Status416RangeNotSatisfiable);
+            return Json.Problem("wrong-sms-otp", "The SMS code is wrong");
         }
     }
 }
