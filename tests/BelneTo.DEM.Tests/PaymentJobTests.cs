@@ -21,10 +21,16 @@ namespace BelneTo.DEM.Tests
         public static string Open(Phone phone, int item, string text)
         {
             phone.LogIn();
+            OpenRow(phone, item);
+            return phone.ShowWhen(text, Wait);
+        }
+
+        /// <summary>Opens the payments menu from the side menu and taps its row.</summary>
+        public static void OpenRow(Phone phone, int item)
+        {
             phone.OpenFromMenu("Payments");
             phone.ShowWhen("== PaymentSubMenuPage", Wait);
             phone.Do("item " + item);
-            return phone.ShowWhen(text, Wait);
         }
 
         /// <summary>Continue, then the confirmation page with the fee, then confirm: the post-transaction page.</summary>
@@ -85,9 +91,7 @@ namespace BelneTo.DEM.Tests
             string transfers = phone.ShowWhen("ZZ39160000000000012395", PaymentFlow.Wait);
             Assert.Contains("ZZ39160000000000012395 | 120.00 | executed", transfers);
 
-            phone.OpenFromMenu("Payments");
-            phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
-            phone.Do("item 1");
+            PaymentFlow.OpenRow(phone, 1);
             phone.ShowWhen("== StandardPaymentInitiatePage", PaymentFlow.Wait);
             phone.Do("tap Creditor name");
             string picker = phone.ShowWhen("Power bill", PaymentFlow.Wait);
@@ -128,9 +132,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("Fee | EUR 0.00", confirmation);
             Assert.Contains("The balance transfer was made.", done);
 
-            phone.OpenFromMenu("Payments");
-            phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
-            phone.Do("item 3");
+            PaymentFlow.OpenRow(phone, 3);
             phone.ShowWhen("== P2PPaymentInitiatePage", PaymentFlow.Wait);
             phone.Do("type Amount 15.00");
             phone.Do("tap CONTINUE");
@@ -168,9 +170,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("Fee | EUR 5.50", confirmation);
             Assert.Contains("label: Payment successful", done);
 
-            phone.OpenFromMenu("Payments");
-            phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
-            phone.Do("item 5");
+            PaymentFlow.OpenRow(phone, 5);
             phone.ShowWhen("== TopUpPaymentInitiatePage", PaymentFlow.Wait);
             phone.Do("tap Operator code");
             phone.ShowWhen("action sheet:", PaymentFlow.Wait);
@@ -185,9 +185,7 @@ namespace BelneTo.DEM.Tests
             // Home after a payment is the logged-in user's dashboard, not the pre-login start.
             phone.Do("tap GO TO HOME PAGE");
             Assert.Contains("== DashboardPage", phone.ShowWhen("== DashboardPage", PaymentFlow.Wait));
-            phone.OpenFromMenu("Payments");
-            phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
-            phone.Do("item 6");
+            PaymentFlow.OpenRow(phone, 6);
             phone.ShowWhen("== CrossBorderPaymentInitiatePage", PaymentFlow.Wait);
             phone.Do("type Creditor name Alpine Tools AG");
             phone.Do("type Creditor account CH9300762011623852957");
@@ -228,9 +226,7 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap Confirm");
             phone.ShowWhen("== TransferDetailsPage", PaymentFlow.Wait);
 
-            phone.OpenFromMenu("Payments");
-            phone.ShowWhen("== PaymentSubMenuPage", PaymentFlow.Wait);
-            phone.Do("item 7");
+            PaymentFlow.OpenRow(phone, 7);
             Assert.Contains("100000000000000303 | 60.00 | executed", phone.ShowWhen("60.00 | executed", PaymentFlow.Wait));
             phone.OpenFromMenu("Home");
             Assert.Contains("1. Savings December (tap)", phone.ShowWhen("Savings December", PaymentFlow.Wait));

@@ -29,10 +29,7 @@ namespace BelneTo.DEM.Tests
         {
             using var phone = new Phone();
             phone.LogIn();
-            phone.Do("menu");
-            phone.Do("tap Payments");
-            phone.ShowWhen("Templates and beneficiaries", Wait);
-            phone.Do("item 14");
+            PaymentFlow.OpenRow(phone, 14);
             phone.ShowWhen("My templates", Wait);
 
             phone.Do("tap <");
@@ -112,10 +109,7 @@ namespace BelneTo.DEM.Tests
         {
             using var phone = new Phone();
             phone.LogIn();
-            phone.Do("menu");
-            phone.Do("tap Payments");
-            phone.ShowWhen("Templates and beneficiaries", Wait);
-            phone.Do("item 14");
+            PaymentFlow.OpenRow(phone, 14);
             string templates = phone.ShowWhen("Electricity", Wait);
             Assert.Contains("1. Electricity | Credit transfer | ZZ330000000000000777", templates);
             phone.Do("item 1");
@@ -176,10 +170,7 @@ namespace BelneTo.DEM.Tests
         {
             var phone = new Phone();
             phone.LogIn();
-            phone.Do("menu");
-            phone.Do("tap Payments");
-            phone.ShowWhen("Standing orders", Wait);
-            phone.Do("item 12");
+            PaymentFlow.OpenRow(phone, 12);
             phone.ShowWhen("Holiday fund", Wait);
             return phone;
         }
@@ -241,10 +232,7 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap CONFIRM");
             Assert.Contains("Payment successful", phone.ShowWhen("== PostTransactionPage", Wait));
 
-            phone.Do("menu");
-            phone.Do("tap Payments");
-            phone.ShowWhen("Standing orders", Wait);
-            phone.Do("item 12");
+            PaymentFlow.OpenRow(phone, 12);
             phone.ShowWhen("Rainy day", Wait);
             phone.Do("tap New standing order payment");
             phone.ShowWhen("== StandingOrderCreditTransferPage", Wait);
@@ -260,10 +248,7 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap CONFIRM");
             Assert.Contains("Payment successful", phone.ShowWhen("== PostTransactionPage", Wait));
 
-            phone.Do("menu");
-            phone.Do("tap Payments");
-            phone.ShowWhen("Standing orders", Wait);
-            phone.Do("item 12");
+            PaymentFlow.OpenRow(phone, 12);
             string list = phone.ShowWhen("Piano", Wait);
             Assert.Contains("Rainy day | 75.00 | active", list);
             Assert.Contains("Piano | 40.00 | active", list);
@@ -288,10 +273,7 @@ namespace BelneTo.DEM.Tests
         {
             using var phone = new Phone();
             phone.LogIn();
-            phone.Do("menu");
-            phone.Do("tap Payments");
-            phone.ShowWhen("Direct debits", Wait);
-            phone.Do("item 13");
+            PaymentFlow.OpenRow(phone, 13);
             string subscriptions = phone.ShowWhen("Flat electricity", Wait);
             Assert.Contains("1. I-10 | Flat electricity | EUR 150.00 | active", subscriptions);
             Assert.Contains("2. I-30 | Phone | --- | active", subscriptions);
