@@ -43,6 +43,11 @@ namespace BelneTo.DEM.Payment.Services
                 {
                     output.InstructionDetails = (Instruction)await convertService.ConvertObjectToObjectAsync<StandingOrderTransferObject, CreditTransfer>(tOjbect);
                 }
+                // The typed description is the transfer's payment details.
+                if (output.InstructionDetails is BalanceTransfer transfer)
+                {
+                    transfer.PaymentDetails = tOjbect.TransferDescription;
+                }
             }
             return output;
         }

@@ -8,6 +8,7 @@ using BelneTo.DEM.Payment.Usecases.CurrencyExchangeOrders;
 using BelneTo.DEM.Payment.Usecases.StandingOrders;
 using BelneTo.Rest.PaymentAPI.DataContracts.Models;
 using System;
+using System.Linq;
 using BelneTo.Rest.AccountDataAPI.DataContracts.Models;
 
 namespace BelneTo.DEM.Payment.ViewModels
@@ -33,16 +34,31 @@ namespace BelneTo.DEM.Payment.ViewModels
             // stay null.
             if (output)
             {
-                // The configured periods are a comma-separated string; each piece becomes one
-                // entry as written, with no trimming, so "a, b" yields "a" and " b".
-                Periods = new List<string>(((IAppServices)App).Config.FactoryConfig_StandingOrder_Periods.Split(','));
-                // These entries look like translation keys, not display text, so they must match
-                // the keys used elsewhere exactly.
-                StandingOrderTypeList = new List<string>() {"core_fixed-amount", "core_sweep-account", "core_limited -sweep"};
-                ExecutionOptionList = new List<string>() { "core_next-working-day", "core_previous-working-day" };
+                // The configured periods are a comma-separated string of period codes ("P1M"); each
+                // piece, as written, with no trimming, is offered as the text of its period.
+                Periods = Texts(((IAppServices)App).Config.FactoryConfig_StandingOrder_Periods.Split(','), period => App.Translation[period.ToPeriodValue()]);
+                // These entries are translation keys; each offers its text for the code after the
+                // "core_" prefix.
+                StandingOrderTypeList = Texts(new List<string>() {"core_fixed-amount", "core_sweep-account", "core_limited-sweep"}, key => App.Translation[key]);
+                ExecutionOptionList = Texts(new List<string>() { "core_next-working-day", "core_previous-working-day" }, key => App.Translation[key]);
             }
 
             return output;
+        }
+
+        /// <summary>
+        /// The code of each text that the pickers offer: a picker sets the text, the order sends
+        /// its code.
+        /// </summary>
+        protected Dictionary<string, string> Codes { get; } = new Dictionary<string, string>();
+
+        protected List<string> Texts(IEnumerable<string> codes, Func<string, string> text)
+        {
+            foreach (string code in codes)
+            {
+                Codes[text(code)] = code.Replace("core_", "");
+            }
+            return codes.Select(text).ToList();
         }
         public Func<object, Task<bool>> PopUpStandingOrderTypeList
         {
@@ -66,6 +82,13 @@ namespace BelneTo.DEM.Payment.ViewModels
 
         protected virtual async Task<bool> CanGoToNextPage()
         {
+            // A picked text sends its code; with none picked the order keeps its default.
+            if (PaymentData is StandingOrderTransferObject order)
+            {
+                order.Period = Codes.GetValueOrDefault(order.PeriodTranslated ?? "", order.Period);
+                order.StandingOrderType = Codes.GetValueOrDefault(order.StandingOrderTypeTranslated ?? "", order.StandingOrderType);
+                order.ExecutionOption = Codes.GetValueOrDefault(order.ExecutionOptionTranslated ?? "", order.ExecutionOption);
+            }
             if (!await ValidatePaymentNextStep())
                 return false;
             return true;

@@ -150,7 +150,8 @@ namespace BelneTo.DEM.AccountData.Usecases.CardBlockade
             }
 
             // The list is assigned even when the request returns no data, so a failed load shows
-            // an empty list instead of a stale one.
+            // an empty list instead of a stale one; HasCollectionData tells whether it holds reasons.
+            result.HasCollectionData = result.CollectionData != null && result.CollectionData.Any();
             BlockadeReasons = result;
 
             return output;

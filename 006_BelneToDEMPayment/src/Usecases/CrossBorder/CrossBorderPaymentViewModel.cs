@@ -166,11 +166,9 @@ namespace BelneTo.DEM.Payment.Usecases.CrossBorder
 
         protected override async Task<bool> ValidatePaymentAsync(CrossBorderTransferResources clientObject = null)
         {
-            // The base validation task is started but its result is never awaited or used, so this
-            // override always reports success.
             var baseResult = base.ValidatePaymentAsync(clientObject);
 
-            return await Task.FromResult(true);
+            return await baseResult;
         }
 
         protected override void InitiateCommands()

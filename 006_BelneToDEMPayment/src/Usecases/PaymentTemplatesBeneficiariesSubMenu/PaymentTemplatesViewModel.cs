@@ -504,7 +504,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
         {
             var projectItems = new List<MenuItem>
             {
-              new MenuItem{Name = App.Translation["payment_pay_to_account"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param)},
+              new MenuItem{Title = App.Translation["payment_pay_to_account"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param)},
             };
 
             Device.DisplayMenu(projectItems);
@@ -566,9 +566,9 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
         {
             var projectItems = new List<MenuItem>
             {
-              new MenuItem{Name = App.Translation["payment_pay"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param)},
-              new MenuItem{Name = App.Translation["payment_change_photo"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param) },
-              new MenuItem{Name = App.Translation["payment_modify_beneficiary"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param) },
+              new MenuItem{Title = App.Translation["payment_pay"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param)},
+              new MenuItem{Title = App.Translation["payment_change_photo"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param) },
+              new MenuItem{Title = App.Translation["payment_modify_beneficiary"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param) },
             };
 
             Device.DisplayMenu(projectItems);
@@ -578,8 +578,8 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
         {
             var projectItems = new List<MenuItem>
             {
-              new MenuItem{Name = App.Translation["payment_pay"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param)},
-              new MenuItem{Name = App.Translation["payment_modify_template"], Action = async () => await this.NavigateToTemplateModificationPageAsync(param) },
+              new MenuItem{Title = App.Translation["payment_pay"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param)},
+              new MenuItem{Title = App.Translation["payment_modify_template"], Action = async () => await this.NavigateToTemplateModificationPageAsync(param) },
             };
 
             Device.DisplayMenu(projectItems);
