@@ -1466,7 +1466,8 @@ namespace BelneTo.DEM.Foundation.Services
                 try
                 {
                     page?.Behaviors?.Clear();
-                    if (page?.BindingContext is PageViewModel viewModel)
+                    // A view model that a page left on the stack still shows is kept.
+                    if (page?.BindingContext is PageViewModel viewModel && !this.navigationStack.Any(p => p.BindingContext == viewModel))
                     {
                         viewModel.Dispose();
                     }
