@@ -299,6 +299,10 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap BLOCK CARD");
             phone.ShowWhen("2. Permanent blockade", Wait);
             phone.Do("item 1");
+            // No reason chosen: the message, and nothing is sent.
+            phone.Do("tap CONFIRM");
+            Assert.Contains("alert: Alert - Please select a reason.", phone.ShowWhen("alert:", Wait));
+            phone.Do("answer OK");
             phone.Do("tap entryCombobox");
             string reasons = phone.ShowWhen("action sheet:", Wait);
             Assert.Contains("[lost-temporary] [travel-temporary] [Cancel]", reasons);

@@ -195,9 +195,16 @@ namespace BelneTo.DEM.Tests
             phone.Do("type Creditor bank Zurich Cantonal Bank");
             phone.Do("type Creditor bank SWIFT code ZKBKCHZZ");
             phone.Do("type Creditor bank address Bahnhofstrasse 9, Zurich");
-            phone.Do("type Amount 200.00");
+            phone.Do("type Amount 900.00");
             phone.Do("type Purpose code 112 - Import of goods");
             phone.Do("type Payment description Invoice 4471");
+            // More than the account holds: the bank's refusal shows and the form stays.
+            phone.Do("tap CONTINUE");
+            Assert.Contains("does not cover the amount and the fee (910.00 USD)", phone.ShowWhen("alert:", PaymentFlow.Wait));
+            phone.Do("answer OK");
+            phone.Do("wait 1");
+            Assert.Contains("== CrossBorderPaymentInitiatePage", phone.Do("show"));
+            phone.Do("type Amount 200.00");
             (confirmation, done) = PaymentFlow.Confirm(phone);
             Assert.Contains("Amount | USD 200.00", confirmation);
             Assert.Contains("Fee | USD 10.00", confirmation);

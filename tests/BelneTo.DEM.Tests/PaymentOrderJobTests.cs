@@ -72,6 +72,16 @@ namespace BelneTo.DEM.Tests
             string saved = phone.ShowWhen("3. Petra Klein", Wait);
             Assert.Contains("3. Petra Klein | Oak Street 3 | 300000000000000606", saved);
 
+            // A second one is listed too: the list keeps its view model when the form goes back.
+            phone.Do("tap ADD NEW");
+            phone.ShowWhen("== CreateModifyBeneficiary", Wait);
+            foreach (string field in new[] { "Beneficiary name Otto Berg", "Address Pine Road 8", "City Lindenfeld", "Beneficiary account number 300000000000000707" })
+                phone.Do("type " + field);
+            phone.Do("tap SAVE BENEFICIARY");
+            phone.ShowWhen("The beneficiary was saved.", Wait);
+            phone.Do("answer OK");
+            Assert.Contains("4. Otto Berg | Pine Road 8 | 300000000000000707", phone.ShowWhen("4. Otto Berg", Wait));
+
             string picture = Path.Combine(Path.GetTempPath(), "beneficiary-" + Guid.NewGuid().ToString("N") + ".png");
             byte[] bytes = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAAECAIAAAAmkwkpAAAAEElEQVR4nGM4UcEARwzEcQAU0hQBnsRpbwAAAABJRU5ErkJggg==");
             File.WriteAllBytes(picture, bytes);
@@ -223,8 +233,11 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap >");
             phone.Do("type Amount 75");
             phone.Do("type Nickname Rainy day");
+            phone.Do("tap Choose period");
+            phone.Do("answer Monthly");
             phone.Do("tap CONTINUE");
             string review = phone.ShowWhen("== PaymentConfirmationPage", Wait);
+            Assert.Contains("Period | Monthly", review);
             Assert.Contains("From account | 100000000000000202", review);
             Assert.Contains("To account | 100000000000000101", review);
             Assert.Contains("Amount | USD 75.00", review);
@@ -250,8 +263,10 @@ namespace BelneTo.DEM.Tests
 
             PaymentFlow.OpenRow(phone, 12);
             string list = phone.ShowWhen("Piano", Wait);
-            Assert.Contains("Rainy day | 75.00 | active", list);
+            Assert.Contains("4. Rainy day | 75.00 | active", list);
             Assert.Contains("Piano | 40.00 | active", list);
+            phone.Do("item 4");
+            Assert.Contains("Period | Monthly", phone.ShowWhen("== StandingOrdersDetailsPage", Wait));
         }
     }
 
