@@ -174,7 +174,7 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap Templates and beneficiaries");
             phone.ShowWhen("label: My templates", Wait);
             phone.Do("tap >");
-            Assert.Contains("City Utilities | Market Square 1 | ZZ330000000000000777", phone.ShowWhen("City Utilities", Wait));
+            Assert.Contains("City Utilities | Market Square 1 | ZZ390000000000000777", phone.ShowWhen("City Utilities", Wait));
         }
 
         [Fact]

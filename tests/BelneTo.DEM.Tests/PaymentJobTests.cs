@@ -162,7 +162,7 @@ namespace BelneTo.DEM.Tests
         {
             using var phone = new Phone();
             PaymentFlow.Open(phone, 4, "camera: open");
-            phone.Do("scan R:160000000000067879|N:Birch Lane Housing|I:EUR45.50|SF:289|S:Parking December|RO:97123");
+            phone.Do("scan R:160000000000067884|N:Birch Lane Housing|I:EUR45.50|SF:289|S:Parking December|RO:97123");
             string scanned = phone.ShowWhen("Birch Lane Housing", PaymentFlow.Wait);
             Assert.Contains("\"289 - Other transactions\" (placeholder: Purpose code)", scanned);
             var (confirmation, done) = PaymentFlow.Confirm(phone);

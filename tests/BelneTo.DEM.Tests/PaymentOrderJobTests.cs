@@ -34,7 +34,7 @@ namespace BelneTo.DEM.Tests
 
             phone.Do("tap <");
             string bankList = phone.ShowWhen("Tax Office Lindenfeld", Wait);
-            Assert.Contains("1. City Utilities | Power Street 1 | ZZ330000000000000777", bankList);
+            Assert.Contains("1. City Utilities | Power Street 1 | ZZ390000000000000777", bankList);
             phone.Do("item 2");
             string bankDetails = phone.ShowWhen("== TemplateBeneficiaryDetailPage", Wait);
             Assert.Contains("Beneficiary name | Lindenfeld Water Works", bankDetails);
@@ -45,7 +45,7 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap >");
             string mine = phone.ShowWhen("Lindenfeld Tennis Club", Wait);
             Assert.Contains("label: My beneficiaries", mine);
-            Assert.Contains("1. Maria Horvat | Elm Street 7 | 300000000000000404", mine);
+            Assert.Contains("1. Maria Horvat | Elm Street 7 | 300000000000000432", mine);
             phone.Do("item 1");
             string details = phone.ShowWhen("== TemplateBeneficiaryDetailPage", Wait);
             Assert.Contains("City | Lindenfeld", details);
@@ -111,13 +111,13 @@ namespace BelneTo.DEM.Tests
             phone.LogIn();
             PaymentFlow.OpenRow(phone, 14);
             string templates = phone.ShowWhen("Electricity", Wait);
-            Assert.Contains("1. Electricity | Credit transfer | ZZ330000000000000777", templates);
+            Assert.Contains("1. Electricity | Credit transfer | ZZ390000000000000777", templates);
             phone.Do("item 1");
             Assert.Contains("Amount | EUR 120.00", phone.ShowWhen("== TemplateBeneficiaryDetailPage", Wait));
             phone.Do("tap PAY");
             string form = phone.ShowWhen("== StandardPaymentInitiatePage", Wait);
             Assert.Contains("entry ctrlEntryText/entryText: \"City Utilities\" (placeholder: Creditor name)", form);
-            Assert.Contains("\"ZZ330000000000000777\" (placeholder: Creditor account)", form);
+            Assert.Contains("\"ZZ390000000000000777\" (placeholder: Creditor account)", form);
             Assert.Contains("\"120.00\" (placeholder: Amount)", form);
             Assert.Contains("\"Electricity\" (placeholder: Payment description)", form);
         }
@@ -237,13 +237,13 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap New standing order payment");
             phone.ShowWhen("== StandingOrderCreditTransferPage", Wait);
             phone.Do("type Creditor name Maria Horvat");
-            phone.Do("type Creditor account 300000000000000404");
+            phone.Do("type Creditor account 300000000000000432");
             phone.Do("type Amount 40");
             phone.Do("type Payment description Piano lessons");
             phone.Do("type Nickname Piano");
             phone.Do("tap CONTINUE");
             string creditReview = phone.ShowWhen("== PaymentConfirmationPage", Wait);
-            Assert.Contains("To account | 300000000000000404", creditReview);
+            Assert.Contains("To account | 300000000000000432", creditReview);
             Assert.Contains("Amount | EUR 40.00", creditReview);
             phone.Do("tap CONFIRM");
             Assert.Contains("Payment successful", phone.ShowWhen("== PostTransactionPage", Wait));
@@ -300,7 +300,7 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap Register a direct debit");
             phone.ShowWhen("Lindenfeld Water Works", Wait);
             phone.Do("item 2");
-            Assert.Contains("Issuer account number | ZZ330000000000000888", phone.ShowWhen("== IssuerDetails", Wait));
+            Assert.Contains("Issuer account number | ZZ490000000000000888", phone.ShowWhen("== IssuerDetails", Wait));
             phone.Do("tap CONTINUE");
             phone.ShowWhen("== InitiateSubscription", Wait);
             phone.Do("type Name of the subscription Garden water");
