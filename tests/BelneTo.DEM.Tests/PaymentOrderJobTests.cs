@@ -285,7 +285,7 @@ namespace BelneTo.DEM.Tests
             phone.Do("tap >");
             string bills = phone.ShowWhen("B-7003", Wait);
             Assert.Contains("label: Bills", bills);
-            Assert.Contains("2. B-7002 | S-5001 | EUR 58.90 | unpaid", bills);
+            Assert.Contains("2. B-7002 | S-5001 | EUR 58.90 | not-paid", bills);
             phone.Do("item 3");
             Assert.Contains("Bill reference | TEL-99120-12", phone.ShowWhen("== DirectDebitDetailsPage", Wait));
             phone.Do("tap Cancel");
