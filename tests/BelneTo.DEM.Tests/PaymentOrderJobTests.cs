@@ -115,7 +115,7 @@ namespace BelneTo.DEM.Tests
         }
 
         [Fact]
-        public void PayingFromATemplateOpensThePaymentFormFilledFromIt()
+        public void PayingFromATemplateOpensThePaymentFormFilledFromItAndPays()
         {
             using var phone = new Phone();
             phone.LogIn();
@@ -130,6 +130,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("\"ZZ390000000000000777\" (placeholder: Creditor account)", form);
             Assert.Contains("\"120.00\" (placeholder: Amount)", form);
             Assert.Contains("\"Electricity\" (placeholder: Payment description)", form);
+            Assert.Contains("label: Payment successful", PaymentFlow.Confirm(phone).Done);
         }
 
         private async Task<JObject> GetAsync(string path)
