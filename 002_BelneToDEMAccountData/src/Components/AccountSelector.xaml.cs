@@ -96,7 +96,8 @@ namespace BelneTo.DEM.AccountData.Components
                         // Guards the SelectedAccount handler from moving the carousel back while
                         // this swipe updates the selection.
                         lockSelectedAccountChange++;
-                        SelectedItem = items[carouselAccountView.Position];
+                        if (carouselAccountView.Position >= 0 && carouselAccountView.Position < items.Count)
+                            SelectedItem = items[carouselAccountView.Position];
                         DelayTaskExecution(() => OnSwipe());
                         lockSelectedAccountChange--;
                     }
