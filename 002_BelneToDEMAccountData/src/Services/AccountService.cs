@@ -261,9 +261,8 @@ namespace BelneTo.DEM.AccountData.Services
                 Cards = session.GetData<IssuedDeviceList>()?.Devices?.OfType<PaymentCard>().ToList();
             }
 
-            // Account and card lists are loaded only when the session holds no accounts. Note that
-            // accountList was read before loading, so on this first pass it is still null and no
-            // display items are produced.
+            // Account and card lists are loaded only when the session holds no accounts. After
+            // loading, accountList is read again from the session.
             if (accountList == null || !accountList.Any())
             {
                 // Configure response awaiters
@@ -272,6 +271,7 @@ namespace BelneTo.DEM.AccountData.Services
                         LoadAccountList(accList, serviceCode),
                         LoadCardList()
                     ).ConfigureAwait(false);
+                accountList = session.GetData<List<Account>>();
             }
             else if (!string.IsNullOrWhiteSpace(serviceCode))
             {
@@ -318,9 +318,9 @@ namespace BelneTo.DEM.AccountData.Services
 
         protected virtual List<string> GetAuthorizedAccountsFor(string serviceCode)
         {
-            if (AuthorizedAccountsByServiceCode.ContainsKey(serviceCode))
+            if (AuthorizedAccountsByServiceCode.ContainsKey(GetUserCacheKey(serviceCode)))
             {
-                return AuthorizedAccountsByServiceCode[serviceCode];
+                return AuthorizedAccountsByServiceCode[GetUserCacheKey(serviceCode)];
             }
 
             var authorizedAccounts = new List<string>();
@@ -340,7 +340,7 @@ namespace BelneTo.DEM.AccountData.Services
 
                 if (authorizedAccounts != null)
                 {
-                    AuthorizedAccountsByServiceCode.Add(serviceCode, authorizedAccounts);
+                    AuthorizedAccountsByServiceCode.Add(GetUserCacheKey(serviceCode), authorizedAccounts);
                 }
             }
 
@@ -390,7 +390,7 @@ namespace BelneTo.DEM.AccountData.Services
                 var data = session.GetData<ArrangementList>();
                 // By default this takes the first account number of each arrangement in the
                 // session, with blanks and duplicates dropped.
-                accList = data?.Items?.Select(x => x.Accounts?.FirstOrDefault().AccountNumber).Where(s => !string.IsNullOrWhiteSpace(s)).Distinct().ToList();
+                accList = data?.Items?.Select(x => x.Accounts?.FirstOrDefault()?.AccountNumber).Where(s => !string.IsNullOrWhiteSpace(s)).Distinct().ToList();
             }
             else if (!string.IsNullOrWhiteSpace(serviceCode))
             {
@@ -522,7 +522,7 @@ namespace BelneTo.DEM.AccountData.Services
             List<Account> accounts = session.GetData<List<Account>>();
             if (accounts != null)
             {
-                output = accounts.Where(x => x.AccountNumber == accountNumber).SingleOrDefault();
+                output = accounts.Where(x => x.AccountNumber == accountNumber).FirstOrDefault();
             }
 
             // RESPONSE
