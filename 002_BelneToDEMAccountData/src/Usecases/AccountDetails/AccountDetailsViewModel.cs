@@ -330,14 +330,14 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
             if (setAccountCount > 0)
                 return;
 
-            setAccountCount++;
-
             // Nothing is redrawn when the account matches the one already shown by number and
             // kind.
             if (account != null
              && account.Value.AccountNumber == AccountNumber 
              && account.Value.Kind == AccountKind)
                 return;
+
+            setAccountCount++;
 
             // The shown number is cleared at once. The new one is set only after the main-thread
             // update.
@@ -510,6 +510,7 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
         public virtual async Task<bool> OnSelectionAccountChangeSubscriberAsync(object sender, SelectionAccountChangeEventArgs args)
         {
             SetAccount(args.NewValue);
+            Account = args.NewValue;
 
             // After the switch, the tab that was last open is shown again for the new account.
             return await ShowContainer(lastUsedItem?.Parametar);
@@ -560,11 +561,11 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
                     {
                         IsLoadingMore = false;
                         CollectionDataClear();
-                        Statements?.CollectionData?.Clear();
                         // Statements are fetched again only when the account differs from the one
                         // last loaded. Otherwise, the cached list object is kept.
                         if (LastStatmentAccountNumber != Account.Value.AccountNumber)
                         {
+                            Statements?.CollectionData?.Clear();
                             // IsLoadingMore is set before the notification so the empty-statements
                             // placeholder stays hidden while loading.
                             IsLoadingMore = true;
@@ -647,7 +648,7 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
             if (!string.IsNullOrWhiteSpace(accountNumber))
             {
                 DataObject<Account> found = AccountCollection.Where(t => (t.Value.AccountNumber == accountNumber)
-                                                              && (accountNumber != AccountNumber || t.Value.Kind != AccountKind)).SingleOrDefault();
+                                                              && (accountNumber != AccountNumber || t.Value.Kind != AccountKind)).FirstOrDefault();
                 if (found != null)
                 {
                     return await SelectAccount(found);
@@ -746,16 +747,16 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
             }
 
             // Explicit statuses win. Otherwise, the last statuses are reused. lastStatuses then
-            // takes the passed value, even if it is null.
+            // takes the passed value when it is not null.
             if (statuses != null)
             {
                 options.Request.Statuses = statuses;
+                lastStatuses = statuses;
             }
             else if(lastStatuses != null)
             {
                 options.Request.Statuses = lastStatuses;
             }
-            lastStatuses = statuses;
 
             // An empty sort key or order leaves the defaults in the options.
             if (!string.IsNullOrWhiteSpace(sortBy))
