@@ -47,7 +47,7 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
             }
 
             // One row per statement, each labelled with the first requested account number.
-            return apiResult.Data.Select(x => new AccountData()
+            return (apiResult.Data ?? new List<Statement>()).Select(x => new AccountData()
             {
                 AccountNumber = (options.Request.Accounts.FirstOrDefault())?.ToString(),
                 Statement = x
