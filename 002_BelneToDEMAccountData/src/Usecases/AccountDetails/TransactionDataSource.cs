@@ -40,7 +40,7 @@ namespace BelneTo.DEM.AccountData.Usecases.AccountDetails
                 TotalCount = apiResult.Data.TotalCount;
             }
 
-            if (apiResult.Data.Transactions != null && apiResult.Data.Transactions.Any())
+            if (apiResult.Data?.Transactions != null && apiResult.Data.Transactions.Any())
             {
                 // Every row gets the first requested account number, so a request listing several
                 // accounts labels all rows with the first.
