@@ -226,13 +226,15 @@ namespace BelneTo.DEM.AccountData.Usecases.CardBlockade
         }
 
         /// <summary>
-        /// The address counts as empty when no administrative division is chosen or its name is
-        /// blank. Place, street and street number are not checked.
+        /// The address counts as empty when no administrative division, place or street is chosen,
+        /// or the division's name is blank. The street number is not checked.
         /// </summary>
         protected virtual bool IsAddressEmpty()
         {
             if (SelectedAdministrativeDivision == null ||
-                string.IsNullOrWhiteSpace(SelectedAdministrativeDivision.Name)
+                string.IsNullOrWhiteSpace(SelectedAdministrativeDivision.Name) ||
+                SelectedPlace == null ||
+                SelectedStreet == null
                 )
             {
                 return true;
@@ -287,8 +289,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardBlockade
             IApiClient client = App.ResolveService<IApiClient>();
 
             // Both branches read SelectedStreet and SelectedPlace without null checks.
-            // IsAddressEmpty only checks the administrative division, so the street and place must
-            // already be set by the page.
+            // IsAddressEmpty has already checked that the street and place are set.
             if (string.IsNullOrWhiteSpace(deliveryAdressId))
             {
                 RegisterContactPointCommand registerContactPointCommand = new RegisterContactPointCommand()
