@@ -67,7 +67,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardBlockade
             {
                 if (Items != null)
                 {
-                    foreach (var item in Items.Where(t => string.IsNullOrWhiteSpace(t)))
+                    foreach (var item in Items.Where(t => !string.IsNullOrWhiteSpace(t)))
                     {
                         if (valToTest.EndsWith(item))
                             return item;
