@@ -149,8 +149,7 @@ namespace BelneTo.DEM.AccountData.Usecases.CardLimits
         }
 
         /// <summary>
-        /// Loads the card's limits. A failed response shows the empty view; an empty list is
-        /// replaced by a fixed sample limit so the screen is never empty in that case.
+        /// Loads the card's limits. A failed response or an empty list shows the empty view.
         /// </summary>
         public override async Task<bool> StartAsync()
         {
@@ -179,8 +178,8 @@ namespace BelneTo.DEM.AccountData.Usecases.CardLimits
                     
                 }else
                 {
-                    this.CardLimitList = new LimitListContainer(GetMockData(), this.App.Session.UserId, Data.Value.CardStatus == "valid", Data.Value.HolderId, App.Config.FactoryConfig_Local_Currency);
-                    this.ShowEmptyView = false;
+                    this.CardLimitList = new LimitListContainer(cardLimits.Data, this.App.Session.UserId, Data.Value.CardStatus == "valid", Data.Value.HolderId, App.Config.FactoryConfig_Local_Currency);
+                    this.ShowEmptyView = true;
                 }
             }
             else
