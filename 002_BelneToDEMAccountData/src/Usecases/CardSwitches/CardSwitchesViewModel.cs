@@ -32,10 +32,15 @@ namespace BelneTo.DEM.AccountData.Usecases.CardSwitches
 
         /// <summary>
         /// Expects StartAsync to have filled the three Is*Enabled properties on Data, since each is
-        /// read back here to choose "on" or "off".
+        /// read back here to choose "on" or "off"; after a failed start nothing is posted.
         /// </summary>
         protected virtual async Task<bool> Save(object parametar)
         {
+            if (!IsStarted)
+            {
+                return false;
+            }
+
             // One route parameter set is shared by all three requests; each carries the same card
             // number.
             var uriParams = new CardSwitchesSetUriParams
@@ -136,7 +141,12 @@ namespace BelneTo.DEM.AccountData.Usecases.CardSwitches
                     }
                 ));
 
-            // A switch missing from the response, a null list or any state other than "on" all
+            if (!cardSwitches.HasData())
+            {
+                return false;
+            }
+
+            // A switch missing from the response or any state other than "on" all
             // read as off, so saving afterwards would post "off" for that switch.
             Data["IsAtmEnabled"] = cardSwitches.Data?.FirstOrDefault(x => x.SwitchKind.Equals("enable-atm"))?.SwitchState.Equals("on") ?? false;
             Data["IsPosEnabled"] = cardSwitches.Data?.FirstOrDefault(x => x.SwitchKind.Equals("enable-pos"))?.SwitchState.Equals("on") ?? false;
