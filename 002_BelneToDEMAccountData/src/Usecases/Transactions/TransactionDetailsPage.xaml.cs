@@ -62,9 +62,9 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
                         bottomSheet.TranslateTo(bottomSheet.X,finalY , 250, easing: Easing.SpringOut);
                     }
 
-                    // TranslateTo is not awaited, so this reads the translation before the snap
-                    // animation has finished.
-                    y = bottomSheet.TranslationY;
+                    // TranslateTo is not awaited, so store the snap target rather than the
+                    // translation that is still animating.
+                    y = finalY;
                     break;
             }
         }
@@ -120,6 +120,7 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
             // position.
             double newY = Math.Max(Math.Min(0, -1000), -Math.Abs(getProportionCoordinate(0.0)));
             bottomSheet.TranslateTo(bottomSheet.X, newY, 450, Easing.SpringOut);
+            y = newY;
         }
 
         private void openBottomSheet()
