@@ -452,7 +452,8 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
             CollectionDataClear();
 
             // filterOptions is passed explicitly while statuses is null, so the statuses set by
-            // SetFilterOptions stay unless lastStatuses is non-null.
+            // SetFilterOptions stay because lastStatuses is cleared first.
+            lastStatuses = null;
             var output = await GetTransactions(AccountNumber, null, null, null, FilterOptions);
 
             this.ClearSubPageTitles();
@@ -599,7 +600,7 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
 
                 try
                 {
-                    return await this.OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(account));
+                    return await GetTransactions(AccountNumber, new List<string>());
                 }
                 catch (Exception exc)
                 {
@@ -690,6 +691,7 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
             if (statuses != null)
             {
                 options.Request.Statuses = statuses;
+                lastStatuses = statuses;
             }
             else if (lastStatuses != null)
             {
@@ -702,11 +704,6 @@ namespace BelneTo.DEM.AccountData.Usecases.Transactions
             {
                 options.Request.Kinds = new List<string>(Kinds.Split(new Char[] { ',' }));
             }
-
-            // This runs after the fallback above, so a call with null statuses uses lastStatuses
-            // once and then clears it. A later call with null keeps whatever statuses the options
-            // object already holds.
-            lastStatuses = statuses;
 
             if (!string.IsNullOrWhiteSpace(sortBy))
             {
