@@ -65,7 +65,7 @@ namespace BelneTo.DEM.AccountData.Widgets.AccountWidget
             {
                 // Tab colours are read from resources when the tabs are built, so a theme change
                 // needs a rebuild.
-                MessagingCenter.Subscribe<string, string>(string.Empty, Global.MESSAGE_EVENT_THEME_CHANGED, (string tm, string args) => RecreateAccountWidgetTabs());
+                MessagingCenter.Subscribe<string, string>(this, Global.MESSAGE_EVENT_THEME_CHANGED, (string tm, string args) => RecreateAccountWidgetTabs());
                 IsMessagingCenterSubscribed = true;
             }
         }
