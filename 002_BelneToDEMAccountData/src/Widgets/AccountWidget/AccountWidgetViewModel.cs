@@ -72,6 +72,9 @@ namespace BelneTo.DEM.AccountData.Widgets.AccountWidget
         {
             get
             {
+                if (groupAccountItems != null)
+                    return groupAccountItems;
+
                 var dict = new Dictionary<string, Expression<Func<DataObject<Account>, bool>>>();
                 dict.Add("All", null);
                 // Keys are the filter names passed to GroupAccounts; a null value means no extra
@@ -80,9 +83,12 @@ namespace BelneTo.DEM.AccountData.Widgets.AccountWidget
                 dict.Add("Cards", PredicateBuilder.Build<DataObject<Account>>(x => x.Value.Kind == "credit-card-account" || x.Value.Kind == "debit-card-account"));
                 dict.Add("Savings", PredicateBuilder.Build<DataObject<Account>>(x => x.Value.Kind == "term-deposit-account" || x.Value.Kind == "demand-deposit-account"));
                 dict.Add("Loans", PredicateBuilder.Build<DataObject<Account>>(x => x.Value.Kind == "term-loan-account"));
+                groupAccountItems = dict;
                 return dict;
             }
         }
+
+        private Dictionary<string, Expression<Func<DataObject<Account>, bool>>> groupAccountItems;
 
         public virtual void GroupAccounts(object arg)
         {
@@ -171,7 +177,9 @@ namespace BelneTo.DEM.AccountData.Widgets.AccountWidget
 
             // The service hands the list to a callback; output stays an empty collection when no
             // service resolves or the callback gets null, so callers never receive null here.
-            await(App.ResolveService<IAccountService>())?.GetListAsync(null, null, (accounts) =>
+            var service = App.ResolveService<IAccountService>();
+            if (service != null)
+                await service.GetListAsync(null, null, (accounts) =>
             {
                 if (accounts != null)
                 {
@@ -198,6 +206,7 @@ namespace BelneTo.DEM.AccountData.Widgets.AccountWidget
                 // are checked.
                 await SetSelectedAccount(CollectionData);
 
+                groupAccountItems = null;
                 var keysToRemove = new List<string>();
                 // Each filter with a predicate is tested against the loaded accounts; filters
                 // matching no account are collected for removal.
