@@ -36,7 +36,7 @@ namespace BelneTo.DEM.AccountData.Widgets.LatestTransactions
                 // Reload only when the selection differs from what was last loaded: a new account
                 // number, or a card whose PAN differs from cardPan. Picking a card with the same
                 // PAN under a new account does not reload.
-                MessagingCenter.Subscribe<ISessionState, SelectionAccountChangeEventArgs>(App.Session, Global.MESSAGE_EVENT_SESSION_DATA_ACCOUNT_CHANGED, async (sender, args) =>
+                MessagingCenter.Subscribe<ISessionState, SelectionAccountChangeEventArgs>(this, Global.MESSAGE_EVENT_SESSION_DATA_ACCOUNT_CHANGED, async (sender, args) =>
                 {
                     if (args.AccountNumber != accountNumber)
                     {
