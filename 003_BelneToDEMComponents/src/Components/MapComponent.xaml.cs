@@ -67,9 +67,9 @@ namespace BelneTo.DEM.Components.Components
         public void Initialize(double dinstance = 5)
         {
             if (isInitialize) { return; }
-            // Not awaited, so the map below is centred on whatever the static CurrentLocation
-            // holds now. That may be its default value or the result of an earlier lookup.
-            GetCurrentLocation();
+            // The map below is centred on whatever the static CurrentLocation holds now and is
+            // moved to the looked-up location once the lookup finishes.
+            CenterOnCurrentLocation(dinstance);
 
             if (CurrentLocation != null)
             {
@@ -135,6 +135,24 @@ namespace BelneTo.DEM.Components.Components
         /// Local location changed
         /// </summary>
         public async void GetCurrentLocation()
+        {
+            await UpdateCurrentLocationAsync();
+        }
+
+        /// <summary>
+        /// Looks up the current location, then centres the map on it unless a facility is shown.
+        /// </summary>
+        private async void CenterOnCurrentLocation(double dinstance)
+        {
+            await UpdateCurrentLocationAsync();
+            if (MapView != null && CurrentLocation != null && Facility == null)
+            {
+                MapView.MoveToRegion(MapSpan.FromCenterAndRadius(new Position(CurrentLocation.Latitude, CurrentLocation.Longitude),
+                                                                 Distance.FromKilometers(dinstance)));
+            }
+        }
+
+        private async Task UpdateCurrentLocationAsync()
         {
             var status = await CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Location);
             if (status != PermissionStatus.Granted)
