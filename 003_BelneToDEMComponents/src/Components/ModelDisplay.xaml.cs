@@ -145,6 +145,11 @@ namespace BelneTo.DEM.Components.Components
             // throws.
             foreach (var prop in model.GetType().GetRuntimeProperties())
             {
+                if (!prop.CanRead || prop.GetIndexParameters().Length != 0)
+                {
+                    continue;
+                }
+
                 var propName = prop.Name.ToLower();
 
                 if (fieldsToInclude != null && fieldsToInclude.Length != 0)
