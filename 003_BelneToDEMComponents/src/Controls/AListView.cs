@@ -32,12 +32,11 @@ namespace BelneTo.DEM.Components.Controls
                 return base.CachingStrategy;
             }
 
-            // Writes through reflection to the CachingStrategy property of the runtime type's
-            // base, because this property hides ListView.CachingStrategy.
+            // Writes through reflection to the CachingStrategy property of ListView,
+            // because this property hides ListView.CachingStrategy.
             set
             {
-                this.GetType()
-                    .BaseType
+                typeof(ListView)
                     .GetProperty("CachingStrategy")
                     .SetValue(this, value);
             }
