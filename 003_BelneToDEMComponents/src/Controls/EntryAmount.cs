@@ -105,7 +105,7 @@ namespace BelneTo.DEM.Components.Controls
         /// The SelectedItem property.
         /// </summary>
         public static readonly BindableProperty SelectedItemProperty =
-            BindableProperty.Create("SelectedItem", typeof(object), typeof(EntryAmount), default(object), BindingMode.OneWay, propertyChanged: OnSelectedItemPropertyChangedInternal);
+            BindableProperty.Create("SelectedItem", typeof(object), typeof(EntryAmount), default(object), BindingMode.TwoWay, propertyChanged: OnSelectedItemPropertyChangedInternal);
         /// <summary>
         /// Gets and sets the SelectedItem.
         /// </summary>
@@ -328,7 +328,7 @@ namespace BelneTo.DEM.Components.Controls
         /// The Value property.
         /// </summary>
         public static readonly BindableProperty ValueProperty =
-            BindableProperty.Create("Value", typeof(object), typeof(EntryAmount), default(object), BindingMode.OneWay, propertyChanged: OnValueChangedInternal);
+            BindableProperty.Create("Value", typeof(object), typeof(EntryAmount), default(object), BindingMode.TwoWay, propertyChanged: OnValueChangedInternal);
         /// <summary>
         /// Gets and sets the Value.
         /// </summary>
@@ -494,7 +494,7 @@ namespace BelneTo.DEM.Components.Controls
             var comboBoxData = new ActionSheetConfig()
             {
                 Options = ItemsSource.Select(x =>
-                    new ActionSheetOption(x.ToString(), () =>
+                    new ActionSheetOption(GetDisplayText(x), () =>
                     {
                         // Selecting here goes through SelectedItem without lockSelectedItem, so
                         // the picker text is refreshed from GetDisplayText.
