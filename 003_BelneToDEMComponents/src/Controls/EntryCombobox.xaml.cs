@@ -339,7 +339,7 @@ namespace BelneTo.DEM.Components.Controls
 
         protected virtual void OpenItemsPopup(object arg)
         {
-            List<ActionSheetOption> items = ItemsSource?.Where(x => x != null).Select(x => new ActionSheetOption(x.ToString(), () => { this.SelectOption(x); }))?.ToList();
+            List<ActionSheetOption> items = ItemsSource?.Where(x => x != null).Select(x => new ActionSheetOption(GetDisplayText(x), () => { this.SelectOption(x); }))?.ToList();
             if (items != null && items.Any())
             {
                 UserDialogs.Instance.ActionSheet(new ActionSheetConfig
