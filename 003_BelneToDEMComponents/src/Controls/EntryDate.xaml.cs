@@ -148,17 +148,12 @@ namespace BelneTo.DEM.Components.Controls
         {
             if (bindable is EntryDate ctrl)
             {
-                // A null date or one the converter renders blank leaves DisplayText unchanged and
-                // raises no DateChanged, so clearing Date never clears the shown text.
+                // A null date or one the converter renders blank clears DisplayText, so the shown
+                // text always follows Date.
                 string dateToDisplay = dateToStringConverter.Convert(newvalue, typeof(DateTime?), null, null)?.ToString() ?? string.Empty;
-                if(string.IsNullOrWhiteSpace(dateToDisplay) == false)
-                {
-                    ctrl.DisplayText = dateToDisplay;
-                    // The cast to DateTime is reached only when the converter produced text, which
-                    // the code takes to mean newvalue holds a date; a missing old value is
-                    // reported as DateTime.MinValue.
-                    ctrl.DateChanged?.Invoke(ctrl, new Xamarin.Forms.DateChangedEventArgs(((DateTime?)oldvalue).GetValueOrDefault(), (DateTime)newvalue));
-                }
+                ctrl.DisplayText = dateToDisplay;
+                // A missing old or new value is reported as DateTime.MinValue.
+                ctrl.DateChanged?.Invoke(ctrl, new Xamarin.Forms.DateChangedEventArgs(((DateTime?)oldvalue).GetValueOrDefault(), ((DateTime?)newvalue).GetValueOrDefault()));
             }
         }
 
