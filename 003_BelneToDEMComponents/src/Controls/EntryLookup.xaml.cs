@@ -224,10 +224,10 @@ namespace BelneTo.DEM.Components.Controls
         private static void OnInputPropertyChangedInternal(BindableObject bindable, object oldvalue, object newvalue)
         {
             // Input changes start a lookup only when the Uri has the "$Input$" token; Task.Run
-            // keeps the request off the thread that set the property. A null Uri here throws.
+            // keeps the request off the thread that set the property. A null Uri starts no lookup.
             if (newvalue != null &&
                 bindable is EntryLookup ctrl && !string.IsNullOrWhiteSpace(newvalue.ToString()) &&
-                ctrl.Uri.IndexOf("$Input$") != -1)
+                ctrl.Uri != null && ctrl.Uri.IndexOf("$Input$") != -1)
             {
                 Task.Run(async () =>
                 {
@@ -274,8 +274,18 @@ namespace BelneTo.DEM.Components.Controls
         {
             InitializeComponent();
             // The async lambda makes this an async void handler, so an exception from the lookup
-            // is not observed by the caller of TextChanged.
-            entryLookupComboBox.TextChanged += new EventHandler<TextChangedEventArgs>(async (object o, TextChangedEventArgs e) => await EntryLookup_TextChangedAsync(o, e));
+            // is caught and logged here.
+            entryLookupComboBox.TextChanged += new EventHandler<TextChangedEventArgs>(async (object o, TextChangedEventArgs e) =>
+            {
+                try
+                {
+                    await EntryLookup_TextChangedAsync(o, e);
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine(ex);
+                }
+            });
             // The API client is resolved once per control and reused for every lookup.
             requestService = App.ResolveService<IApiClient>();
             entryLookupComboBox.ItemSelected += new EventHandler<SelectedItemChangedEventArgs>(EntryLookup_ItemSelected);
