@@ -126,10 +126,18 @@ namespace BelneTo.DEM.Components.Controls
         /// </summary>
         private static void OnItemsSourceDisplayPropertyChangedInternal(BindableObject bindable, object oldvalue, object newvalue)
         {
+            if (bindable is EntrySelection oldView && oldvalue is INotifyCollectionChanged oldCollection)
+            {
+                oldCollection.CollectionChanged -= oldView.Dropdown_CollectionChanged;
+            }
             if (bindable is EntrySelection entrySelectionView &&
                 newvalue is IEnumerable<string> displayList)
             {
                 entrySelectionView.ItemsSource = displayList.ToList();
+                if (displayList is INotifyCollectionChanged newCollection)
+                {
+                    newCollection.CollectionChanged += entrySelectionView.Dropdown_CollectionChanged;
+                }
             }
         }
 
