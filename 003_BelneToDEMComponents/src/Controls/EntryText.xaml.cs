@@ -177,9 +177,9 @@ namespace BelneTo.DEM.Components.Controls
         #region IconInBox
 
         public static readonly BindableProperty IconInBoxProperty = BindableProperty.Create(
-            "IconInBoxProperty",
+            nameof(IconInBox),
             typeof(AllIcons),
-            typeof(IconView),
+            typeof(EntryText),
             defaultValue: AllIcons.None,
             BindingMode.OneWay,
             propertyChanged: IconChanged);
@@ -208,9 +208,9 @@ namespace BelneTo.DEM.Components.Controls
         #region HasIcon
 
         public static readonly BindableProperty HasIconProperty = BindableProperty.Create(
-            "HasIconProperty",
+            nameof(HasIcon),
             typeof(Boolean),
-            typeof(IconView),
+            typeof(EntryText),
             defaultValue: false,
             BindingMode.OneWay,
             propertyChanged: null);
