@@ -154,6 +154,8 @@ namespace BelneTo.DEM.Components.Controls.FloatActions
                 propertyChanged: (bindable, oldValue, newValue) =>
                 {
                     SkiaActionButton skiaActionButton = (SkiaActionButton)bindable;
+                    if (oldValue is ICommand oldCommand)
+                        oldCommand.CanExecuteChanged -= skiaActionButton.HandleCanExecuteChanged;
                     skiaActionButton.Command = newValue as ICommand;
                 });
         public ICommand Command
@@ -171,6 +173,7 @@ namespace BelneTo.DEM.Components.Controls.FloatActions
                 SetValue(CommandProperty, (object)value);
                 if (Command != null)
                 {
+                    Command.CanExecuteChanged -= HandleCanExecuteChanged;
                     Command.CanExecuteChanged += HandleCanExecuteChanged;
                 }
             }
