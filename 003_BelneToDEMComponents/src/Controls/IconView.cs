@@ -66,6 +66,7 @@ namespace BelneTo.DEM.Components.Controls
 
         public IconView()
         {
+            Text = ((char)Icon).ToString();
             // Other platforms keep the Label's default font.
             switch (Device.RuntimePlatform)
             {
