@@ -14,9 +14,9 @@ namespace BelneTo.DEM.Components.Converters
             switch (type.ToUpper())
             {
                 case "L":
-                    return ((string)value).ToLower();
+                    return ((string)value)?.ToLower();
                 case "U":
-                    return ((string)value).ToUpper();
+                    return ((string)value)?.ToUpper();
                 default:
                     return (string)value;
             }
