@@ -83,7 +83,7 @@ namespace BelneTo.Rest.Client.Helpers
 
                 // List element types are walked too, so polymorphic items inside IList<T> or
                 // List<T> properties get converters.
-                foreach (Type type in p.PropertyType.GetInterfaces())
+                foreach (Type type in p.PropertyType.GetInterfaces().Concat(new[] { p.PropertyType }))
                 {
                     if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(IList<>) || type.GetGenericTypeDefinition() == typeof(List<>)))
                     {
