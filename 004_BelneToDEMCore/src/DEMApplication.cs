@@ -39,6 +39,8 @@ namespace BelneTo.DEM.Core
 
         bool InitializeCall = false;
 
+        private Task initializeTask;
+
         private Dictionary<string, long> invalidateTicksWithKey = new Dictionary<string, long>();
 
         /// <summary>
@@ -179,6 +181,10 @@ namespace BelneTo.DEM.Core
 
                 InitializeCall = true;
             }
+            else if (initializeTask != null)
+            {
+                await initializeTask;
+            }
 
             this.IsStarted = await this.StartAsync();
 
@@ -284,9 +290,17 @@ namespace BelneTo.DEM.Core
             // meanwhile does not begin a second initialization.
             InitializeCall = true;
             this.BeforeRun();
-            Task.Run(async () =>
+            initializeTask = Task.Run(async () =>
             {
-                this.IsInitialized = await this.InitializeInternalAsync();
+                try
+                {
+                    this.IsInitialized = await this.InitializeInternalAsync();
+                }
+                catch (Exception ex)
+                {
+                    this.IsInitialized = false;
+                    this.LogException(ex, nameof(Initialize));
+                }
                 // The callback runs on the thread pool, not on the UI thread.
                 callBack?.Invoke();
                 sw.Stop();
@@ -367,10 +381,10 @@ namespace BelneTo.DEM.Core
             if (this.Cache.TryGetValue(lastUsedKey, out lastUsed))
             {
                 // The loading screen is skipped when no debugger is attached and the cached sync
-                // time is recent. Recent means the Hours component of the time since then is 0.
+                // time is recent. Recent means less than one hour in total has passed since then.
                 // With a debugger attached, loading always runs when there is a connection.
                 if (!Debugger.IsAttached && (
-                    string.IsNullOrWhiteSpace(lastUsed) == false && (DateTime.Now - lastUsed.ToDateTime()).Hours < 1))
+                    string.IsNullOrWhiteSpace(lastUsed) == false && (DateTime.Now - lastUsed.ToDateTime()).TotalHours < 1))
                 {
                     proceedToLoading = false;
                 }
