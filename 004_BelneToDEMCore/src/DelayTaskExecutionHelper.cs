@@ -37,7 +37,7 @@ namespace BelneTo.DEM.Core
 
             if (taskSource == null)
             {
-                taskSource = new CancellationTokenSource(TimeSpan.FromSeconds(this.config.FactoryConfig_Connectivity_Cancel_After_InMilisec));
+                taskSource = new CancellationTokenSource(TimeSpan.FromMilliseconds(this.config.FactoryConfig_Connectivity_Cancel_After_InMilisec));
             }
 
             var task = Task.Factory.StartNew(
