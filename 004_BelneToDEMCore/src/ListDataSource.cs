@@ -31,6 +31,8 @@ namespace BelneTo.DEM.Core
 
         protected Dictionary<int, List<TSource>> innerPages = new Dictionary<int, List<TSource>>();
 
+        private bool lastDataNotPaged = false;
+
         public ListDataSource(IApiClient apiClient, string uri, KOptions options = null) 
         {
             this.apiClient = apiClient;
@@ -145,6 +147,7 @@ namespace BelneTo.DEM.Core
             BelneTo.Rest.Common.DataContracts.PagedList pagedList = data_obj as BelneTo.Rest.Common.DataContracts.PagedList;
             // Paging totals update only when Data is a PagedList; otherwise values from an earlier
             // page stay.
+            lastDataNotPaged = pagedList == null;
             if (pagedList != null) 
             {
                 CurrentPage = pagedList.Page;
@@ -214,8 +217,10 @@ namespace BelneTo.DEM.Core
         protected internal virtual bool InternalCanLoadMore() 
         {
             // Null CurrentPage gives a candidate of 0, and comparing 0 with a null TotalPages is
-            // false, so before any paged response this returns true. After a page, it returns
+            // false, so before any response this returns true; after a response whose Data is not
+            // a paged list it returns false. After a page, it returns
             // false once CurrentPage + 1 reaches TotalPages, e.g. page 2 of 3 pages stops.
+            if (lastDataNotPaged) return false;
             if (((CurrentPage + 1) ?? 0) < 0 || ((CurrentPage + 1) ?? 0) >= TotalPages) return false;
             return true;
         }
