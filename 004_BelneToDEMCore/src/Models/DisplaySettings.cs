@@ -73,7 +73,7 @@ namespace BelneTo.DEM.Core.Models
                 latest = parametars.Max(x => x.Order);
             }
 
-            parametar.Order = latest;
+            parametar.Order = latest + 1;
             parametars.Add(parametar);
             return this;
         }
