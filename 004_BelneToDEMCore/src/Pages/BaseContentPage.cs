@@ -165,9 +165,15 @@ namespace BelneTo.DEM.Core.Pages
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            if (ViewModel != null)
+            {
+                ViewModel.PropertyChanged -= ViewModel_PropertyChanged;
+                ViewModel.PropertyChanged += ViewModel_PropertyChanged;
+            }
             if (!isSubscribedToEventHandlers)
             {
                 SubscribeEventHandlers();
+                isSubscribedToEventHandlers = true;
             }
             ViewModel?.OnViewAppearing();
 
