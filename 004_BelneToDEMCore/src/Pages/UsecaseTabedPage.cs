@@ -67,6 +67,8 @@ namespace BelneTo.DEM.Core.Pages
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            ViewModel.PropertyChanged -= ViewModel_PropertyChanged;
+            ViewModel.PropertyChanged += ViewModel_PropertyChanged;
             ViewModel.OnViewAppearing();
         }
 
