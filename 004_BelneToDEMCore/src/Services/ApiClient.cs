@@ -225,7 +225,7 @@ namespace BelneTo.DEM.Core.Services
         {
             // A caller-supplied Context is used directly, so the auth fields set below change the
             // caller's object.
-            service.Context = input.Context ?? GetInvocationContext();
+            var context = input.Context ?? GetInvocationContext();
             string code = string.Empty;
             if (!string.IsNullOrWhiteSpace(input.AuthorizationRequestType))
             {
@@ -243,10 +243,11 @@ namespace BelneTo.DEM.Core.Services
                 }
 
                 code = dlgResult.Value;
-                service.Context.AuthorizationType = dlgResult.Kind;
-                service.Context.AuthenticationCode = code;
+                context.AuthorizationType = dlgResult.Kind;
+                context.AuthenticationCode = code;
             }
 
+            service.Context = context;
             var output = await service.PostAsync<TResult, TInput>(input);
 
             // Only an entered code triggers clearing. Fields that were already on a
@@ -254,8 +255,8 @@ namespace BelneTo.DEM.Core.Services
             if (!string.IsNullOrWhiteSpace(code))
             {
                 // prevent wrong execution and forwarding in case the RequestService component is used independently
-                service.Context.AuthenticationCode = string.Empty;
-                service.Context.AuthorizationType = string.Empty;
+                context.AuthenticationCode = string.Empty;
+                context.AuthorizationType = string.Empty;
             }
 
             // When the server asks for authorization, the call recurses with the requested type.
