@@ -63,7 +63,7 @@ namespace BelneTo.DEM.Core.Services
                 return;
             }
             //ignore if not intialized or configured
-            if (!Intialized || AppCenter.Configured) {
+            if (!Intialized || Configured) {
                 return;
             }
 
