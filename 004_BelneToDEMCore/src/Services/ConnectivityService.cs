@@ -17,6 +17,9 @@ namespace BelneTo.DEM.Core.Services
     {
         protected readonly IConfiguration config;
         protected readonly IDebugService debug;
+        private readonly object stateLock = new object();
+        private long probeSeq;
+        private long appliedSeq;
 
         public ConnectivityService(
             IConfiguration config,
@@ -43,10 +46,21 @@ namespace BelneTo.DEM.Core.Services
         }
         public virtual async Task RefreshAsync()
         {
+            long seq = Interlocked.Increment(ref probeSeq);
             var connected = await CheckConnectivity(Connectivity.NetworkAccess);
             // IsConnected only changes when the event was raised, so a handler that throws leaves
             // the old value and the next check raises again.
-            if (RaiseConnectionChanged(IsConnected, connected)) IsConnected = connected;
+            ApplyResult(seq, connected);
+        }
+
+        private void ApplyResult(long seq, bool connected)
+        {
+            lock (stateLock)
+            {
+                if (seq < appliedSeq) return;
+                appliedSeq = seq;
+                if (RaiseConnectionChanged(IsConnected, connected)) IsConnected = connected;
+            }
         }
 
         /// <summary>
@@ -65,7 +79,7 @@ namespace BelneTo.DEM.Core.Services
             }
             catch (Exception ex)
             {
-                debug.LogAlways(ex);
+                debug?.LogAlways(ex);
             }
             return false;
         }
@@ -165,6 +179,7 @@ namespace BelneTo.DEM.Core.Services
 
             debug?.Log(ADebugLevel.Diagnostic, $"Connectivity_Changed->NetworkAccess:{access},Profiles:{profiles}");
 
+            long seq = Interlocked.Increment(ref probeSeq);
             _ = Task.Run(async () =>
             {
                 var output = await CheckConnectivity(access);
@@ -172,7 +187,7 @@ namespace BelneTo.DEM.Core.Services
                 {
                     debug?.Log(ADebugLevel.Diagnostic, $"Connectivity_Changed to false");
                 }
-                if (RaiseConnectionChanged(IsConnected, output)) IsConnected = output;
+                ApplyResult(seq, output);
             });
         }
 
