@@ -182,17 +182,26 @@ namespace BelneTo.DEM.Core.Services
 
             this.isDisplayModalStarted = true;
 
-            PageViewModel viewModel = this.viewModelLocationProvider?.GetViewModel<PageViewModel>(viewModelType);
+            PageViewModel viewModel;
+            try
+            {
+                viewModel = this.viewModelLocationProvider?.GetViewModel<PageViewModel>(viewModelType);
 
-            // If initialization fails, the flag must be cleared here, or every later modal call
-            // would be rejected.
-            if (!await viewModel?.InitializeAsync(navigationParameters))
+                // If initialization fails, the flag must be cleared here, or every later modal call
+                // would be rejected.
+                if (!await viewModel?.InitializeAsync(navigationParameters))
+                {
+                    this.isDisplayModalStarted = false;
+                    return default(TResult);
+                }
+
+                await viewModel?.StartAsync();
+            }
+            catch
             {
                 this.isDisplayModalStarted = false;
-                return default(TResult);
+                throw;
             }
-
-            await viewModel?.StartAsync();
 
             if (viewModel is IPageViewmModel targetVm)
             {
@@ -430,9 +439,9 @@ namespace BelneTo.DEM.Core.Services
             // An unresolved type yields an error result without opening any dialog.
             if (!string.IsNullOrWhiteSpace(type))
             {
-                // inputString is placed into the query unencoded.
+                // inputString is escaped before it is placed into the query.
                 if (!string.IsNullOrWhiteSpace(inputString))
-                    return await DisplayModalAsync<AuthorizeDialogResult>(NavigationUriParser.Parse($"/{dialogViewModel}?Type={type}&InputString={inputString}"));
+                    return await DisplayModalAsync<AuthorizeDialogResult>(NavigationUriParser.Parse($"/{dialogViewModel}?Type={type}&InputString={Uri.EscapeDataString(inputString)}"));
                 else return await DisplayModalAsync<AuthorizeDialogResult>(NavigationUriParser.Parse($"/{dialogViewModel}?Type={type}"));
             }
             else return new AuthorizeDialogResult(type) { HasError = true, ErrorMessage = "Invalid authorization request type!" };
