@@ -67,7 +67,7 @@ namespace BelneTo.DEM.Core.Services
                     && viewModelType.IsAssignableFrom(vi.GetTypeByName()));
 
             var viewModelInfo = found.FirstOrDefault();
-            if (viewModelInfo != null && !(viewModelInfo is OverrideViewModelInfo))
+            if (viewModelInfo != null && overrideInfo != null && !(viewModelInfo is OverrideViewModelInfo))
 			{
                 // in case assemblies are different, representing different library usage hirearchy
                 // the app library should be overriden with the demcore viewmodel
