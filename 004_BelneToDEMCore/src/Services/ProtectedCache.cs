@@ -25,6 +25,7 @@ namespace BelneTo.DEM.Core.Services
         //caching helpers
         private static bool _writing = false;
         private static int _counter = 0;
+        private static readonly object _writeLock = new object();
         private readonly string _cacheKey;
         private static string _appId;
         private static string _p1 = "YOUR_CACHE_KEY_HERE";
@@ -160,21 +161,23 @@ namespace BelneTo.DEM.Core.Services
         //async commands
         public async Task StoreAsync<T>(string key, T obj) where T : class
         {
+            bool acquired = false;
             try
             {
                 // Writers wait on a static flag in steps of 5 ms and give up after 200 tries,
-                // about one second. The check and set are not atomic, and the counter is shared
-                // between all waiters.
-                while (_writing)
+                // about one second. The check and set happen together under a lock, and each
+                // waiter counts its own tries.
+                int counter = 0;
+                while (!TryBeginWrite())
                 {
                     await Task.Delay(5);
-                    _counter++;
-                    if (_counter == 200)
+                    counter++;
+                    if (counter == 200)
                     {
                         throw new Exception("Could not store value to cache, writing blocked");
                     }
                 }
-                _writing = true;
+                acquired = true;
                 //save to folder
                 var folder = GetFolder();
                 Directory.CreateDirectory(folder);
@@ -187,10 +190,28 @@ namespace BelneTo.DEM.Core.Services
                 debugService.Log(ADebugLevel.Error, "StoreAsync",e);
             }
             finally {
-                // Also runs after a timeout, so a waiter that gives up clears the flag even while
-                // another writer still holds it.
-                _writing = false;
+                // Only the writer that set the flag clears it.
+                if (acquired)
+                {
+                    lock (_writeLock)
+                    {
+                        _writing = false;
+                    }
+                }
                 _counter = 0;
+            }
+        }
+
+        private static bool TryBeginWrite()
+        {
+            lock (_writeLock)
+            {
+                if (_writing)
+                {
+                    return false;
+                }
+                _writing = true;
+                return true;
             }
         }
 
