@@ -98,7 +98,7 @@ namespace BelneTo.DEM.Core.Services
 
             if (!refresh &&  GetFromCache("GET", input.Uri, out TResult data) && data!=default(TResult))
             {
-                debug.Log(ADebugLevel.Diagnostic, $"GetFromCache on GetAsync {input.Uri}");
+                debug?.Log(ADebugLevel.Diagnostic, $"GetFromCache on GetAsync {input.Uri}");
                 output = new ResponseData<TResult>(input.Uri, data, true);
                 return output;
             }
@@ -293,7 +293,7 @@ namespace BelneTo.DEM.Core.Services
             }
             catch (Exception e)
             {
-                debug.Log(ADebugLevel.Diagnostic, $"GetFromCache", e);
+                debug?.Log(ADebugLevel.Diagnostic, $"GetFromCache", e);
             }
 
             output = null;
@@ -330,7 +330,7 @@ namespace BelneTo.DEM.Core.Services
 
             if (!refresh && GetFromCache("GET", orginalPath, out data) && data != default(TResult))
             {
-                debug.Log(ADebugLevel.Diagnostic, $"GetFromCache on GetAsync {baseUri}{uri}");
+                debug?.Log(ADebugLevel.Diagnostic, $"GetFromCache on GetAsync {baseUri}{uri}");
                 result = new ResponseData<TResult>(uri, data, true);
                 return result;
             }
@@ -358,7 +358,7 @@ namespace BelneTo.DEM.Core.Services
                     // entries.
                     tokenKey = $"{GetCacheKey("GET", orginalPath, "tmp")}_{cts.Token.GetHashCode()}";
                     result.Started = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Started {result.Started.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Started {result.Started.ToLoggerDateTimeString()}");
                     // Registering the source lets the static CancelAll cancel this call from
                     // anywhere, in addition to its own timeout.
                     activeRequests.TryAdd(tokenKey, cts);
@@ -367,7 +367,7 @@ namespace BelneTo.DEM.Core.Services
                     HttpResponseMessage response = await client.GetAsync(uri, cts.Token);
 
                     result.Finished = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Finished {result.Finished.ToLoggerDateTimeString()}");
 
                     if (await HandleResponse(response))
                     {
@@ -385,21 +385,21 @@ namespace BelneTo.DEM.Core.Services
                 }
                 catch (OperationCanceledException oce)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on GetAsync {baseUri}{uri}", oce);
+                    debug?.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on GetAsync {baseUri}{uri}", oce);
                     result.IsCancelled = true;
                 }
                 catch (ApiResult ar)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ApiResult on GetAsync {baseUri}{uri}", ar);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ApiResult on GetAsync {baseUri}{uri}", ar);
                     result.LastError = ar;
                 }
                 catch (ArgumentNullException anex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in GetAsync", anex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in GetAsync", anex);
                 }
                 catch (HttpRequestException hrex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"HttpRequestException on GetAsync {baseUri}{uri}", hrex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"HttpRequestException on GetAsync {baseUri}{uri}", hrex);
                     result.LastError = hrex;
                     // A transport failure on one call cancels every other registered call too, and
                     // empties the registry.
@@ -407,7 +407,7 @@ namespace BelneTo.DEM.Core.Services
                 }
                 catch (Exception ex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"Exception on GetAsync {baseUri}{uri}", ex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"Exception on GetAsync {baseUri}{uri}", ex);
                     result.LastError = ex;
                 }
                 finally
@@ -422,7 +422,7 @@ namespace BelneTo.DEM.Core.Services
                     if (result != null && !result.Finished.HasValue)
                     {
                         result.Finished = DateTime.Now;
-                        debug.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                        debug?.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Finished {result.Finished.ToLoggerDateTimeString()}");
                     }
                 }
                 return result;
@@ -445,7 +445,7 @@ namespace BelneTo.DEM.Core.Services
             // rules.
             if (!refresh &&GetFromCache("GET", uri, out data) && data != null)
             {
-                debug.Log(ADebugLevel.Diagnostic, $"GetFromCache on GetAsync 2 {baseUri}{uri}");
+                debug?.Log(ADebugLevel.Diagnostic, $"GetFromCache on GetAsync 2 {baseUri}{uri}");
                 result = new ResponseData(uri, data, true);
                 return result;
             }
@@ -465,14 +465,14 @@ namespace BelneTo.DEM.Core.Services
                 {
                     tokenKey = $"{GetCacheKey("GET", uri, "tmp")}_{cts.Token.GetHashCode()}";
                     result.Started = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Started {result.Started.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Started {result.Started.ToLoggerDateTimeString()}");
                     activeRequests.TryAdd(tokenKey, cts);
                     var client = CreateHttpClient(context);
                     HttpResponseMessage response = await client.GetAsync(uri, cts.Token); // CancellationTokenSource 
 
 
                     result.Finished = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Finished {result.Finished.ToLoggerDateTimeString()}");
 
                     if (await HandleResponse(response))
                     {
@@ -488,27 +488,27 @@ namespace BelneTo.DEM.Core.Services
                 }
                 catch (OperationCanceledException oce)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on GetAsync {baseUri}{uri}", oce);
+                    debug?.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on GetAsync {baseUri}{uri}", oce);
                     result.IsCancelled = true;
                 }
                 catch (ApiResult ar)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ApiResult on GetAsync {baseUri}{uri}", ar);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ApiResult on GetAsync {baseUri}{uri}", ar);
                     result.LastError = ar;
                 }
                 catch (ArgumentNullException anex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in GetAsync", anex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in GetAsync", anex);
                 }
                 catch (HttpRequestException hrex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"HttpRequestException on GetAsync {baseUri}{uri}", hrex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"HttpRequestException on GetAsync {baseUri}{uri}", hrex);
                     result.LastError = hrex;
                     CancelAll(); // If no connection, clear request queue
                 }
                 catch (Exception ex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"Exception on GetAsync {baseUri}{uri}", ex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"Exception on GetAsync {baseUri}{uri}", ex);
                     result.LastError = ex;
                 }
                 finally
@@ -521,7 +521,7 @@ namespace BelneTo.DEM.Core.Services
                     if (result != null && !result.Finished.HasValue)
                     {
                         result.Finished = DateTime.Now;
-                        debug.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                        debug?.Log(ADebugLevel.Diagnostic, $"GetAsync {baseUri}{uri} Finished {result.Finished.ToLoggerDateTimeString()}");
                     }
                 }
                 return result;
@@ -609,7 +609,7 @@ namespace BelneTo.DEM.Core.Services
             // CacheItemSettings matches the original path.
             if (GetFromCache("POST", orginalPath, out TResult data) && data != null)
             {
-                debug.Log(ADebugLevel.Diagnostic, $"GetFromCache on PostAsync {uri}");
+                debug?.Log(ADebugLevel.Diagnostic, $"GetFromCache on PostAsync {uri}");
                 return new ResponseData<TResult, TInput>(uri, data, true) { Input = input };
             }
 
@@ -632,18 +632,18 @@ namespace BelneTo.DEM.Core.Services
 
                     if (string.IsNullOrWhiteSpace(inputAsString))
                     {
-                        debug.Log(ADebugLevel.Diagnostic, $"PostAsync {uri} Started {output.Started.ToLoggerDateTimeString()}");
+                        debug?.Log(ADebugLevel.Diagnostic, $"PostAsync {uri} Started {output.Started.ToLoggerDateTimeString()}");
                     }
                     else
                     {
-                        debug.Log(ADebugLevel.Diagnostic, $"PostAsync {uri} Started {output.Started.ToLoggerDateTimeString()} Input {inputAsString}");
+                        debug?.Log(ADebugLevel.Diagnostic, $"PostAsync {uri} Started {output.Started.ToLoggerDateTimeString()} Input {inputAsString}");
                     }
 
                     activeRequests.TryAdd(tokenKey, cts);
                     var client = CreateHttpClient(context);
                     var response = await client.PostAsJsonAsync<TInput>(uri, input); // CancellationTokenSource 
                     output.Finished = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"PostAsync {uri} Finished {output.Finished.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"PostAsync {uri} Finished {output.Finished.ToLoggerDateTimeString()}");
                     if (await HandleResponse(response))
                     {
                         TResult result = await HandleContent<TResult>(response);
@@ -655,27 +655,27 @@ namespace BelneTo.DEM.Core.Services
                 }
                 catch (OperationCanceledException oce)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on PostAsync {uri}", oce);
+                    debug?.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on PostAsync {uri}", oce);
                     output.IsCancelled = true;
                 }
                 catch (ApiResult ar)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ApiResult on PostAsync {uri}", ar);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ApiResult on PostAsync {uri}", ar);
                     output.ApiResultError = ar;
                     output.LastError = ar;
                 }
                 catch (ArgumentNullException anex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in PostAsync", anex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in PostAsync", anex);
                 }
                 catch (HttpRequestException hrex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"HttpRequestException on PostAsync {uri}", hrex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"HttpRequestException on PostAsync {uri}", hrex);
                     output.LastError = hrex;
                 }
                 catch (Exception ex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"Exception on PostAsync {uri}", ex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"Exception on PostAsync {uri}", ex);
                     output.LastError = ex;
                 }
                 finally
@@ -688,7 +688,7 @@ namespace BelneTo.DEM.Core.Services
                     if (output != null && !output.Finished.HasValue)
                     {
                         output.Finished = DateTime.Now;
-                        debug.Log(ADebugLevel.Diagnostic, $"PostAsync {uri} Finished {output.Finished.ToLoggerDateTimeString()}");
+                        debug?.Log(ADebugLevel.Diagnostic, $"PostAsync {uri} Finished {output.Finished.ToLoggerDateTimeString()}");
                     }
                 }
                 return output;
@@ -732,12 +732,12 @@ namespace BelneTo.DEM.Core.Services
                 {
                     tokenKey = $"{GetCacheKey("PUT", uri, "tmp")}_{cts.Token.GetHashCode()}";
                     result.Started = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"PutAsync {uri} Started {result.Started.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"PutAsync {uri} Started {result.Started.ToLoggerDateTimeString()}");
                     activeRequests.TryAdd(tokenKey, cts);
                     var client = CreateHttpClient(context);
                     var response = await client.PutAsJsonAsync(uri, input); // CancellationTokenSource 
                     result.Finished = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"PutAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"PutAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
                     if (await HandleResponse(response))
                     {
                         TResult output = await HandleContent<TResult>(response);
@@ -746,27 +746,27 @@ namespace BelneTo.DEM.Core.Services
                 }
                 catch (OperationCanceledException oce)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on PutAsync {uri}", oce);
+                    debug?.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on PutAsync {uri}", oce);
                     result.IsCancelled = true;
                 }
                 catch (ApiResult ar)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ApiResult on PutAsync {uri}", ar);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ApiResult on PutAsync {uri}", ar);
                     result.ApiResultError = ar;
                     result.LastError = ar;
                 }
                 catch (ArgumentNullException anex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in PutAsync", anex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in PutAsync", anex);
                 }
                 catch (HttpRequestException hrex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"HttpRequestException on PutAsync {uri}", hrex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"HttpRequestException on PutAsync {uri}", hrex);
                     result.LastError = hrex;
                 }
                 catch (Exception ex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"Exception on PutAsync {uri}", ex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"Exception on PutAsync {uri}", ex);
                     result.LastError = ex;
                 }
                 finally
@@ -779,7 +779,7 @@ namespace BelneTo.DEM.Core.Services
                     if (result != null && !result.Finished.HasValue)
                     {
                         result.Finished = DateTime.Now;
-                        debug.Log(ADebugLevel.Diagnostic, $"PutAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                        debug?.Log(ADebugLevel.Diagnostic, $"PutAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
                     }
                 }
                 return result;
@@ -821,12 +821,12 @@ namespace BelneTo.DEM.Core.Services
                 {
                     tokenKey = $"{GetCacheKey("DELETE", uri, "tmp")}_{cts.Token.GetHashCode()}";
                     result.Started = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"DeleteAsync {uri} Started {result.Started.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"DeleteAsync {uri} Started {result.Started.ToLoggerDateTimeString()}");
                     activeRequests.TryAdd(tokenKey, cts);
                     var client = CreateHttpClient(context);
                     var response = await client.DeleteAsync(uri); // CancellationTokenSource 
                     result.Finished = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"DeleteAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"DeleteAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
                     if (await HandleResponse(response))
                     {
                         TResult output = await HandleContent<TResult>(response);
@@ -836,27 +836,27 @@ namespace BelneTo.DEM.Core.Services
                 }
                 catch (OperationCanceledException oce)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on DeleteAsync {uri}", oce);
+                    debug?.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on DeleteAsync {uri}", oce);
                     result.IsCancelled = true;
                 }
                 catch (ApiResult ar)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ApiResult on DeleteAsync {uri}", ar);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ApiResult on DeleteAsync {uri}", ar);
                     result.ApiResultError = ar;
                     result.LastError = ar;
                 }
                 catch (ArgumentNullException anex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in DeleteAsync", anex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in DeleteAsync", anex);
                 }
                 catch (HttpRequestException hrex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"HttpRequestException on DeletetAsync {uri}", hrex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"HttpRequestException on DeletetAsync {uri}", hrex);
                     result.LastError = hrex;
                 }
                 catch (Exception ex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"Exception on DeleteAsync {uri}", ex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"Exception on DeleteAsync {uri}", ex);
                     result.LastError = ex;
                 }
                 finally
@@ -869,7 +869,7 @@ namespace BelneTo.DEM.Core.Services
                     if (result != null && !result.Finished.HasValue)
                     {
                         result.Finished = DateTime.Now;
-                        debug.Log(ADebugLevel.Diagnostic, $"DeleteAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                        debug?.Log(ADebugLevel.Diagnostic, $"DeleteAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
                     }
                 }
                 return result;
@@ -901,7 +901,7 @@ namespace BelneTo.DEM.Core.Services
             // If exist data in cache, take it from cache
             if (GetFromCache("PATCH", uri, out TResult data) && data != null)
             {
-                debug.Log(ADebugLevel.Diagnostic, $"GetFromCache on PostAsync {uri}");
+                debug?.Log(ADebugLevel.Diagnostic, $"GetFromCache on PostAsync {uri}");
                 return new ResponseData<TResult, TInput>(uri, data, true) { Input = input };
             }
 
@@ -920,13 +920,13 @@ namespace BelneTo.DEM.Core.Services
                 {
                     tokenKey = $"{GetCacheKey("PATCH", uri, "tmp")}_{cts.Token.GetHashCode()}";
                     result.Started = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"PacthAsync {uri} Started {result.Started.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"PacthAsync {uri} Started {result.Started.ToLoggerDateTimeString()}");
                     activeRequests.TryAdd(tokenKey, cts);
                     var client = CreateHttpClient(context);
                     var response = await PatchAsJsonAsync(client, uri, input); // CancellationTokenSource 
 
                     result.Finished = DateTime.Now;
-                    debug.Log(ADebugLevel.Diagnostic, $"PacthAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"PacthAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
 
                     if (await HandleResponse(response))
                     {
@@ -939,27 +939,27 @@ namespace BelneTo.DEM.Core.Services
                 }
                 catch (OperationCanceledException oce)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on PacthAsync {uri}", oce);
+                    debug?.Log(ADebugLevel.Diagnostic, $"OperationCanceledException on PacthAsync {uri}", oce);
                     result.IsCancelled = true;
                 }
                 catch (ApiResult ar)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ApiResult on PacthAsync {uri}", ar);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ApiResult on PacthAsync {uri}", ar);
                     result.ApiResultError = ar;
                     result.LastError = ar;
                 }
                 catch (ArgumentNullException anex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in PacthAsync", anex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"ArgumentNullException in PacthAsync", anex);
                 }
                 catch (HttpRequestException hrex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"HttpRequestException on PacthAsync {uri}", hrex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"HttpRequestException on PacthAsync {uri}", hrex);
                     result.LastError = hrex;
                 }
                 catch (Exception ex)
                 {
-                    debug.Log(ADebugLevel.Diagnostic, $"Exception on PacthAsync {uri}", ex);
+                    debug?.Log(ADebugLevel.Diagnostic, $"Exception on PacthAsync {uri}", ex);
                     result.LastError = ex;
                 }
                 finally
@@ -972,7 +972,7 @@ namespace BelneTo.DEM.Core.Services
                     if (result != null && !result.Finished.HasValue)
                     {
                         result.Finished = DateTime.Now;
-                        debug.Log(ADebugLevel.Diagnostic, $"PacthAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
+                        debug?.Log(ADebugLevel.Diagnostic, $"PacthAsync {uri} Finished {result.Finished.ToLoggerDateTimeString()}");
                     }
                 }
                 return result;
@@ -1008,7 +1008,7 @@ namespace BelneTo.DEM.Core.Services
             string content = await GetReturnString(response);
             if (!response.IsSuccessStatusCode)
             {
-                debug.Log(ADebugLevel.Diagnostic, $"RequestUri {response.RequestMessage.RequestUri} StatusCode {response.StatusCode.ToString()} Content {content}");
+                debug?.Log(ADebugLevel.Diagnostic, $"RequestUri {response.RequestMessage.RequestUri} StatusCode {response.StatusCode.ToString()} Content {content}");
                 // Every non-success answer is sent to crash reporting as an info exception,
                 // together with its URI, status and body.
                 AppCenterManager.LogToCrashes(new InfoException($"RequestUri {response.RequestMessage.RequestUri} StatusCode {response.StatusCode.ToString()} Content {content}"));
@@ -1017,7 +1017,7 @@ namespace BelneTo.DEM.Core.Services
                 throw await new HttpResponseErrorHelper().HandleUnsuccessfullResponseAsync(response, content);
             }
 
-            debug.Log(ADebugLevel.Diagnostic, $"RequestUri {response.RequestMessage.RequestUri} Response {content}");
+            debug?.Log(ADebugLevel.Diagnostic, $"RequestUri {response.RequestMessage.RequestUri} Response {content}");
             return response.IsSuccessStatusCode;
         }
 
@@ -1062,7 +1062,7 @@ namespace BelneTo.DEM.Core.Services
             }
             catch (Exception ex) // Exception has to be catched here, because it is most above the call stack
             {
-                debug.LogAlways(ex, "HandleResponseForUnauthorizedCall");
+                debug?.LogAlways(ex, "HandleResponseForUnauthorizedCall");
                 // Any failure here is logged and yields null, so callers must allow for a null
                 // ApiResult.
                 return null;
@@ -1351,7 +1351,7 @@ namespace BelneTo.DEM.Core.Services
                     return output;
                 }
 
-                debug.Log(ADebugLevel.Diagnostic, $"GetByteArrayAsync {path} Started {DateTime.Now.ToLoggerDateTimeString()}");
+                debug?.Log(ADebugLevel.Diagnostic, $"GetByteArrayAsync {path} Started {DateTime.Now.ToLoggerDateTimeString()}");
 
                 var client = CreateHttpClient(context);
                 output.Data = await client.GetByteArrayAsync(path);
@@ -1365,7 +1365,7 @@ namespace BelneTo.DEM.Core.Services
             }
             finally
             {
-                debug.Log(ADebugLevel.Diagnostic, $"GetByteArrayAsync {path} Finished {DateTime.Now.ToLoggerDateTimeString()}");
+                debug?.Log(ADebugLevel.Diagnostic, $"GetByteArrayAsync {path} Finished {DateTime.Now.ToLoggerDateTimeString()}");
             }
 
             return output;
@@ -1444,7 +1444,7 @@ namespace BelneTo.DEM.Core.Services
                 if (response.IsSuccessStatusCode)
                 {
                     string content2 = await GetReturnString(response);
-                    debug.Log(ADebugLevel.Diagnostic, $"RequestUri {response.RequestMessage.RequestUri} Response {content2}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"RequestUri {response.RequestMessage.RequestUri} Response {content2}");
                     // When StatusCodeResult is requested, the raw text goes to Output and Data is
                     // left unset. Any other type is deserialized into Data.
                     if (typeof(TResult) != typeof(StatusCodeResult))
@@ -1460,7 +1460,7 @@ namespace BelneTo.DEM.Core.Services
                 else
                 {
                     string content2 = await GetReturnString(response);
-                    debug.Log(ADebugLevel.Diagnostic, $"RequestUri {response.RequestMessage.RequestUri} StatusCode {response.StatusCode.ToString()} Content {content2}");
+                    debug?.Log(ADebugLevel.Diagnostic, $"RequestUri {response.RequestMessage.RequestUri} StatusCode {response.StatusCode.ToString()} Content {content2}");
                     // Failures are logged and stored in LastError, and no exception leaves this
                     // method.
                     throw await new HttpResponseErrorHelper().HandleUnsuccessfullResponseAsync(response, content2);
