@@ -63,6 +63,7 @@ namespace BelneTo.DEM.Core.Services
         public virtual async Task<int> SyndDataAsync(Action<double> callBack)
         {
             _cancellationTokenSource = new CancellationTokenSource();
+            Counter = 0;
 
             var serviceTasks = new List<Task>();
             double count = Services.Count;
