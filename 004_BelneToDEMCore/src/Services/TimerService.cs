@@ -39,6 +39,7 @@ namespace BelneTo.DEM.Core.Services
             debug?.LogAlways($"TimerService: {name} service started! {this.LastActivity.ToLoggerDateTimeString()}");
             // A new System.Timers.Timer is made on each start. Its Elapsed event is raised on a
             // thread-pool thread, so the callback does not run on the UI thread.
+            if (!this.isStoped) StopTimer();
             this.internalTimer = new Timer(this.interval.TotalMilliseconds) { AutoReset = this.repeat };
 
             internalTimer.Elapsed -= InternalTimer_Elapsed;
