@@ -409,7 +409,7 @@ namespace BelneTo.DEM.Core.Services
 
 				// Only a lookup that returns the bare key is recorded as not found. A wrapped
 				// "$key$" result never equals the key, so it is not recorded.
-				if (rezult == key)
+				if (rezult == key && activeDict.Count > 0)
 				{
 					NotFoundKeys.Add(key);
 				}
@@ -419,7 +419,6 @@ namespace BelneTo.DEM.Core.Services
 			catch (Exception ex)
 			{
                 debug.LogAlways(ex);
-				NotFoundKeys.Add(key);
 				return key;
 			}
         }
