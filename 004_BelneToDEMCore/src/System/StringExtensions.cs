@@ -46,7 +46,7 @@ namespace System
             {
                 if (char.IsNumber(smbl))
                 {
-                    number = int.Parse(smbl.ToString());
+                    number = number * 10 + int.Parse(smbl.ToString());
                     continue;
                 }
 
@@ -252,8 +252,9 @@ namespace System
 
             return source
                 .Replace(@"\", "")
-                .Replace("..", "")
-                .Replace(":", "");
+                .Replace("/", "")
+                .Replace(":", "")
+                .Replace("..", "");
         }
 
 
@@ -366,7 +367,7 @@ namespace System
             {
                 // formatString is a composite format with the date as argument 0, e.g.
                 // "{0:dd.MM.yyyy}".
-                formatString = StringExtensions.Translation?.GetDateFormatString();
+                formatString = StringExtensions.Translation?.GetDateFormatString() ?? "{0}";
             }
 
             if (culture == null)
@@ -418,6 +419,8 @@ namespace System
             // the number, and Trim removes the outer ones.
             if (!string.IsNullOrWhiteSpace(code) && culture != null)
             {
+                if (culture.NumberFormat.IsReadOnly)
+                    culture = (CultureInfo)culture.Clone();
                 culture.NumberFormat.CurrencySymbol = " " + code + " ";
             }
 
@@ -425,7 +428,7 @@ namespace System
 
             if (formatString == null)
             {
-                formatString = Translation?.GetCurrencyFormatString();
+                formatString = Translation?.GetCurrencyFormatString() ?? "{0}";
             }
 
             if ((culture != null))
@@ -452,10 +455,12 @@ namespace System
             {
                 // Blanks the currency symbol so a currency format prints the number alone. This
                 // also changes the CultureInfo instance itself.
+                if (culture.NumberFormat.IsReadOnly)
+                    culture = (CultureInfo)culture.Clone();
                 culture.NumberFormat.CurrencySymbol = string.Empty;
             }
 
-            return string.Format(culture, formatString ?? Translation?.GetCurrencyFormatString(), amount);
+            return string.Format(culture, formatString ?? Translation?.GetCurrencyFormatString() ?? "{0}", amount);
         }
 
 
@@ -468,11 +473,13 @@ namespace System
 
             if (culture != null)
             {
+                if (culture.NumberFormat.IsReadOnly)
+                    culture = (CultureInfo)culture.Clone();
                 culture.NumberFormat.CurrencySymbol = string.Empty;
             }
 
             // A null amount is formatted as zero.
-            return string.Format(culture, formatString ?? Translation?.GetCurrencyFormatString(), amount.HasValue ? amount.Value : decimal.Zero);
+            return string.Format(culture, formatString ?? Translation?.GetCurrencyFormatString() ?? "{0}", amount.HasValue ? amount.Value : decimal.Zero);
         }
 
 
@@ -501,6 +508,8 @@ namespace System
 
             if (!string.IsNullOrWhiteSpace(code) && culture != null)
             {
+                if (culture.NumberFormat.IsReadOnly)
+                    culture = (CultureInfo)culture.Clone();
                 culture.NumberFormat.CurrencySymbol = " " + code + " ";
             }
 
@@ -508,7 +517,7 @@ namespace System
 
             if (formatString == null)
             {
-                formatString = Translation?.GetCurrencyFormatString();
+                formatString = Translation?.GetCurrencyFormatString() ?? "{0}";
             }
 
             if ((culture != null))
