@@ -10,7 +10,8 @@ namespace BelneTo.DEM.Core.Validations
     {
         public PropertyValidationRule(string propName, IPropertyValidator propertyValidator, string validationMessage, int order, ValidationScope validationScope, string bindingLable)
         {
-            Guard.ArgumentNotNullOrWhiteSpace(propName, nameof(propName));
+            if (validationScope == ValidationScope.PropertyScope)
+                Guard.ArgumentNotNullOrWhiteSpace(propName, nameof(propName));
             Guard.ArgumentNotNullOrWhiteSpace(validationMessage, nameof(validationMessage));
             Guard.ArgumentNotNull(propertyValidator, nameof(propertyValidator));
             // Order must already be resolved to a value of 1 or more; AddValidationRule turns 0
