@@ -21,13 +21,15 @@ namespace BelneTo.DEM.Core.Validations
                 return false;
             }
 
-            // The pattern tests only the first character, so later symbols reach int.Parse and
-            // throw.
-            if (Regex.IsMatch(account, "^[A-Z0-9]"))
+            // The pattern admits only letters, digits and spaces, starting with a letter or digit.
+            if (Regex.IsMatch(account, @"^[A-Z0-9][A-Z0-9 ]*\z"))
             {
                 account = account.Replace(" ", string.Empty);
-                // Input shorter than four characters after removing spaces throws
-                // ArgumentOutOfRangeException.
+                // Input shorter than four characters after removing spaces cannot be rearranged.
+                if (account.Length < 4)
+                {
+                    return false;
+                }
                 var newPosition = account.Substring(4, account.Length - 4) + account.Substring(0, 4);
 
                 // 'A' is 65, so subtracting 55 gives 10. For example, "GB" becomes "1611".
