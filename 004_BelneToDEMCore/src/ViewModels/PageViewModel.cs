@@ -128,9 +128,9 @@ namespace BelneTo.DEM.Core.ViewModels
             if (Translator.Instance != null)
                 Translator.Instance.Invalidate();
 
-            // A page without a PageTitleKey still looks up a null key here, unlike the
-            // constructor, which skips blank keys.
-            PageTitle = App.Translation[PageTitleKey];
+            // Like the constructor, this skips blank keys.
+            if (!string.IsNullOrWhiteSpace(PageTitleKey))
+                PageTitle = App.Translation[PageTitleKey];
 
             // This broadcasts the change so other listeners can reload text that depends on the
             // language.
@@ -475,9 +475,9 @@ namespace BelneTo.DEM.Core.ViewModels
         ///</summary>
         protected virtual void SetError(Exception ex)
         {
-            // SetException throws if the source has already completed, unlike SetResult, which
-            // uses TrySetResult.
-            taskCompletionSource.SetException(ex);
+            // TrySetException does nothing once the source is already completed, like SetResult,
+            // which uses TrySetResult.
+            taskCompletionSource.TrySetException(ex);
         }
 
         /// <summary>
