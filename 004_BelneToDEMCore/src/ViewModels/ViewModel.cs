@@ -309,7 +309,7 @@ namespace BelneTo.DEM.Core.ViewModels
         }
 
         /// <summary>
-        /// With busy handling, CanExecute requires IsBusy to be true in addition to the caller's
+        /// With busy handling, CanExecute requires IsBusy to be false in addition to the caller's
         /// predicate.
         /// </summary>
         public virtual Command<T> CreateDelegateCommand<T>(Func<T, Task> execute, Func<T, bool>  canExecute = null,  CommandContext context = null)
@@ -318,7 +318,7 @@ namespace BelneTo.DEM.Core.ViewModels
             if (context.HandleBusyIndicator)
             {
                 return new Command<T>(RunTask(execute, context.ExceptionHandler, context.LoadingText),
-                    (x) => (canExecute?.Invoke(x) ?? true) && IsBusy);
+                    (x) => (canExecute?.Invoke(x) ?? true) && !IsBusy);
             }
             else
             {
@@ -336,7 +336,7 @@ namespace BelneTo.DEM.Core.ViewModels
             if (context == null) context = new CommandContext();
             if (context.HandleBusyIndicator)
             {
-                return new Command(RunTask(execute, context.ExceptionHandler, context.LoadingText), () => IsBusy);
+                return new Command(RunTask(execute, context.ExceptionHandler, context.LoadingText), () => !IsBusy);
             }
             else
             {
@@ -391,7 +391,7 @@ namespace BelneTo.DEM.Core.ViewModels
                 // indicator ends when the work ends, whether it succeeded or failed.
                 if (loadingText != null)
                 {
-                    await Device.SetLoadingAsync(() => tcs.Task, loadingText);
+                    _ = Device.SetLoadingAsync(() => tcs.Task, loadingText);
                 }
 
                 try
@@ -438,7 +438,7 @@ namespace BelneTo.DEM.Core.ViewModels
                 TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
                 if (loadingText != null)
                 {
-                    await Device.SetLoadingAsync(() => tcs.Task, loadingText);
+                    _ = Device.SetLoadingAsync(() => tcs.Task, loadingText);
                 }
                 try
                 {
