@@ -107,13 +107,13 @@ namespace BelneTo.DEM.Foundation.Dialogs.SetTransferImageDialog
                 {
                     using (MemoryStream stream = new MemoryStream(image))
                     {
-                        var uploadedFileUrl = await this.Api.PutAsync<Document, UploadDocumentCommand>(new RequestData<UploadDocumentCommand>($"v1/content/{App.Config.FactoryConfig_Get_Content_Folder}/folders/{resFolder.Data.Id}", new UploadDocumentCommand()
+                        var uploadedFileUrl = await this.Api.Upload<Document>($"v1/content/{App.Config.FactoryConfig_Get_Content_Folder}/folders/{resFolder.Data.Id}", new UploadDocumentCommand()
                         {
                             Name = AttachmentPath,
-                            ContentStream = this.Stream,
+                            ContentStream = stream,
                             FilingPurpose = "",
                             FilingCaseNumber = ""
-                        }));
+                        });
 
                         // The transfer is linked only after the upload has returned data. The
                         // result of the linking call does not affect the return value.
