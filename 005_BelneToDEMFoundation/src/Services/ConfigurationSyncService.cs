@@ -42,8 +42,8 @@ namespace BelneTo.DEM.Foundation.Services {
             this.tokenManager = tokenManager;
             this.appInfo = applicationProvider.Current;
             if (this.appInfo != null) {
-                // Seeding runs in the background, so SyncAsync may start before the key or its
-                // starting date exist.
+                // Seeding runs in the background and is awaited here, so the key and its starting
+                // date exist before SyncAsync starts.
                 var task = Task.Run(() => {
                     if (lastUsedKey == null) {
                         lastUsedKey = appInfo.ApplicationName + "_"
@@ -57,6 +57,7 @@ namespace BelneTo.DEM.Foundation.Services {
                         this.cache.AddOrUpdate(lastUsedKey, this.appInfo.ApplicationStartSyncDate, TimeSpan.MaxValue, false);
                     }
                 });
+                task.Wait();
             }
         }
 
@@ -87,10 +88,9 @@ namespace BelneTo.DEM.Foundation.Services {
                             try {
                                 DateTime maxDateTime = response.Data.Items.Where(t => !string.IsNullOrWhiteSpace(t.SyncTimestamp)).Select(t => t.SyncTimestamp.ToDateTime()).Max();
 
-                                // The next sync starts 30 seconds after the newest item, for
-                                // example 10:00:00 gives 10:00:30, so that item is not fetched
-                                // again.
-                                this.cache.AddOrUpdate(lastUsedKey, maxDateTime.AddSeconds(30).ToLoggerDateTimeString(), TimeSpan.MaxValue, false);
+                                // The next sync starts at the newest item, for example 10:00:00,
+                                // so changes made just after it are still fetched.
+                                this.cache.AddOrUpdate(lastUsedKey, maxDateTime.ToLoggerDateTimeString(), TimeSpan.MaxValue, false);
                             }
                             catch (Exception ex) {
                                 this.logger.Log(ADebugLevel.Error, "maxDateTime", ex);
