@@ -203,9 +203,12 @@ namespace BelneTo.DEM.Foundation.Services
                 else if (param.Name == "WebPage" || param.Name == "Facebook" || param.Name == "Twitter" || param.Name == "Youtube" || param.Name == "LinkedIn")
                 {
                     // Social and web values are used as absolute URIs. A value without a scheme
-                    // makes the Uri constructor throw UriFormatException.
-                    this.device.OpenDeviceUri(new Uri(param.StringValue));
-                    open = true;
+                    // is not opened, and the result is false.
+                    if (Uri.TryCreate(param.StringValue, UriKind.Absolute, out Uri uri))
+                    {
+                        this.device.OpenDeviceUri(uri);
+                        open = true;
+                    }
                 }
                 else if (param.Name == "PhoneNumber" || param.Name == "CallCenter" || param.Name == "LostCardPhone")
                 {
