@@ -45,8 +45,13 @@ namespace BelneTo.DEM.Foundation.Services
 
       if (appInfo != null)
       {
-        // Runs off the constructor thread; SyncAsync can start before this seeds the key, in which
-        // case lastUsedKey may still be null.
+        if (lastUsedKey == null)
+        {
+          lastUsedKey = appInfo.ApplicationName + "_" + appInfo.ApplicationId + "_" + Method + "_Sync_Service";
+        }
+
+        // Runs off the constructor thread; SyncAsync can start before this seeds the timestamp,
+        // but the key is already set above.
         Task.Run(() =>
       {
         if (lastUsedKey == null)
