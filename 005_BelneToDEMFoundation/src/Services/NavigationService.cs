@@ -158,7 +158,7 @@ namespace BelneTo.DEM.Foundation.Services
                 // the main form is set only after both finish.
                 await Task.WhenAll(
                     menuVm.InitializeAsync(),
-                    navPageVM.InitializeAsync()).ConfigureAwait(false);
+                    navPageVM.InitializeAsync());
 
                 this.navigationPage = new AnimationNavigationPage(GetPageFromViewModelType(navPageVM, new ViewModelInfo(navPageVM.GetType(), null, ViewType.Page)).Page);
                 // The Popped handler is attached once, when the navigation page is created; any
@@ -1336,6 +1336,11 @@ namespace BelneTo.DEM.Foundation.Services
             if (!isIntialized)
             {
                 this.debug.LogAlways(new CoreException("Initialize view model failed " + viewModelType.FullName));
+                if (this.currentViewModel != null)
+                {
+                    await this.currentViewModel.ResumeAsync();
+                }
+
                 return null;
             }
 
@@ -1504,8 +1509,9 @@ namespace BelneTo.DEM.Foundation.Services
             {
                 // Pops every page bound to the finished view model, including wizard pages stacked
                 // under the top one, so a multi-step view model leaves no pages behind; the loop
-                // stops at the first page bound to another view model, which is then resumed.
-                while (topPageVm == vm)
+                // stops at the first page bound to another view model, which is then resumed; it also
+                // stops at the root page.
+                while (topPageVm == vm && this.navigationStack.Count > 1)
                 {
                     var previousPageVm = this.previousPage?.BindingContext as PageViewModel;
                     // Pages of the same view model directly below the top are removed without
@@ -1518,6 +1524,13 @@ namespace BelneTo.DEM.Foundation.Services
 
                     await this.internalNavigation.PopAsync();
                     topPageVm = this.topPage?.BindingContext as PageViewModel;
+                }
+
+                // A view model that holds the root page stays on screen, so it is neither resumed
+                // nor disposed.
+                if (topPageVm == vm)
+                {
+                    return;
                 }
 
                 // The page now on top belongs to the screen that started this navigation; it was
