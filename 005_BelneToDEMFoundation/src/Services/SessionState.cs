@@ -930,9 +930,13 @@ namespace BelneTo.DEM.Foundation.Services
 
         public virtual async Task<bool> ChangeCurrentUserAsync(string parametar)
         {
-            // Switches the loaded data to another party without signing in again. The session is
-            // not cleared first, so data from the previous party stays in place for any type that
-            // fails to reload.
+            // Switches the loaded data to another party without signing in again. Only the signed-in
+            // profile and the party relationships are kept; all other data is cleared before reloading.
+            User profile = GetData<User>();
+            List<PartyRelationship> relationships = GetData<List<PartyRelationship>>();
+            activeSession.Clear();
+            await SetDataAsync(profile);
+            await SetDataAsync(relationships);
             UserId = parametar;
             await Task.WhenAll(ssessionDataLoadTasks.Select(x => x.Invoke())).ConfigureAwait(false);
             UserIsLoggedIn = CheckLoadedData();
