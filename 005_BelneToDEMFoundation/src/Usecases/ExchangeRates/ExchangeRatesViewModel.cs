@@ -5,6 +5,7 @@ using BelneTo.DEM.Core.ViewModels;
 using BelneTo.Rest.ExchangeAPI.DataContracts.Models;
 using System;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
@@ -17,6 +18,8 @@ namespace BelneTo.DEM.Foundation.Usecases.ExchangeRates
     {
         protected readonly IExchangeRateService exchangeRateService;
         protected DateTime? _selectedDate;
+        private int _dateLoadVersion;
+        private readonly SemaphoreSlim _dateLoadLock = new SemaphoreSlim(1, 1);
         protected override string PageTitleKey => "foundation_exchange";
 
         public ExchangeRatesViewModel(IExchangeRateService exchangeRateService)
@@ -116,12 +119,28 @@ namespace BelneTo.DEM.Foundation.Usecases.ExchangeRates
             // date is picked again.
             if (!value.HasValue)
                 return;
-            // Loaded on a thread-pool task that is not awaited, so the setter returns at once and
-            // a load failure is not reported to the caller. Picking two dates quickly can let the
-            // earlier load finish last and overwrite the later rates.
+            // Loaded on a thread-pool task that is not awaited, so the setter returns at once. Loads
+            // run one at a time and only the latest picked date is loaded; a failure clears
+            // HasExchangeRatesData.
+            var version = Interlocked.Increment(ref _dateLoadVersion);
             Task.Run(async () =>
             {
-                await GetExchangeRatesDataAsync(value);
+                await _dateLoadLock.WaitAsync();
+                try
+                {
+                    if (version != Volatile.Read(ref _dateLoadVersion))
+                        return;
+                    HasExchangeRatesData = await GetExchangeRatesDataAsync(value);
+                }
+                catch (Exception)
+                {
+                    if (version == Volatile.Read(ref _dateLoadVersion))
+                        HasExchangeRatesData = false;
+                }
+                finally
+                {
+                    _dateLoadLock.Release();
+                }
             });
         }
 
