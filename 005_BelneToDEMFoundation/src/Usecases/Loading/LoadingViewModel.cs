@@ -138,7 +138,8 @@ namespace BelneTo.DEM.Foundation.Usecases.Loading
 			finally
 			{
 				// Runs even when the sync throws, so the user is never left on the loading screen.
-				await FinishAndNavigateAsync();
+				if (!IsSkipping)
+					await FinishAndNavigateAsync();
 			}
 		}
 
