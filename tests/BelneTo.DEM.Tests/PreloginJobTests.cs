@@ -85,7 +85,7 @@ namespace BelneTo.DEM.Tests
             Assert.Contains("label: Accounts (tap)", after);
             Assert.Contains("label: Cards (tap)", after);
             Assert.DoesNotContain("accounts", after);
-            Assert.DoesNotContain("Open an account", after);
+            Assert.Contains("label: Open an account (tap)", after);
         }
 
         [Fact]

@@ -331,10 +331,10 @@ namespace BelneTo.DEM.Foundation.Usecases.Menu
         protected virtual void FilterMenu(bool isLoggedIn)
         {
             var list = new List<BelneTo.DEM.Components.Components.MenuItem>();
-            // Logged-in users see only "Postlogin" items, while anonymous users see "Prelogin" and
+            // Logged-in users see "Postlogin" and "Both" items, while anonymous users see "Prelogin" and
             // "Both"; items with any other rule never appear.
             foreach (var item in mobileApp.MenuItems
-                .Where(t => (isLoggedIn == true && t.AuthorizationRule == "Postlogin") || (isLoggedIn == false && (t.AuthorizationRule == "Prelogin" || t.AuthorizationRule == "Both")))
+                .Where(t => (isLoggedIn == true && (t.AuthorizationRule == "Postlogin" || t.AuthorizationRule == "Both")) || (isLoggedIn == false && (t.AuthorizationRule == "Prelogin" || t.AuthorizationRule == "Both")))
                 .OrderBy(t => t.SortOrder))
             {
                 // An unknown icon name leaves the default enum value.
