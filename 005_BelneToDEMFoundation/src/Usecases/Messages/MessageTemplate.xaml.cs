@@ -12,7 +12,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Messages
               BindableProperty.Create(nameof(OpenDialogCommandProperty), typeof(ICommand), typeof(MessageTemplate),
                 defaultValue: default(ICommand),
                 defaultBindingMode: BindingMode.OneWay,
-                propertyChanged: (b, o, n) => ((MessageTemplate)b).DialogButton.Command = (Command)n);
+                propertyChanged: (b, o, n) => ((MessageTemplate)b).DialogButton.Command = (ICommand)n);
         public ICommand OpenDialogCommand
         {
             get => (ICommand)GetValue(OpenDialogCommandProperty);
