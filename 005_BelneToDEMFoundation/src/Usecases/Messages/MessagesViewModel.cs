@@ -341,9 +341,8 @@ namespace BelneTo.DEM.Foundation.Usecases.Messages
 				return;
             }
 
-			// The post is not awaited, so the task is never null and the success message always
-			// shows, even when the request later fails.
-			Task<ResponseData<CommandResult, InitiatePreparedCommunicationCommand>> res = apiClient.PostAsync<CommandResult, InitiatePreparedCommunicationCommand>(
+			// The success message shows only when the server returned data.
+			ResponseData<CommandResult, InitiatePreparedCommunicationCommand> res = await apiClient.PostAsync<CommandResult, InitiatePreparedCommunicationCommand>(
 				new RequestData<InitiatePreparedCommunicationCommand>("v1/correspondence/communications/prepared", new InitiatePreparedCommunicationCommand() {
 					Contact = new Contact()
 					{
@@ -362,7 +361,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Messages
 						}
 					}
 				})) ;
-			if (res != null)
+			if (res != null && res.HasData())
             {
 				await Device.DisplayMessageAsync("Status: " + App.Translation.Translate("foundation_message_sent"), App.Translation.Translate("foundationa_message_new"), App.Translation.Translate("foundation_ok"));
 			} else
@@ -538,10 +537,10 @@ namespace BelneTo.DEM.Foundation.Usecases.Messages
 		protected virtual async Task<bool> SetStatusToRead(string param)
         {
 			// SingleOrDefault throws if two list entries share the same MessageId, and returns
-			// null when none matches, in which case the status check below throws.
+			// null when none matches, in which case the local status is not used.
 			DataObject<MailboxMessage> msg = CollectionData.Where(t => t.Value.MessageId == param).SingleOrDefault();
 			//check status
-			if(msg.Value.IsRead.HasValue && msg.Value.IsRead.Value)
+			if(msg != null && msg.Value.IsRead.HasValue && msg.Value.IsRead.Value)
             {
 				return true;
             }
@@ -562,7 +561,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Messages
 				);
 			// The local flag is set only when the server returned data. The two property
 			// notifications let the bound row drop its bold font without waiting for a reload.
-			if(result.HasData())
+			if(msg != null && result.HasData())
             {
 				msg.Value.IsRead = true;
 				msg.RaisePropertyChanged("IsRead");
