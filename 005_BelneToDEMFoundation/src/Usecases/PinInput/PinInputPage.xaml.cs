@@ -49,7 +49,7 @@ namespace BelneTo.DEM.Foundation.Usecases.PinInput
             {
                 // With no login state, visibility falls back to registration, and an unknown
                 // registration shows the login panel.
-                LogIn.IsVisible = ViewModel.UserIsRegistered ?? true;
+                LogIn.IsVisible = ViewModel?.UserIsRegistered ?? true;
             }
 
             base.OnAppearing();
