@@ -140,14 +140,14 @@ namespace BelneTo.DEM.Foundation.Usecases.Prelogin
             }
 
             // Login state, when known, takes precedence over registration state. The else branch
-            // reads ViewModel without a null check.
+            // also tolerates a missing ViewModel.
             if (ViewModel?.UserIsLoggedIn != null)
             {
                 LogIn.IsVisible = !ViewModel.UserIsLoggedIn.Value;
             }
             else
             {
-                LogIn.IsVisible = ViewModel.UserIsRegistered ?? true;
+                LogIn.IsVisible = ViewModel?.UserIsRegistered ?? true;
             }
 
             base.OnAppearing();
