@@ -122,9 +122,10 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
         public override Task<bool> StartAsync()
         {
             var party = App.Session.GetData<Rest.PartyAPI.DataContracts.Models.Party>();
-            // The address comes only from the first contact point, and only when it is a
-            // PostalAddress; any other kind, or no party or contact points, leaves Address null.
-            Address = party?.ContactPoints?.FirstOrDefault()?.Address as PostalAddress ;
+            // The address comes only from the first contact point whose Method contains "postal",
+            // and only when it is a PostalAddress; any other kind, or no party or contact points,
+            // leaves Address null.
+            Address = party?.ContactPoints?.Where(contact => contact?.Method?.Contains("postal") == true).FirstOrDefault()?.Address as PostalAddress ;
             return base.StartAsync();
         }
 
@@ -194,7 +195,6 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
                     return;
                 }
             }
-            else
             {
                 // A null result means the user closed the picker. Nothing is uploaded and the
                 // current image stays.
