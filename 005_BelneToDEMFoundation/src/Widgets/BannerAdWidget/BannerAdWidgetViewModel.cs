@@ -143,7 +143,8 @@ namespace BelneTo.DEM.Foundation.Widgets.BannerAdWidget
             var image = await LoadBannerFromAd();
             // Only ads with an image URL are cached, for one day, so a failed fetch is retried on
             // the next load.
-            if(serverAd!=null && !string.IsNullOrWhiteSpace(serverAd.CreativeUrl))
+            if(serverAd!=null && !string.IsNullOrWhiteSpace(serverAd.CreativeUrl)
+                && System.Uri.TryCreate(serverAd.CreativeUrl, System.UriKind.Absolute, out System.Uri creativeUri))
                 base.App.Cache.AddOrUpdate(cacheKey, serverAd, System.TimeSpan.FromDays(1));
             BannerAd = image;
             return true;
