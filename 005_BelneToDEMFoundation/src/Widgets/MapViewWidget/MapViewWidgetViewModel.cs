@@ -292,6 +292,11 @@ namespace BelneTo.DEM.Foundation.Widgets.MapViewWidget
 
             foreach (DataObject<Facility> item in CollectionData)
             {
+                if (item.Value?.Coordinates == null || !item.Value.Coordinates.Lat.HasValue || !item.Value.Coordinates.LongProperty.HasValue)
+                {
+                    continue;
+                }
+
                 // Pins are matched to facilities by coordinates rounded to two decimals, roughly a
                 // kilometre, so several facilities can match. The last match in CollectionData
                 // wins, and if none matches the previously selected facility is kept.
