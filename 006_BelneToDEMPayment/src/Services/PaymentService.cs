@@ -594,7 +594,7 @@ namespace BelneTo.DEM.Payment.Services
             IEnumerable<Placemark> placemarks = await Geocoding.GetPlacemarksAsync(new Xamarin.Essentials.Location { Latitude = location.Latitude, Longitude = location.Longitude });
             SetTransferGeolocationCommand locgeo = new SetTransferGeolocationCommand()
             {
-                Geolocation = new Device { Lat = (decimal)location.Latitude, LongProperty = (decimal)location.Longitude, MappedAddress = placemarks.FirstOrDefault().CountryName }
+                Geolocation = new Device { Lat = (decimal)location.Latitude, LongProperty = (decimal)location.Longitude, MappedAddress = placemarks?.FirstOrDefault()?.CountryName }
             };
 
             // The transfer id is inserted into the route by concatenation, not through route
