@@ -53,14 +53,13 @@ namespace BelneTo.DEM.Payment.Usecases.CrossBorder
             }
             else if (Device.RuntimePlatform == Device.iOS)
             {
-                // Threshold is negated here, so at 190 any ScrollY above -190 shows the compact
-                // view and hides the picker.
-                if (args.ScrollY > -accountSelectorHeight && !selectedAccount.IsVisible)
+                // Any ScrollY above the threshold shows the compact view and hides the picker.
+                if (args.ScrollY > accountSelectorHeight && !selectedAccount.IsVisible)
                 {
                     selectedAccount.IsVisible = true;
                     accountSelector.IsVisible = false;
                 }
-                else if (args.ScrollY < -accountSelectorHeight && selectedAccount.IsVisible)
+                else if (args.ScrollY < accountSelectorHeight && selectedAccount.IsVisible)
                 {
                     selectedAccount.IsVisible = false;
                     accountSelector.IsVisible = true;
