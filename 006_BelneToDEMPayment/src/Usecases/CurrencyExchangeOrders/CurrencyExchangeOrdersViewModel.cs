@@ -243,8 +243,7 @@ namespace BelneTo.DEM.Payment.Usecases.CurrencyExchangeOrders
 
             CollectionDataClear();
             // Statuses, sortBy and sortOrder are passed as null so the prepared FilterOptions is
-            // used as is. If the previous call remembered statuses, though, they replace the
-            // status set by SetFilterOptions.
+            // used as is, including the status set by SetFilterOptions.
             bool output = await GetOrders(AccountNumber, null, null, null, FilterOptions);
 
             this.ClearSubPageTitles();
@@ -347,7 +346,6 @@ namespace BelneTo.DEM.Payment.Usecases.CurrencyExchangeOrders
 
             if (!AccountNumber.IsTheSameAccount(account.Value.AccountNumber))
             {
-                AccountNumber = account.Value.AccountNumber;
                 try
                 {
                     return await OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(account, 0));
@@ -356,6 +354,7 @@ namespace BelneTo.DEM.Payment.Usecases.CurrencyExchangeOrders
                 {
                     App.Logger.LogAlways(ex);
                 }
+                AccountNumber = account.Value.AccountNumber;
             }
             return false;
         }
@@ -376,13 +375,13 @@ namespace BelneTo.DEM.Payment.Usecases.CurrencyExchangeOrders
             var options = filterOptions ?? (IsFilterActive ? FilterOptions : new CurrencyExchangeOrdersDataOptions(App.Session));
 
             // Status precedence: the statuses argument first, then the statuses from the previous
-            // call when the argument is null. A non-empty comma-separated Statuses string
-            // overrides both.
+            // call when the argument is null and no filterOptions is given. A non-empty
+            // comma-separated Statuses string overrides both.
             if (statuses != null)
             {
                 options.Request.Statuses = statuses;
             }
-            else if (lastStatuses != null)
+            else if (lastStatuses != null && filterOptions == null)
             {
                 options.Request.Statuses = lastStatuses;
             }
