@@ -62,13 +62,7 @@ namespace BelneTo.DEM.Payment.Usecases.DirectDebit
             if (apiResult == null || apiResult.Data?.Subscriptions == null)
                 return null;
 
-            // An empty list from the server is replaced with sample data, so the user always sees
-            // at least one entry.
-            if (!apiResult.Data.Subscriptions.Any())
-                apiResult.Data = GetSubscriptionsMock();
-
-            // The paging state is taken from whichever list was returned, including the sample
-            // one.
+            // The paging state is taken from the list returned by the server, an empty one too.
             CurrentPage = apiResult.Data.Page;
             PageSize = apiResult.Data.PageSize;
             TotalPages = apiResult.Data.TotalPages;
@@ -102,9 +96,6 @@ namespace BelneTo.DEM.Payment.Usecases.DirectDebit
 
             if (apiResult == null || apiResult.Data?.Bills == null)
                 return null;
-
-            if (!apiResult.Data.Bills.Any())
-                apiResult.Data = GetBillsMock();
 
             CurrentPage = apiResult.Data.Page;
             PageSize = apiResult.Data.PageSize;
