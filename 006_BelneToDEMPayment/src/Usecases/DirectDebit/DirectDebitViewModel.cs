@@ -386,12 +386,14 @@ namespace BelneTo.DEM.Payment.Usecases.DirectDebit
         }
 
         /// <summary>
-        /// Re-evaluated for the current Data; returns true only when that item is a bill with a
-        /// non-blank subscription id.
+        /// Re-evaluated for the current Data; returns true only when that item is a subscription
+        /// or a bill with a non-blank subscription id.
         /// </summary>
         protected virtual bool CanCancel(object arg)
         {
-            return !String.IsNullOrWhiteSpace(this.Data.Value?.Bill?.SubscriptionId);
+            return !String.IsNullOrWhiteSpace(this.Data.Value?.Subscription != null
+                ? this.Data.Value.Subscription.SubscriptionId
+                : this.Data.Value?.Bill?.SubscriptionId);
         }
 
         /// <summary>
