@@ -64,6 +64,8 @@ namespace BelneTo.DEM.Payment.Usecases.DirectDebitRegister
 				DebtorAccount = this.Register.Value.DebtorAccount,
 				FriendlyName = this.Register.Value.FriendlyName,
 				IssuerId = this.Register.Value.IssuerId,
+				IssuerReference = this.Register.Value.IssuerReference,
+				MandateType = this.Register.Value.MandateType,
 				MaximalAmount = new Currency
 				{
 					Amount = this.Register.Value.MaximalAmount?.Amount ?? 0,
