@@ -129,13 +129,13 @@ namespace BelneTo.DEM.Payment.Usecases.InstantPaymentScan
 
             if (!string.IsNullOrWhiteSpace(transaction.PayerAddress))
             {
-                // Payer address and city are written to the current PaymentData, not to the new
-                // transfer, and that object is replaced when the dispatch below runs.
-                PaymentData.DebtorAddress.AddressLine = transaction.PayerAddress;
+                // Payer address and city are written to the new transfer, which replaces
+                // PaymentData when the dispatch below runs.
+                transfer.DebtorAddress.AddressLine = transaction.PayerAddress;
             }
             if (!string.IsNullOrWhiteSpace(transaction.PayerCity))
             {
-                PaymentData.DebtorAddress.Locality = transaction.PayerCity;
+                transfer.DebtorAddress.Locality = transaction.PayerCity;
             }
             if (AccountCollectionFrom?.Count > 0)
             {
