@@ -47,6 +47,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
             }
 
             ImageSource imageSource = ImageSource.FromFile("_DEM_acc1.png");
+            ImageSource[] images = new ImageSource[0];
             if (apiResult.Data.Items != null)
             {
                 List<Beneficiary> beneficiaryList = apiResult.Data.Items;
@@ -55,8 +56,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
                 {
                     imageDownloadTasks.Add(async () =>
                     {
-                        imageSource = await GetBeneficiaryImage(item).ConfigureAwait(false);
-                        return imageSource;
+                        return await GetBeneficiaryImage(item).ConfigureAwait(false);
                     });
 
                     var result = new TemplateBeneficiaryCollectionData(item, _openDialogCommand,
@@ -67,7 +67,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
                 {
                     // All picture downloads start together and the page is built only after every
                     // one has finished.
-                    await Task.WhenAll(imageDownloadTasks.Select((t) => t.Invoke())).ConfigureAwait(false);
+                    images = await Task.WhenAll(imageDownloadTasks.Select((t) => t.Invoke())).ConfigureAwait(false);
                 }
             }
 
@@ -78,8 +78,8 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
             TotalPages = apiResult.Data.TotalPages;
             TotalCount = apiResult.Data.TotalCount;
 
-            return apiResult.Data.Items.Select((x) => new TemplateBeneficiaryCollectionData(x, _openDialogCommand,
-                typeof(PersonalBeneficiaryDataSource).Name, imageSource)).ToList();
+            return apiResult.Data.Items.Select((x, i) => new TemplateBeneficiaryCollectionData(x, _openDialogCommand,
+                typeof(PersonalBeneficiaryDataSource).Name, i < images.Length ? images[i] : imageSource)).ToList();
         }
 
         /// <summary>
@@ -175,6 +175,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
             TotalCount = apiResult.Data.TotalCount;
 
             ImageSource imageSource = ImageSource.FromFile("_DEM_acc1.png");
+            List<TemplateBeneficiaryCollectionData> items = new List<TemplateBeneficiaryCollectionData>();
             if (apiResult.Data.Items != null)
             {
                 List<Beneficiary> beneficiaryList = apiResult.Data.Items;
@@ -184,6 +185,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
                     // Each item starts with the default picture until its download sets a new one.
                     var obj = new TemplateBeneficiaryCollectionData(item, _openDialogCommand,
                         typeof(PublicBeneficiaryDataSource).Name, imageSource);
+                    items.Add(obj);
                     imageDownloadTasks.Add(() => GetBeneficiaryImage(obj));
                 }
 
@@ -196,7 +198,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
             }
 
 
-            return apiResult.Data.Items.Select((x) => new TemplateBeneficiaryCollectionData(x, _openDialogCommand, typeof(PublicBeneficiaryDataSource).Name, imageSource)).ToList();
+            return items;
         }
 
         /// <summary>
