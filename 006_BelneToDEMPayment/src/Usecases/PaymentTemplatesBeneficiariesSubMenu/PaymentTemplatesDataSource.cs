@@ -315,16 +315,24 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
                 }
 
                 var imageSource = ImageSource.FromFile("_DEM_acc1.png");
+                var draftImages = new Dictionary<Draft, ImageSource>();
                 if (apiResult.Data is not null)
                 {
                     DraftList beneficiaryList = apiResult.Data;
                     List<Func<Task<ImageSource>>> imageDownloadTasks = new List<Func<Task<ImageSource>>>();
                     foreach (var item in beneficiaryList.Drafts)
                     {
-                        // Each download assigns its result to the shared imageSource variable, so
-                        // the entries built below all get the same image: whichever download
-                        // finished last, or the default file if there were no drafts.
-                        imageDownloadTasks.Add(async () => imageSource = await GetDraftImage(item));
+                        // Each download stores its result under its own draft, so the entries
+                        // built below get their own image, or the default file if none was stored.
+                        imageDownloadTasks.Add(async () =>
+                        {
+                            var downloaded = await GetDraftImage(item);
+                            lock (draftImages)
+                            {
+                                draftImages[item] = downloaded;
+                            }
+                            return downloaded;
+                        });
 
                         var draftModel = new TemplateBeneficiaryCollectionData(item, _openDialogCommand, translation,imageSource);;
                     }
@@ -346,7 +354,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
                 // The kind filter runs on the page the server already returned, so a page can hold
                 // fewer than PageSize entries while TotalCount and TotalPages still count every
                 // draft.
-                return apiResult.Data.Drafts.Where(t=>string.IsNullOrWhiteSpace(kind)? true: t.TransferKind== kind).Select(x => new TemplateBeneficiaryCollectionData(x, _openDialogCommand, translation, imageSource)).ToList();
+                return apiResult.Data.Drafts.Where(t=>string.IsNullOrWhiteSpace(kind)? true: t.TransferKind== kind).Select(x => new TemplateBeneficiaryCollectionData(x, _openDialogCommand, translation, draftImages.TryGetValue(x, out var draftImage) ? draftImage : imageSource)).ToList();
             }
             catch (Exception ex)
             {
