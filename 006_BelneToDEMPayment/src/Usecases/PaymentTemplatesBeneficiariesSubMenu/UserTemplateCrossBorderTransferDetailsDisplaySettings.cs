@@ -22,9 +22,8 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
         static UserTemplateCrossBorderTransferDetailsDisplaySettings()
         {
             // Entries go creditor side first, then debtor side, then purpose, purpose code and
-            // amount. Two pairs share a caption key: "core_address" labels both bank addresses,
-            // and "payment_debtor_account" labels both the debtor account and the debtor bank. The
-            // caption alone therefore does not tell the rows apart. Only the amount has a
+            // amount. One pair shares a caption key: "core_address" labels both bank addresses.
+            // The caption alone therefore does not tell those rows apart. Only the amount has a
             // ConvertTo. It formats the numeric amount with its currency code. When Amount is
             // null, the null-conditional chain stops and the converter yields null instead of
             // throwing.
@@ -76,7 +75,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
                 })
                 .AddOrUpdate(new DisplayParametar<TemplateBeneficiaryCollectionData>
                 {
-                    CaptionTranslationKey = "payment_debtor_account",
+                    CaptionTranslationKey = "payment_debtor_bank",
                     PropertyName = nameof(TemplateBeneficiaryCollectionData.DebtorBank),
                 })
                 .AddOrUpdate(new DisplayParametar<TemplateBeneficiaryCollectionData>
