@@ -54,7 +54,7 @@ namespace BelneTo.DEM.Payment.Usecases.StandingOrderBalanceTransfer
         /// <inheritdoc />
         public override async Task<bool> InitializeAsync(NavigationParameters navigationParameters = null)
         {
-            return await base.InitializeAsync();
+            return await base.InitializeAsync(navigationParameters);
         }
 
         /// <summary>
