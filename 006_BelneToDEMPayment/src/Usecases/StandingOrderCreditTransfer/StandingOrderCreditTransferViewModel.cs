@@ -46,7 +46,7 @@ namespace BelneTo.DEM.Payment.Usecases.StandingOrderCreditTransfer
 
         public async override Task<bool> InitializeAsync(NavigationParameters navigationParameters = null)
         {
-            return await base.InitializeAsync();
+            return await base.InitializeAsync(navigationParameters);
         }
 
         public async override Task<bool> StartAsync()
