@@ -690,11 +690,13 @@ namespace BelneTo.DEM.Payment.Usecases.Transfers
 
             if (!AccountNumber.IsTheSameAccount(account.Value.AccountNumber))
             {
-                AccountNumber = account.Value.AccountNumber;
-
                 try
                 {
-                    return await OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(account));
+                    var changed = await OnSelectionAccountChangeSubscriberAsync(this, new SelectionAccountChangeEventArgs(account));
+
+                    AccountNumber = account.Value.AccountNumber;
+
+                    return changed;
                 }
                 catch (Exception ex)
                 {
