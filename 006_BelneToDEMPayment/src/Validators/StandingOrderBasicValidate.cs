@@ -47,8 +47,8 @@ namespace BelneTo.DEM.Payment.Validators
             var stringLengthCorrespondingToDefinedBoundariesValidator = locator.Get<IIsStringLengthCorrespondingToDefinedBoundaries>();
             Guard.ArgumentNotNull(stringLengthCorrespondingToDefinedBoundariesValidator, "StringLengthCorrespondingToDefinedBoundariesValidator");
 
-            // The flag is set to true, so the length check is also applied when Nickname is empty.
-            stringLengthCorrespondingToDefinedBoundariesValidator.CheckIfInputNullOrEmpty = true;
+            // The flag is set to false, so the length check is skipped when Nickname is empty.
+            stringLengthCorrespondingToDefinedBoundariesValidator.CheckIfInputNullOrEmpty = false;
             stringLengthCorrespondingToDefinedBoundariesValidator.MinLenght = 1;
             // The bounds match the "range_1_105" message key. If they change, the key needs to
             // change with them.
