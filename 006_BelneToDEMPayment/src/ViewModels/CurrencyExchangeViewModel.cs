@@ -295,6 +295,8 @@ namespace BelneTo.DEM.Payment.ViewModels
             // the submitted order.
             var result = await App.ResolveService<IApiClient>().PostAsync<Offer, RequestOfferCommand>(new RequestData<RequestOfferCommand>("v1/exchange/offers", reqOfferCommand));
 
+            CurrencyExchangeOffer = null;
+
             if (result.HasData())
             {
                 CurrencyExchangeOffer = result.Data;
