@@ -195,6 +195,8 @@ namespace BelneTo.DEM.Payment.ViewModels
 
         protected PaymentNavigationParams<TTransferObject> navigationParams;
 
+        private string debtorAccountNumberFromNavigation;
+
         protected IAbstractValidator templateValidationService;
 
         public DataValidationObject ValidationData
@@ -373,6 +375,7 @@ namespace BelneTo.DEM.Payment.ViewModels
                )
             {
                 this.PaymentData.DebtorAccount.AccountNumber = acountNumber;
+                this.debtorAccountNumberFromNavigation = acountNumber;
 
                 // check permissions on account change
                 InitiatePaymentActivityPermissionType = new UIActivityPermissionsElement()
@@ -661,7 +664,8 @@ namespace BelneTo.DEM.Payment.ViewModels
 
             // PaymentData is rebuilt from a fresh instance, so any value set earlier in
             // InitiateProperties (debtor, value date, instructed amount) is overwritten by the
-            // copy below. Properties left null in the source stay null.
+            // copy below. Properties left null in the source stay null. The debtor account number
+            // passed as a top-level navigation parameter is put back after the copy.
             this.PaymentData = Activator.CreateInstance<TTransferObject>();
            
             // InstructionId is skipped so that a template or repeated payment never carries over
@@ -705,6 +709,17 @@ namespace BelneTo.DEM.Payment.ViewModels
                     // the amount are the same objects as in navigationParams.PaymentData.
                     pi.SetValue(this.PaymentData, pi.GetValue(obj));
                 }
+            }
+
+            // The debtor account number passed as a top-level navigation parameter takes priority.
+            if (!string.IsNullOrWhiteSpace(this.debtorAccountNumberFromNavigation))
+            {
+                if (this.PaymentData.DebtorAccount == null)
+                {
+                    this.PaymentData.DebtorAccount = new Account();
+                }
+                this.PaymentData.DebtorAccount.AccountNumber = this.debtorAccountNumberFromNavigation;
+                this.debtorAccountNumberFromNavigation = null;
             }
 
             return true;
