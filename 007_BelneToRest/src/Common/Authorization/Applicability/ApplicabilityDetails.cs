@@ -74,14 +74,14 @@ namespace BelneTo.Rest.Common.Authorization.Applicability
 
     /// <summary>
     /// The contract name keeps its misspelling, and changing it would break existing payloads. The
-    /// known types list includes the abstract base itself and not the comparison subtype, which
-    /// affects which subtypes deserialize through this base.
+    /// known types list includes the comparison and expression subtypes, which affects which
+    /// subtypes deserialize through this base.
     /// </summary>
     [Serializable]
     [DataContract(Name = "applicability-contition-component", Namespace = "authorization")]
-    [KnownType(typeof(ApplicabilityConditionComponent))]
+    [KnownType(typeof(ComparisonApplicabilityConditionComponent))]
     [KnownType(typeof(ExpressionApplicabilityConditionComponent))]
-    [XmlInclude(typeof(ApplicabilityConditionComponent))]
+    [XmlInclude(typeof(ComparisonApplicabilityConditionComponent))]
     [XmlInclude(typeof(ExpressionApplicabilityConditionComponent))]
     public abstract class ApplicabilityConditionComponent
     {
