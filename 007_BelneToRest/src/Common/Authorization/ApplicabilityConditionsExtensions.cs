@@ -248,7 +248,7 @@ namespace BelneTo.Rest.Common.Authorization
                     if (requestPayload.ContainsKey(firstPropertypath)) {
                         var nestedValueContainer = requestPayload[firstPropertypath];
                         parameterPropertypaths.RemoveAt(0);
-                        var tuple = GetValue(string.Join(".", parameterPropertypaths), nestedValueContainer);
+                        var tuple = parameterPropertypaths.Any() ? GetValue(string.Join(".", parameterPropertypaths), nestedValueContainer) : new Tuple<bool, Object>(true, nestedValueContainer);
                         parameterValueContainer = tuple.Item2;
                         keyValueResolved = tuple.Item1;
                     } else {
@@ -380,16 +380,18 @@ namespace BelneTo.Rest.Common.Authorization
                 } else {
                     // With no declared value type, conversion is tried as number, then date-time,
                     // then time of day, using whichever form both sides accept. parameterValue
-                    // itself stays a string, so comparisons go through String.CompareTo.
+                    // is converted to the same type, so both sides compare as that type.
                     var isConverted = false;
                     comparisonValueVariable = comparisonValue;
 
                     if (double.TryParse(parameterValue.ToString(), out var temp) && double.TryParse(comparisonValueVariable.ToString(), out var temp1)) {
+                        parameterValue = temp;
                         comparisonValueVariable = temp1;
                         isConverted = true;
                     }
                     if (!isConverted) {
                         if (DateTime.TryParse(parameterValue.ToString(), out var temp2) && DateTime.TryParse(comparisonValueVariable.ToString(), out var temp3)) {
+                            parameterValue = temp2;
                             comparisonValueVariable = temp3;
                             isConverted = true;
                         }
@@ -399,9 +401,11 @@ namespace BelneTo.Rest.Common.Authorization
                             if (!TimeSpan.TryParse(comparisonValueVariable.ToString(), out var temp5)) {
                                 if (DateTime.TryParse(comparisonValueVariable.ToString(), out var temp6)) {
                                     comparisonValueVariable = temp6.TimeOfDay;
+                                    parameterValue = temp4;
                                 }
                             } else {
                                 comparisonValueVariable = temp5;
+                                parameterValue = temp4;
                             }
                         }
                     }
