@@ -118,8 +118,19 @@ namespace BelneTo.Rest.Common.Utilities
                             {
                                 if (correspondingSourceDictionary[routeItem] is Dictionary<string, object>)
                                     correspondingSourceDictionary = correspondingSourceDictionary[routeItem] as Dictionary<string, object>;
+                                else if (correspondingSourceDictionary[routeItem] == null)
+                                    correspondingSourceDictionary = null;
                                 else
-                                    correspondingSourceDictionary = JsonConvert.DeserializeObject<Dictionary<string, object>>(correspondingSourceDictionary[routeItem].ToString());
+                                {
+                                    try
+                                    {
+                                        correspondingSourceDictionary = JsonConvert.DeserializeObject<Dictionary<string, object>>(correspondingSourceDictionary[routeItem].ToString());
+                                    }
+                                    catch (JsonException)
+                                    {
+                                        correspondingSourceDictionary = null;
+                                    }
+                                }
                             }
                             else
                             {
@@ -134,7 +145,7 @@ namespace BelneTo.Rest.Common.Utilities
                             // The leaf name is matched without regard to case first.
                             if (correspondingSourceDictionary.Any(a => string.Equals(a.Key, valueNode, StringComparison.InvariantCultureIgnoreCase)))
                             {
-                                stringValueNode = correspondingSourceDictionary.FirstOrDefault(a => string.Equals(a.Key, valueNode, StringComparison.InvariantCultureIgnoreCase)).Value.ToString();
+                                stringValueNode = correspondingSourceDictionary.FirstOrDefault(a => string.Equals(a.Key, valueNode, StringComparison.InvariantCultureIgnoreCase)).Value?.ToString();
                             }
                             else if (correspondingSourceDictionary.Any(a => valueNode.ToLower().Trim().Contains(a.Key.ToLower().Trim())))
                             {
@@ -142,7 +153,7 @@ namespace BelneTo.Rest.Common.Utilities
                                 // in the leaf name is used. For example, the leaf "name," matches
                                 // the key "name".
                                 valueNode = correspondingSourceDictionary.Where(a => valueNode.ToLower().Trim().Contains(a.Key.ToLower().Trim())).OrderByDescending(b => b.Key.Length).FirstOrDefault().Key;
-                                stringValueNode = correspondingSourceDictionary[valueNode] as string;
+                                stringValueNode = correspondingSourceDictionary[valueNode]?.ToString();
                             }
                             else
                             {
@@ -153,9 +164,9 @@ namespace BelneTo.Rest.Common.Utilities
                             if (!supressPopulate)
                             {
                                 // Rebuilds the placeholder with the matched key. A route with no
-                                // segments gives "#." plus the key, which does not match a
-                                // placeholder with no dot.
-                                string valueToReplaceWith = "#" + string.Join(".", valueRoute) + "." + valueNode;
+                                // segments gives "#" plus the key, matching a placeholder with no
+                                // dot.
+                                string valueToReplaceWith = "#" + string.Join(".", valueRoute.Concat(new[] { valueNode }));
                                 stringValue = stringValue.Replace(valueToReplaceWith, stringValueNode);
                             }
                         }
