@@ -23,6 +23,7 @@ namespace BelneTo.Rest.DialogAPI.DataContracts.Models.Segmentation
         [DataMember(Name = "description", EmitDefaultValue = false)]
         public string Description { get; set; }
 
+        [DataMember(Name = "delivery-options", EmitDefaultValue = false)]
         public List<DeliveryOption> DeliveryOptions { get; set; }
     }
 
@@ -38,6 +39,7 @@ namespace BelneTo.Rest.DialogAPI.DataContracts.Models.Segmentation
         [DataMember(Name = "data-member-name", EmitDefaultValue = false)]
         public string DataMemberName { get; set; }
 
+        [DataMember(Name = "comparer", EmitDefaultValue = false)]
         public string Comparer { get; set; }
 
         /// <summary>
