@@ -20,6 +20,7 @@ namespace BelneTo.Rest.EntitlementsAPI.DataContracts.UriParams
         /// matching this list are returned. If not given,
         /// all kinds of activities are returned.
         /// </x-def>
+        [DataMember(Name = "kinds")]
         public List<string> Kinds { get; set; }
     }
 }
