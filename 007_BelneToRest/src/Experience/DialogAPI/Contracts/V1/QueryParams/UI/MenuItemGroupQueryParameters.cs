@@ -13,6 +13,7 @@ namespace Experience.DialogAPI.Contracts.V1.QueryParams.UI
 		/// <summary> 
 		///  Group name to return
 		/// </summary>
+		[DataMember(Name = "group-name")]
 		public System.String GroupName { get; set; }
 	}
 }
