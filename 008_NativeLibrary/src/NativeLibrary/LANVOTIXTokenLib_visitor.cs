@@ -52,7 +52,7 @@ namespace NativeLibrary {
 	{
 		// -(TokenList * _Nonnull)getTokenListInfo __attribute__((warn_unused_result));
 		[Export ("getTokenListInfo")]
-		TokenList[] TokenListInfo { get; }
+		TokenList TokenListInfo { get; }
 
 		// -(NSString * _Nonnull)getUserId __attribute__((warn_unused_result));
 		[Export ("getUserId")]
