@@ -194,8 +194,8 @@ namespace BelneTo.DEM.Payment.Usecases.BalanceTransfer
         {
             this.AmountCurrencyList = new ObservableCollection<string>();
 
-            // SingleOrDefault throws when two listed accounts share the debtor's account number.
-            var account = AccountCollectionFrom.Where(t => t.Value.AccountNumber.Equals(this.PaymentData.DebtorAccount.AccountNumber)).SingleOrDefault();
+            // Two listed accounts may share the debtor's account number; the first one is taken.
+            var account = AccountCollectionFrom.Where(t => t.Value.AccountNumber.Equals(this.PaymentData.DebtorAccount.AccountNumber)).FirstOrDefault();
             if (account != null)
             {
                 if (account.Value.Currency != null && !this.AmountCurrencyList.Contains(account.Value.Currency))
