@@ -40,7 +40,7 @@ namespace BelneTo.DEM.AccountData.Widgets.AccountGraph
                 // Reload on a new account number unless the new selection is a card whose PAN
                 // matches the loaded one. With the same account number, reload only when a card
                 // with a different PAN is picked.
-                MessagingCenter.Subscribe<ISessionState, SelectionAccountChangeEventArgs>(this.App.Session, Global.MESSAGE_EVENT_SESSION_DATA_ACCOUNT_CHANGED, async (sender, args) =>
+                MessagingCenter.Subscribe<ISessionState, SelectionAccountChangeEventArgs>(this, Global.MESSAGE_EVENT_SESSION_DATA_ACCOUNT_CHANGED, async (sender, args) =>
                 {
                     //Refresh widget if the selected account is changed
                     if (args.AccountNumber != this.accountNumber)

@@ -46,7 +46,7 @@ namespace BelneTo.DEM.Foundation.Widgets.BannerAdWidget
             {
                 // Subscribe to account change message
                 Xamarin.Forms.MessagingCenter.Subscribe<ISessionState, SelectionAccountChangeEventArgs>
-                    (App.Session, Global.MESSAGE_EVENT_SESSION_DATA_ACCOUNT_CHANGED,
+                    (this, Global.MESSAGE_EVENT_SESSION_DATA_ACCOUNT_CHANGED,
                         async (ISessionState sender, SelectionAccountChangeEventArgs args) =>
                         {
                             CurrentAccount = args.NewValue;
