@@ -611,7 +611,7 @@ namespace BelneTo.DEM.Foundation.Services
             // block writes into it without a null check.
             if (party is Individual)
             {
-                ContactPoint contactPoint = party?.ContactPoints?.FirstOrDefault();
+                ContactPoint contactPoint = party?.ContactPoints?.FirstOrDefault(contact => contact?.Method?.Contains("postal") == true);
                 Individual individual = party as Individual;
                 User.Gender = individual?.Gender;
                 User.DateOfBirth = individual?.BirthDate.FormatDate();
