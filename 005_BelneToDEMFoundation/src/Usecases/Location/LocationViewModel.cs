@@ -224,6 +224,11 @@ namespace BelneTo.DEM.Foundation.Usecases.Location
         {
             foreach (DataObject<Facility> item in CollectionData)
             {
+                if (item.Value?.Coordinates == null || !item.Value.Coordinates.Lat.HasValue || !item.Value.Coordinates.LongProperty.HasValue)
+                {
+                    continue;
+                }
+
                 if (Math.Round(item.Value.Coordinates.Lat.Value, 2) == Math.Round(position.Latitude, 2) && Math.Round(item.Value.Coordinates.LongProperty.Value, 2) == Math.Round(position.Longitude, 2))
                 {
 
