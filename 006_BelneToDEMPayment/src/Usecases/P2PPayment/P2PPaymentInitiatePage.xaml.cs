@@ -55,16 +55,15 @@ namespace BelneTo.DEM.Payment.Usecases.P2PPayment
             }
             else if (Device.RuntimePlatform == Device.iOS)
             {
-                // On iOS the threshold is the negated selector height, so with the 190 fallback
-                // the bar shows once ScrollY passes -190; the full picker is hidden while the bar
-                // shows and restored when the bar hides.
-                if (args.ScrollY > -accountSelectorHeight &&
+                // On iOS the full picker is hidden while the bar shows and restored when the bar
+                // hides.
+                if (args.ScrollY > accountSelectorHeight &&
                     !selectedAccount.IsVisible)
                 {
                     selectedAccount.IsVisible = true;
                     accountSelector.IsVisible = false;
                 }
-                else if (args.ScrollY < -accountSelectorHeight &&
+                else if (args.ScrollY < accountSelectorHeight &&
                          selectedAccount.IsVisible)
                 {
                     selectedAccount.IsVisible = false;

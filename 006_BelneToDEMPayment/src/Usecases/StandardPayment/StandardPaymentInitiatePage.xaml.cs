@@ -56,14 +56,12 @@ namespace BelneTo.DEM.Payment.Usecases.StandardPayment
             }
             else if (Device.RuntimePlatform == Device.iOS)
             {
-                // Compared against the negated height, so here the switch happens near zero
-                // offset, not one picker height down.
-                if (args.ScrollY > -accountSelectorHeight && !selectedAccount.IsVisible)
+                if (args.ScrollY > accountSelectorHeight && !selectedAccount.IsVisible)
                 {
                     selectedAccount.IsVisible = true;
                     accountSelector.IsVisible = false;
                 }
-                else if (args.ScrollY < -accountSelectorHeight && selectedAccount.IsVisible)
+                else if (args.ScrollY < accountSelectorHeight && selectedAccount.IsVisible)
                 {
                     selectedAccount.IsVisible = false;
                     accountSelector.IsVisible = true;

@@ -48,14 +48,13 @@ namespace BelneTo.DEM.Payment.Usecases.TopUpPayment
             }
             else if (Device.RuntimePlatform == Device.iOS)
             {
-                // On iOS the threshold is compared against a negated height, and the full picker
-                // is hidden whenever the compact bar shows.
-                if (args.ScrollY > -accountSelectorHeight && !selectedAccount.IsVisible)
+                // On iOS the full picker is hidden whenever the compact bar shows.
+                if (args.ScrollY > accountSelectorHeight && !selectedAccount.IsVisible)
                 {
                     selectedAccount.IsVisible = true;
                     accountSelector.IsVisible = false;
                 }
-                else if (args.ScrollY < -accountSelectorHeight && selectedAccount.IsVisible)
+                else if (args.ScrollY < accountSelectorHeight && selectedAccount.IsVisible)
                 {
                     selectedAccount.IsVisible = false;
                     accountSelector.IsVisible = true;
