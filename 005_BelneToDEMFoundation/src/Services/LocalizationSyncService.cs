@@ -128,9 +128,10 @@ namespace BelneTo.DEM.Foundation.Services
 
         if (maxDateTimeLIst != null && maxDateTimeLIst.Any())
         {
-          // The next sync starts 30 seconds after the newest item across all languages, e.g.
-          // newest 10:00:00 gives 10:00:30. If nothing was received, the old timestamp stays.
-          cache.AddOrUpdate(lastUsedKey, maxDateTimeLIst.Max().AddSeconds(30).ToLoggerDateTimeString(), TimeSpan.MaxValue);
+          // The next sync starts at the newest item across all languages, e.g. 10:00:00, so
+          // changes made just after it are still fetched. If nothing was received, the old
+          // timestamp stays.
+          cache.AddOrUpdate(lastUsedKey, maxDateTimeLIst.Max().ToLoggerDateTimeString(), TimeSpan.MaxValue);
         }
       }
     }
