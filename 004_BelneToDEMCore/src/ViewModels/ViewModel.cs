@@ -491,9 +491,9 @@ namespace BelneTo.DEM.Core.ViewModels
 
         protected virtual void OpenDeviceUriString(string uri)
         {
-            // A string that is not a valid absolute URI makes the Uri constructor throw
-            // UriFormatException.
-            OpenDeviceUri(new Uri(uri));
+            // A string that is not a valid absolute URI is not opened.
+            if (Uri.TryCreate(uri, UriKind.Absolute, out Uri parsed))
+                OpenDeviceUri(parsed);
         }
 
         protected virtual void OpenDeviceUri(Uri uri)
