@@ -55,8 +55,7 @@ namespace BelneTo.DEM.Core
         public IEnumerable<ITypeInfo> IntializeModules(IEnumerable<ITypeInfo> types)
         {
             var list = new List<ITypeInfo>();
-            var tmp = InternalIntializeModules(types.OfType<ApplicationModuleInfo>());
-            list.AddRange(tmp);
+            list.AddRange(InternalIntializeModules(types.OfType<ApplicationModuleInfo>()));
             return list;
         }
 

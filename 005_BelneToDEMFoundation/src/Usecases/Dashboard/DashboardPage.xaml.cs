@@ -76,7 +76,7 @@ namespace BelneTo.DEM.Foundation.Usecases.Dashboard
         protected override bool OnBackButtonPressed()
         {
             // The base result is ignored; returning true keeps the dashboard from navigating back.
-            var b = base.OnBackButtonPressed();
+            base.OnBackButtonPressed();
             // Avoid navigation back for dashboard screen
             return true;
         }

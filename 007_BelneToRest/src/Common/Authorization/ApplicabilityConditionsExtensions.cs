@@ -306,7 +306,7 @@ namespace BelneTo.Rest.Common.Authorization
 
                 object parameterValue = null;
                 if (comparisonApplicabilityConditionComponent.ParamaterValueType == "string") {
-                    parameterValue = parameterValueContainer != null ? parameterValueContainer.ToString() : (string)null;
+                    parameterValue = parameterValueContainer != null ? parameterValueContainer.ToString() : null;
                 } else if (comparisonApplicabilityConditionComponent.ParamaterValueType == "number") {
                     double number;
                     // An unparseable non-empty value does not throw. parameterValue stays null and
@@ -344,7 +344,7 @@ namespace BelneTo.Rest.Common.Authorization
                     // unparseable non-empty value compares as 00:00:00 and not as null.
                     parameterValue = time;
                 } else {
-                    parameterValue = parameterValueContainer != null ? parameterValueContainer.ToString() : (string)null;
+                    parameterValue = parameterValueContainer != null ? parameterValueContainer.ToString() : null;
                 }
 
                 // A ComparisonValue that is null, blank, or the text "null" in any letter case
