@@ -332,6 +332,15 @@ namespace BelneTo.DEM.Tests
             string filtered = phone.ShowWhen("CLOSE FILTER", Wait);
             Assert.Contains("1. I-20 | Garden water", filtered);
             Assert.DoesNotContain("Flat electricity", filtered);
+
+            // No issuer matches: the list is empty, with no sample subscription in its place.
+            phone.Do("tap Filter");
+            phone.ShowWhen("== DirectDebitFilterPage", Wait);
+            phone.Do("type Issuer Zzz");
+            phone.Do("tap APPLY");
+            string none = phone.ShowWhen("label: 0\nlabel: Subscriptions", Wait);
+            Assert.Contains("label: 0\nlabel: Subscriptions", none);
+            Assert.DoesNotContain("Appartment", none);
         }
     }
 }
