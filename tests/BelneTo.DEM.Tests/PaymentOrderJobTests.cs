@@ -233,9 +233,14 @@ namespace BelneTo.DEM.Tests
             phone.ShowWhen("== StandingOrderBalanceTransferPage", Wait);
             phone.Do("tap >");
             phone.Do("type Amount 75");
-            phone.Do("type Nickname Rainy day");
             phone.Do("tap Choose period");
             phone.Do("answer Monthly");
+            // The nickname may be left empty: the order goes on to its review without one.
+            phone.Do("tap CONTINUE");
+            Assert.Contains("== PaymentConfirmationPage", phone.ShowWhen("== PaymentConfirmationPage", Wait));
+            phone.Do("back");
+            phone.ShowWhen("== StandingOrderBalanceTransferPage", Wait);
+            phone.Do("type Nickname Rainy day");
             phone.Do("tap CONTINUE");
             string review = phone.ShowWhen("== PaymentConfirmationPage", Wait);
             Assert.Contains("Period | Monthly", review);
