@@ -54,35 +54,35 @@ namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
             Triggers.Add(trigger);
         }
 
-        private object CreateCreditFacilityProductFeaturesView() => new co { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CreateCreditFacilityProductFeaturesView() => new CreditFacilityFeaturesLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
-        private object CreateCardAccessProductFeatureView() => new cp { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CreateCardAccessProductFeatureView() => new CardAccessFeaturesLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
-        private object CreateCurrentAccountProductFeatureView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CreateCurrentAccountProductFeatureView() => new AmountRangeFeaturesLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
-        private object CreateElectronicAccessProductFeatureView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CreateElectronicAccessProductFeatureView() => new AmountRangeFeaturesLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
-        private object CreateCreditFacilityAccountActionView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CreateCreditFacilityAccountActionView() => new AmountRangeFeaturesLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
-        private object CreateServiceFeatureView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CreateServiceFeatureView() => new AmountRangeFeaturesLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
-        private object CreateDemandDepositProductFeatureView() => new ct { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CreateDemandDepositProductFeatureView() => new AmountRangeFeaturesLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
-        private object CreateOverdraftFacilityProductFeatureView() => new cv { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CreateOverdraftFacilityProductFeatureView() => new OverdraftFacilityFeaturesLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
         private object CreateTermLoanProductFeatureView() => CreateFeaturesView();
 
-        private object CreateTermDepositProductFeatureView() => new FeaturesTemplateLoader { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CreateTermDepositProductFeatureView() => new TermDepositFeaturesLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
         // The loaders look up resources along parentValues, nearest first.
-        private sealed partial class co { internal object[] parentValues; }
+        private sealed partial class CreditFacilityFeaturesLoader { internal object[] parentValues; }
 
-        private sealed partial class cp { internal object[] parentValues; }
+        private sealed partial class CardAccessFeaturesLoader { internal object[] parentValues; }
 
-        private sealed partial class ct { internal object[] parentValues; }
+        private sealed partial class AmountRangeFeaturesLoader { internal object[] parentValues; }
 
-        private sealed partial class cv { internal object[] parentValues; }
+        private sealed partial class OverdraftFacilityFeaturesLoader { internal object[] parentValues; }
 
-        private sealed partial class FeaturesTemplateLoader { internal object[] parentValues; }
+        private sealed partial class TermDepositFeaturesLoader { internal object[] parentValues; }
     } 
 }

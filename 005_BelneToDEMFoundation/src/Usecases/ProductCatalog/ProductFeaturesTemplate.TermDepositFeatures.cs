@@ -7,7 +7,7 @@ namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
 {
     public partial class ProductFeaturesTemplate : ContentView
     {
-        private sealed partial class FeaturesTemplateLoader
+        private sealed partial class TermDepositFeaturesLoader
         {
             internal object LoadDataTemplate()
             {

@@ -9,7 +9,7 @@ namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
 
     public partial class ProductFeaturesTemplate : ContentView
     {
-        private sealed partial class cv
+        private sealed partial class OverdraftFacilityFeaturesLoader
         {
             internal object LoadDataTemplate()
             {

@@ -7,7 +7,7 @@ namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog
 {
     public partial class ProductFeaturesTemplate : ContentView
     {
-        private sealed partial class co
+        private sealed partial class CreditFacilityFeaturesLoader
         {
             internal object LoadDataTemplate()
             {

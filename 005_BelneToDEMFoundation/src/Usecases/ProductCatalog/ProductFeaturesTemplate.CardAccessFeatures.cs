@@ -8,7 +8,7 @@ using Xamarin.Forms.Xaml.Internals;
 
 namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog {
 	public partial class ProductFeaturesTemplate : global::Xamarin.Forms.ContentView {
-		private sealed partial class cp {
+		private sealed partial class CardAccessFeaturesLoader {
 			/// <summary>
 			/// Builds a fresh tree on every call, and each root carries its own NameScope so
 			/// instances of the template do not share names.
@@ -115,7 +115,7 @@ namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog {
 				namespaces.Add("", "http://xamarin.com/schemas/2014/forms");
 				namespaces.Add("x", "http://schemas.microsoft.com/winfx/2009/xaml");
 				namespaces.Add("ext", "clr-namespace:BelneTo.DEM.Components.XamlExtensions;assembly=BelneTo.DEM.Components");
-				serviceProvider.Add(typeof(IXamlTypeResolver), new XamlTypeResolver(namespaces, typeof(cp).GetTypeInfo().Assembly));
+				serviceProvider.Add(typeof(IXamlTypeResolver), new XamlTypeResolver(namespaces, typeof(CardAccessFeaturesLoader).GetTypeInfo().Assembly));
 				// Line and position feed only error reporting: captionLine, captionLine + 1 and
 				// the column numbers appear in messages when a key such as "DarkGray" or a
 				// converter key is not found.

@@ -4,7 +4,7 @@ using Xamarin.Forms.Xaml;
 
 namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog {
     public partial class ProductFeaturesTemplate : ContentView {
-        private sealed partial class ct {
+        private sealed partial class AmountRangeFeaturesLoader {
             internal object LoadDataTemplate() {
                 StackLayout layout = new StackLayout();
                 // Top margin 20 and bottom 12 mirror the closing divider, giving 12 units each
