@@ -14,7 +14,7 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
         /// application resources by key. A missing key throws when the block is built, not at
         /// startup.
         /// </summary>
-        internal object LoadDataTemplate()
+        internal object LoadResidentialAddressTemplate()
         {
             // Returns the same four-row block every time: each row is a caption and a bound value
             // followed by a divider, so the last row also ends with a line.

@@ -19,7 +19,7 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
         {
             internal UserProfilePage root;
 
-            internal object LoadDataTemplate() => root.LoadDataTemplate();
+            internal object LoadDataTemplate() => root.LoadResidentialAddressTemplate();
         }
 
         private sealed class ContactAddressTemplate

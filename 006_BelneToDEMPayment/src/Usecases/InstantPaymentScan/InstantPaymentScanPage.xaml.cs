@@ -8,11 +8,11 @@ namespace BelneTo.DEM.Payment.Usecases.InstantPaymentScan
     public partial class InstantPaymentScanPage : UsecaseContentPage
     {
         /// <summary>
-        /// Code-behind only loads the XAML; the payment form's behaviour lives outside this class.
+        /// Code-behind only builds the page; the payment form's behaviour lives outside this class.
         /// </summary>
         public InstantPaymentScanPage()
         {
-            // Builds the controls declared in the XAML, which is compiled ahead of time here.
+            // Builds the controls in code (InstantPaymentScanPage.Layout.cs); the page has no XAML.
             this.InitializeComponent();
         }
     }
