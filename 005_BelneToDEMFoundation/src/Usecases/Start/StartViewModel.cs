@@ -442,8 +442,9 @@ namespace BelneTo.DEM.Foundation.Usecases.Start
                 else
                 {
                     // When the image is not cached, it is loaded from the creative URL itself. An
-                    // ill-formed URL throws here.
-                    BannerAd = ImageSource.FromUri(new Uri(ad.CreativeUrl));
+                    // ill-formed URL shows no banner.
+                    if (Uri.TryCreate(ad.CreativeUrl, UriKind.Absolute, out Uri creativeUri))
+                        BannerAd = ImageSource.FromUri(creativeUri);
                     return;
                 }
             }
