@@ -42,22 +42,21 @@ namespace BelneTo.DEM.Foundation.Services {
             this.tokenManager = tokenManager;
             this.appInfo = applicationProvider.Current;
             if (this.appInfo != null) {
-                // Seeding runs in the background and is awaited here, so the key and its starting
-                // date exist before SyncAsync starts.
-                var task = Task.Run(() => {
-                    if (lastUsedKey == null) {
-                        lastUsedKey = appInfo.ApplicationName + "_"
-                            + this.appInfo?.ApplicationId + "_"
-                            + this.Method + "_Sync_Service";
-                    }
+                if (lastUsedKey == null) {
+                    lastUsedKey = appInfo.ApplicationName + "_"
+                        + this.appInfo?.ApplicationId + "_"
+                        + this.Method + "_Sync_Service";
+                }
 
+                // Seeding runs in the background, so SyncAsync may start before the starting date
+                // exists (it then falls back to it), but the key is already set above.
+                var task = Task.Run(() => {
                     // Only seeds when absent, so a timestamp kept from an earlier sync is never
                     // replaced by the start date.
                     if (!this.cache.TryGetValue(lastUsedKey, out string date)) {
                         this.cache.AddOrUpdate(lastUsedKey, this.appInfo.ApplicationStartSyncDate, TimeSpan.MaxValue, false);
                     }
                 });
-                task.Wait();
             }
         }
 

@@ -54,11 +54,6 @@ namespace BelneTo.DEM.Foundation.Services
         // but the key is already set above.
         Task.Run(() =>
       {
-        if (lastUsedKey == null)
-        {
-          lastUsedKey = appInfo.ApplicationName + "_" + appInfo.ApplicationId + "_" + Method + "_Sync_Service";
-        }
-
         // Seeds the timestamp only on first run, so a stored value from an earlier sync is kept.
         if (!cache.TryGetValue(lastUsedKey, out string _lastUsed))
         {
