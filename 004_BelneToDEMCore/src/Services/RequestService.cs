@@ -96,17 +96,18 @@ namespace BelneTo.DEM.Core.Services
 
             bool refresh = input.Refresh.HasValue && input.Refresh.Value; // If is true skip the cache
 
-            if (!refresh &&  GetFromCache("GET", input.Uri, out TResult data) && data!=default(TResult))
+            // The cache is keyed by the full route with its query string, so another page, sort
+            // or filter on the same path is a separate entry.
+            var route = GetRoute(input.Data, input.Paging, input.Sorting, input.Uri, input.Include, input.Exclude, true);
+
+            if (!refresh &&  GetFromCache("GET", route, out TResult data) && data!=default(TResult))
             {
                 debug?.Log(ADebugLevel.Diagnostic, $"GetFromCache on GetAsync {input.Uri}");
                 output = new ResponseData<TResult>(input.Uri, data, true);
                 return output;
             }
 
-            // The request goes to the full route with its query string, but the cache is keyed by
-            // input.Uri alone. The lookup above and the store inside the inner GetAsync therefore
-            // use the same key, whatever paging, sorting or filters were applied.
-            var dataResult = await GetAsync<TResult>(GetRoute(input.Data, input.Paging, input.Sorting, input.Uri, input.Include, input.Exclude, true), input.Uri, refresh); // note: input.Uri = GetRoute without query params!
+            var dataResult = await GetAsync<TResult>(route, route, refresh);
 
             return dataResult; 
         }
