@@ -45,11 +45,10 @@ namespace BelneTo.DEM.Foundation.Services {
                 PreferredClientCulture = this.config.FactoryConfig_API_ClientCulture
             };
             var applicationTypeList = appState.GetData<System.Collections.Generic.List<ApplicationType>>();
-            // The matched application type is not used below; SingleOrDefault still throws if two
-            // entries share the name.
+            // SingleOrDefault throws if two entries share the name.
             var mobileApp = applicationTypeList?.Where(t => t.Name == appState.ApplicationType)?.SingleOrDefault();
-            // The application id sent is always 1, whatever the menu contains.
-            var applicationTypeId = 1;
+            // The matched application type's id is sent, and 1 when no type matches.
+            var applicationTypeId = mobileApp?.ApplicationTypeId ?? 1;
             using (var rs = new RequestService(this.config, this.cache, this.logger, ctx, this.connection)) {
                 var param = new FAQCategoriesGetListUriParams { ApplicationId = applicationTypeId };
                 // A page size of int.MaxValue with page 1 asks for all categories in a single

@@ -49,7 +49,7 @@ namespace BelneTo.DEM.Foundation.Services {
             // entries share the name.
             var mobileApp = applicationTypeList?.Where(t => t.Name == appState.ApplicationType)?.SingleOrDefault();
             // The application id comes from configuration, unlike the categories sync, which
-            // always sends 1.
+            // sends the matched application type's id.
             var applicationTypeId = this.config.FactoryConfig_FAQ_Application_Type_Id;
             using (var rs = new RequestService(this.config, this.cache, this.logger, ctx, this.connection)) {
                 var param = new FAQsGetListUriParams { ApplicationId = applicationTypeId };
