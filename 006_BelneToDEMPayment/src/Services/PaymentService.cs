@@ -174,12 +174,14 @@ namespace BelneTo.DEM.Payment.Services
 
             // AuthorizationInput carries a value taken from the client object so the authorization
             // step can refer to it. Context comes from the client's invocation context for a null
-            // argument.
+            // argument. A non-blank authorizationRequestType asks for that authorization before
+            // the request is sent.
             RequestData<TClientObject> data = new RequestData<TClientObject>(initiatePaymentUri, apiClientObject)
             {
                 Context = this.apiClient.GetInvocationContext(null),
 
-                AuthorizationInput = this.GetAuthorizationInput(apiClientObject)
+                AuthorizationInput = this.GetAuthorizationInput(apiClientObject),
+                AuthorizationRequestType = authorizationRequestType
             };
 
             apiResult = await this.apiClient.PostAsync<CommandResult, TClientObject>(data);
