@@ -74,11 +74,12 @@ namespace BelneTo.DEM.Payment.Usecases.ChooseTemplateOrBeneficiary
             }
         }
 
-        public ChooseTemplateOrBeneficiaryViewModel(IApiClient apiClient, IConfiguration config, ITranslation translation)
+        public ChooseTemplateOrBeneficiaryViewModel(IApiClient apiClient, IConfiguration config, ITranslation translation, ICache cache)
         {
             this.config = Guard.ArgumentNotNull(config, nameof(config));
             this.apiClient = Guard.ArgumentNotNull(apiClient, nameof(apiClient));
             this.translation = Guard.ArgumentNotNull(translation, nameof(translation));
+            this.cache = Guard.ArgumentNotNull(cache, nameof(cache));
 
             // Parametar holds the tab index as a string, matching the TabPosition cases in
             // InstantiateDataSource and SetSearchCriteria.
