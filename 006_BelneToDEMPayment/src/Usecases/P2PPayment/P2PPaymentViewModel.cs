@@ -261,7 +261,7 @@ namespace BelneTo.DEM.Payment.Usecases.P2PPayment
                 // contact has no number.
                 PaymentData.BeneficiaryId = contact.Number ?? contact.Email;
                 PaymentData.CreditorName = PaymentData.BeneficiaryName;
-                PaymentData.CreditorIdentityKind = "email";
+                PaymentData.CreditorIdentityKind = contact.Number != null ? "phone" : "email";
                 PaymentData.CreditorIdentifier = PaymentData.BeneficiaryId;
             }
             // Navigation to the initiate page happens even when the tapped item is not a
