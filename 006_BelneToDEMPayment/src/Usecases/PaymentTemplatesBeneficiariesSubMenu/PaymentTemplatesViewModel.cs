@@ -212,87 +212,97 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
                     return true;
                 }
             }
-            else
+
+            SelectedFile = await CrossMedia.Current.PickPhotoAsync(new PickMediaOptions());
+
+            if (SelectedFile != null)
             {
-                SelectedFile = await CrossMedia.Current.PickPhotoAsync(new PickMediaOptions());
+                System.IO.Stream stream = SelectedFile.GetStream();
+                BinaryReader br = new BinaryReader(stream);
+                byte[] newImage = br.ReadBytes((int)stream.Length);
+                MStream = new MemoryStream(newImage);
 
-                if (SelectedFile != null)
+                DataObject<TemplateBeneficiaryCollectionData> templateBeneficiaryCollectionData = parametar as DataObject<TemplateBeneficiaryCollectionData>;
+
+                if (templateBeneficiaryCollectionData.Value.DraftInstance != null || templateBeneficiaryCollectionData.Value.BeneficiaryInstance != null)
                 {
-                    System.IO.Stream stream = SelectedFile.GetStream();
-                    BinaryReader br = new BinaryReader(stream);
-                    byte[] newImage = br.ReadBytes((int)stream.Length);
-                    MStream = new MemoryStream(newImage);
-
-                    DataObject<TemplateBeneficiaryCollectionData> templateBeneficiaryCollectionData = parametar as DataObject<TemplateBeneficiaryCollectionData>;
-
-                    if (templateBeneficiaryCollectionData.Value.DraftInstance != null || templateBeneficiaryCollectionData.Value.BeneficiaryInstance != null)
+                    var folder = await apiClient.PostAsync<BelneTo.Rest.Common.DataContracts.CommandResult, BelneTo.Rest.ContentAPI.DataContracts.Models.CreateFolderCommand>(
+                    new RequestData<CreateFolderCommand>("v1/content/{repo}/folders/", new CreateFolderCommand
                     {
-                        var folder = await apiClient.PostAsync<BelneTo.Rest.Common.DataContracts.CommandResult, BelneTo.Rest.ContentAPI.DataContracts.Models.CreateFolderCommand>(
-                        new RequestData<CreateFolderCommand>("v1/content/{repo}/folders/", new CreateFolderCommand
+                        NewFolder = new Folder
                         {
-                            NewFolder = new Folder
-                            {
-                                Path = $@"/{DEMApplication.Current.Session.UserId}/Public/Temporary/TempUpload/",
-                                FolderPurpose = "customer-onboarding",
-                            }
-                        })
-                        { RouteParams = "mchub" });
+                            Path = $@"/{DEMApplication.Current.Session.UserId}/Public/Temporary/TempUpload/",
+                            FolderPurpose = "customer-onboarding",
+                        }
+                    })
+                    { RouteParams = "mchub" });
 
-                        UploadDocumentCommand document = new UploadDocumentCommand
+                    // Without a folder there is nowhere to upload, and without an upload nothing
+                    // to link, so either failure ends with false.
+                    if (!folder.HasData())
+                    {
+                        return false;
+                    }
+
+                    UploadDocumentCommand document = new UploadDocumentCommand
+                    {
+                        FilingPurpose = "payment-order",
+                        FilingCaseNumber = "",
+                        Name = SelectedFile.AlbumPath,
+                        ContentStream = MStream,
+                    };
+
+                    var uploadedFileUrl = await apiClient.Upload<Document>($@"v1/content/" + DEMApplication.Current.Config.FactoryConfig_Get_Content_Folder + "/folders/" + folder.Data.Id, document, null);
+
+                    if (!uploadedFileUrl.HasData())
+                    {
+                        return false;
+                    }
+
+                    string Id = "";
+
+                    if(templateBeneficiaryCollectionData.Value.TypeName.Contains("Draft"))
+                    {
+                        Id = templateBeneficiaryCollectionData?.Value?.DraftInstance?.DraftId;
+
+                        Instruction instruction = this.GetInstruction(templateBeneficiaryCollectionData, uploadedFileUrl.Data.ContentItemId);                        
+
+                        ModifyDraftCommand draft = new ModifyDraftCommand()
                         {
-                            FilingPurpose = "payment-order",
-                            FilingCaseNumber = "",
-                            Name = SelectedFile.AlbumPath,
-                            ContentStream = MStream,
+                            Name = templateBeneficiaryCollectionData?.Value?.DraftInstance?.Name,
+                            TransferKind = templateBeneficiaryCollectionData?.Value?.DraftInstance?.TransferKind,
+                            IsTemplate = templateBeneficiaryCollectionData.Value.DraftInstance.IsTemplate.Value,
+                            Instruction = instruction,
                         };
 
-                        var uploadedFileUrl = await apiClient.Upload<Document>($@"v1/content/" + DEMApplication.Current.Config.FactoryConfig_Get_Content_Folder + "/folders/" + folder.Data.Id, document, null);
-
-                        string Id = "";
-
-                        if(templateBeneficiaryCollectionData.Value.TypeName.Contains("Draft"))
-                        {
-                            Id = templateBeneficiaryCollectionData?.Value?.DraftInstance?.DraftId;
-
-                            Instruction instruction = this.GetInstruction(templateBeneficiaryCollectionData, uploadedFileUrl.Data.ContentItemId);                        
-
-                            ModifyDraftCommand draft = new ModifyDraftCommand()
-                            {
-                                Name = templateBeneficiaryCollectionData?.Value?.DraftInstance?.Name,
-                                TransferKind = templateBeneficiaryCollectionData?.Value?.DraftInstance?.TransferKind,
-                                IsTemplate = templateBeneficiaryCollectionData.Value.DraftInstance.IsTemplate.Value,
-                                Instruction = instruction,
-                            };
-
-                            var uploadedDrfatImage = await apiClient.PutAsync<BelneTo.Rest.Common.DataContracts.CommandResult, BelneTo.Rest.PaymentAPI.DataContracts.Models.ModifyDraftCommand>(
-                                new RequestData<ModifyDraftCommand>(
-                                $"v1/payment/drafts/{Id}",
-                                draft));
-                        }
-                        else if(templateBeneficiaryCollectionData.Value.TypeName.Contains("Beneficiary"))
-                        {
-                            Id = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.BeneficiaryId;
-
-                            var uploadedBeneficiaryImage = await apiClient.PutAsync<BelneTo.Rest.Common.DataContracts.CommandResult, BelneTo.Rest.PaymentAPI.DataContracts.Models.ModifyBeneficiaryCommand>(
-                            new RequestData<ModifyBeneficiaryCommand>(
-                            $"v1/payment/personal-beneficiaries/{Id}",
-                            new ModifyBeneficiaryCommand
-                            {
-                                ImageUrl = uploadedFileUrl.Data.ContentItemId,
-                                Name = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.Name,
-                                Nickname = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.Nickname,
-                                Address = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.Address,
-                                Accounts = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.Accounts,
-                                Identifiers = new List<PartyIdentifier>(),
-                            }));
-                        }
-
-                        templateBeneficiaryCollectionData.Value.ImageSource = ImageSource.FromStream(() => new MemoryStream(newImage));
-
-                        await RefreshAsync();
-
-                        return uploadedFileUrl.HasData();
+                        var uploadedDrfatImage = await apiClient.PutAsync<BelneTo.Rest.Common.DataContracts.CommandResult, BelneTo.Rest.PaymentAPI.DataContracts.Models.ModifyDraftCommand>(
+                            new RequestData<ModifyDraftCommand>(
+                            $"v1/payment/drafts/{Id}",
+                            draft));
                     }
+                    else if(templateBeneficiaryCollectionData.Value.TypeName.Contains("Beneficiary"))
+                    {
+                        Id = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.BeneficiaryId;
+
+                        var uploadedBeneficiaryImage = await apiClient.PutAsync<BelneTo.Rest.Common.DataContracts.CommandResult, BelneTo.Rest.PaymentAPI.DataContracts.Models.ModifyBeneficiaryCommand>(
+                        new RequestData<ModifyBeneficiaryCommand>(
+                        $"v1/payment/personal-beneficiaries/{Id}",
+                        new ModifyBeneficiaryCommand
+                        {
+                            ImageUrl = uploadedFileUrl.Data.ContentItemId,
+                            Name = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.Name,
+                            Nickname = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.Nickname,
+                            Address = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.Address,
+                            Accounts = templateBeneficiaryCollectionData?.Value?.BeneficiaryInstance?.Accounts,
+                            Identifiers = new List<PartyIdentifier>(),
+                        }));
+                    }
+
+                    templateBeneficiaryCollectionData.Value.ImageSource = ImageSource.FromStream(() => new MemoryStream(newImage));
+
+                    await RefreshAsync();
+
+                    return uploadedFileUrl.HasData();
                 }
             }
 
@@ -567,7 +577,7 @@ namespace BelneTo.DEM.Payment.Usecases.PaymentTemplatesBeneficiariesSubMenu
             var projectItems = new List<MenuItem>
             {
               new MenuItem{Title = App.Translation["payment_pay"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param)},
-              new MenuItem{Title = App.Translation["payment_change_photo"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param) },
+              new MenuItem{Title = App.Translation["payment_change_photo"], Action = async () => await this.AddTemplatePhoto(param) },
               new MenuItem{Title = App.Translation["payment_modify_beneficiary"], Action = async () => await this.NavigateToPayFromTemplatePageAsync(param) },
             };
 
