@@ -660,16 +660,25 @@ namespace BelneTo.DEM.AccountData.Services
                 byte[] newImage = br.ReadBytes((Int32)stream.Length);
                 MStream = new MemoryStream(newImage);
 
-                // A null folder or upload result would throw before the image URL is set.
+                // Without a folder or an upload there is no image to link, so either failure ends
+                // with false.
                 var folder = await apiClient.PostAsync<CommandResult, CreateFolderCommand>(
                     new RequestData<CreateFolderCommand>(
                         "v1/content/{repo}/folders/",
                         new CreateFolderCommand() { NewFolder = new Folder() { Path = "/" + DEMApplication.Current.Session.UserId + "/Public/Temporary/TempUpload/", FolderPurpose = "customer-onboarding" } })
                         { RouteParams = "mchub" }
                     );
+                if (!folder.HasData())
+                {
+                    return false;
+                }
 
                 var document = new UploadDocumentCommand() { FilingPurpose = "account-picture", FilingCaseNumber = "", Name = SelectedFile.AlbumPath, ContentStream = MStream };
                 var uploadedFileUrl = await apiClient.Upload<Document>("v1/content/" + DEMApplication.Current.Config.FactoryConfig_Get_Content_Folder + "/folders/" + folder.Data.Id, document);
+                if (!uploadedFileUrl.HasData())
+                {
+                    return false;
+                }
 
                 var acc = await apiClient.PutAsync<CommandResult, SetAccountImageUrlCommand>(
                     new RequestData<SetAccountImageUrlCommand>(
