@@ -21,7 +21,7 @@ namespace BelneTo.Rest.EntitlementsAPI.Interface
         /// <param name="include">Holds field names separated by a comma to be included in the entity.</param>
         /// <param name="trim">Holds the field names separated by a comma which will no be included in the entity.</param>
         /// <returns>List of online limit balances.</returns>
-        Task<List<Mandate>> GetListAsync(ClientOperationContext operationContext, OnlineLimitBalancesGetListUriParams onlineLimitBalancesGetListUriParams, Sorting sorting, IncludeFields include = null, ExcludeFields trim = null);
+        Task<List<LimitBalance>> GetListAsync(ClientOperationContext operationContext, OnlineLimitBalancesGetListUriParams onlineLimitBalancesGetListUriParams, Sorting sorting, IncludeFields include = null, ExcludeFields trim = null);
 
         /// <summary>
         /// Gets the online limit balance list.
@@ -32,6 +32,6 @@ namespace BelneTo.Rest.EntitlementsAPI.Interface
         /// <param name="include">Holds field names separated by a comma to be included in the entity.</param>
         /// <param name="trim">Holds the field names separated by a comma which will no be included in the entity.</param>
         /// <returns>List of online limit balances.</returns>
-        List<Mandate> GetList(ClientOperationContext operationContext, OnlineLimitBalancesGetListUriParams onlineLimitBalancesGetListUriParams, Sorting sorting, IncludeFields include = null, ExcludeFields trim = null);
+        List<LimitBalance> GetList(ClientOperationContext operationContext, OnlineLimitBalancesGetListUriParams onlineLimitBalancesGetListUriParams, Sorting sorting, IncludeFields include = null, ExcludeFields trim = null);
     }
 }
