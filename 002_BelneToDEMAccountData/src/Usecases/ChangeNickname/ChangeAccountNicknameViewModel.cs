@@ -48,8 +48,8 @@ namespace BelneTo.DEM.AccountData.Usecases.ChangeNickname
         }
 
         /// <summary>
-        /// The command result from the PUT is not checked here, so a failed change leaves this
-        /// screen unchanged.
+        /// On success the shown and the stored account take the new nickname and the page closes;
+        /// a failure is shown and the page stays open.
         /// </summary>
         protected virtual async Task ChangeNickName(object arg)
         {
@@ -66,6 +66,21 @@ namespace BelneTo.DEM.AccountData.Usecases.ChangeNickname
                     AccountNumber = Account.Value.AccountNumber
                 }
             });
+
+            if (response.HasData())
+            {
+                Account["AccountName"] = NewNickname;
+                await App.ResolveService<IAccountService>().UpdateAccountNickName(NewNickname, Account.Value.AccountNumber);
+                await NavigationService.NavigateBackAsync();
+            }
+            else if (response.HasApiResultError())
+            {
+                await App.Device.DisplayApiErrorsAsync(response.ApiResultError);
+            }
+            else
+            {
+                await App.Device.DisplayMessageAsync(App.Translation["core_gerenarl_error"]);
+            }
         }
 
         protected virtual async Task PreviousPageAsync()
