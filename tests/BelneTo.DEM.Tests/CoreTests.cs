@@ -66,7 +66,7 @@ namespace BelneTo.DEM.Tests
 
     /// <summary>
     /// The headless phone on a thread of its own, with the test app booted, in a fresh data folder.
-    /// The app's API is on Api, a free port here: the shared HTTP client keeps its first address.
+    /// The app's API is on Api, a free port here.
     /// </summary>
     public sealed class AppFixture : IDisposable
     {

@@ -60,12 +60,12 @@ namespace BelneTo.DEM.Core.Services
             return _httpClient;
         }
         /// <summary>
-        /// Every call resets and returns the same shared client, so headers set here apply to all
-        /// requests in flight on it.
+        /// Every call returns a client of its own on the shared handler, so the headers set here
+        /// belong to this caller's requests alone while connections are still pooled.
         /// </summary>
         public HttpClient Create(ClientInvocationContext clientInvocationContext = null)
         {
-            var client = GetHttpClient();
+            var client = new HttpClient(GetHttpClientHandler(), false);
             // The base address of a client can't change once it has sent a request, so it is set
             // only when the endpoint differs.
             var endpoint = new Uri(config.FactoryConfig_API_Endpoint);
@@ -73,8 +73,7 @@ namespace BelneTo.DEM.Core.Services
             {
                 client.BaseAddress = endpoint;
             }
-            // Clears headers left by the previous caller so tokens and codes never carry over
-            // between contexts.
+            // Starts from no headers, so tokens and codes never carry over between contexts.
             client.DefaultRequestHeaders.Clear();
             if (clientInvocationContext?.SkipJson != true)
             {
