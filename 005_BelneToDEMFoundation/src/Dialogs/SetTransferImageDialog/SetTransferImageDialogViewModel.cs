@@ -123,7 +123,7 @@ namespace BelneTo.DEM.Foundation.Dialogs.SetTransferImageDialog
                                 (new RequestData<SetTransferImageUrlCommand>($"v1/payment/transfers/{transferId}/image",
                                 new SetTransferImageUrlCommand()
                                 {
-                                    ImageUrl = resFolder.Data.Id
+                                    ImageUrl = uploadedFileUrl.Data.ContentItemId
                                 }));
 
                             return true;
