@@ -270,16 +270,15 @@ namespace BelneTo.DEM.Foundation.Usecases.Prelogin
             else if (type == "locations")
             {
                 locationViewModel = new LocationViewModel();
-                await locationViewModel.StartAsync();
 
-                // The callback is attached after StartAsync has finished, and the return value is
-                // already fixed. For "locations" this method therefore returns false; PinList and
-                // HasMapData are updated only when the callback runs later.
+                // The callback is attached before StartAsync, so the first load already sets
+                // PinList, HasMapData and the return value, and later loads update them again.
                 locationViewModel.OnExecuteDataSourceCallBack = new System.Action(() => {
                     PinList = locationViewModel.PinList;
                     HasMapData = locationViewModel.HasCollectionData;
                     output = HasMapData;
                 });
+                await locationViewModel.StartAsync();
             }
             else if (type == "contacts")
             {
