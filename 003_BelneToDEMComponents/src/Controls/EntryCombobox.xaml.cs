@@ -90,12 +90,12 @@ namespace BelneTo.DEM.Components.Controls
 
         private static void OnSelectedItemPropertyChangedInternal(BindableObject bindable, object oldvalue, object newvalue)
         {
-            // Only changes made from outside the control update DisplayText. A value whose display
-            // text is blank, null for example, leaves the previous text on screen.
+            // Only changes made from outside the control update DisplayText. A null value clears
+            // it; another value whose display text is blank leaves the previous text on screen.
             if (bindable is EntryCombobox ctrl && ctrl.lockSelectedItem == 0)
             {
                 // SelectedItem changed from outside --> update Display text
-                if (!string.IsNullOrWhiteSpace(ctrl.GetDisplayText(newvalue)))
+                if (newvalue == null || !string.IsNullOrWhiteSpace(ctrl.GetDisplayText(newvalue)))
                 {
                     ctrl.DisplayText = ctrl.GetDisplayText(newvalue);
                 }
