@@ -122,8 +122,9 @@ namespace BelneTo.DEM.Core.Services
         public void OnLogin()
         {
             // On login the last refreshed token is sent again, because the earlier attempt may
-            // have been skipped or registered without a session.
-            Task.Run(async () => await TokenUpdate(lastUsedToken));
+            // have been skipped or registered without a session. With no refresh this session,
+            // the token stored by an earlier one is sent.
+            Task.Run(async () => await TokenUpdate(lastUsedToken = lastUsedToken ?? await SecureStorage.GetAsync(Global.SECURESTORAGE_KEY_PUSH_NOTIFICATION_TOKEN)));
         }
 
 
