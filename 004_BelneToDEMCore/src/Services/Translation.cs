@@ -547,10 +547,10 @@ namespace BelneTo.DEM.Core.Services
             {
                 string lang = configuration.FactoryConfig_DefaultLanguage;
 
-                // Language priority: last used (when it differs from the default), then the device
-                // UI culture when supported, then the configured default.
+                // Language priority: last used, then the device UI culture when supported, then the
+                // configured default.
                 if (cache.TryGetValue(Global.CACHE_KEY_APP_LAST_USED_LANGUAGE, out string lastUsedLang)
-                    && string.IsNullOrWhiteSpace(lastUsedLang) == false && lastUsedLang != lang)
+                    && string.IsNullOrWhiteSpace(lastUsedLang) == false)
                 {
                     lang = lastUsedLang;
                 }
