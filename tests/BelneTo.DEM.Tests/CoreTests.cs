@@ -11,6 +11,7 @@ using BelneTo.DEM.Core.Module;
 using BelneTo.DEM.Core.Services;
 using BelneTo.DEM.Core.Validations;
 using BelneTo.DEM.Host;
+using BelneTo.Rest.Common.DataContracts;
 using BelneTo.Rest.Common.Exceptions;
 using BelneTo.Rest.Common.Exceptions.Enum;
 using BelneTo.Rest.Common.Problems;
@@ -272,6 +273,22 @@ namespace BelneTo.DEM.Tests
             var found = await api.GetAsync<Dictionary<string, string>>("accounts");
             Assert.False(found.HasError());
             Assert.Equal("Current", found.Data["name"]);
+            server.Stop();
+        }
+
+        [Fact]
+        public async Task ACachedListIsKeptApartForEachPage()
+        {
+            this.fixture.App.Config.Update(new Dictionary<string, object> { { "CacheItemSettings", new[] { new CacheItemSettings { Method = "GET", Uri = "cached/" } } } }, null);
+            int calls = 0;
+            using var server = this.fixture.Serve(path => (200, "{\"call\":\"" + Interlocked.Increment(ref calls) + "\"}"));
+            var api = this.fixture.App.ResolveService<IApiClient>();
+            Task<ResponseData<Dictionary<string, string>>> Page(int number) =>
+                api.GetAsync<Dictionary<string, string>, object>(new RequestData<object>("cached/items", null, new Paging { PageNumber = number, PageSize = 5 }, null));
+
+            Assert.Equal("1", (await Page(1)).Data["call"]);
+            Assert.Equal("2", (await Page(2)).Data["call"]);
+            Assert.Equal("1", (await Page(1)).Data["call"]);
             server.Stop();
         }
     }
