@@ -56,6 +56,9 @@ namespace BelneTo.DEM.Core.Services
                 {
                     var csv = new CsvReader(sr);
                     csv.Configuration.HasHeaderRecord = true;
+                    // The text files are comma-separated whatever the device's culture, whose list
+                    // separator would be taken otherwise (";" for sr-Latn-RS).
+                    csv.Configuration.Delimiter = ",";
                     if (!csv.Read())
                     {
                         debug?.LogAlways(new Exception("Inadequate localization file"));
