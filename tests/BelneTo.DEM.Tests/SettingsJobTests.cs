@@ -190,6 +190,17 @@ namespace BelneTo.DEM.Tests
             string english = phone.ShowWhen("label: Locations", TimeSpan.FromSeconds(10));
             Assert.Contains("label: Exchange rates (tap)", english);
             Assert.DoesNotContain("Kursna lista", english);
+
+            // On a Serbian phone the app starts in Serbian; English, once chosen, stays after a restart.
+            using var serbian = new Phone("sr_Latn_RS.UTF-8");
+            Assert.Contains("label: Dobro došli u svoju banku", serbian.ShowWhen("Dobro došli", TimeSpan.FromSeconds(30)));
+            serbian.Do("tap English");
+            serbian.Do("menu");
+            serbian.ShowWhen("label: Exchange rates", TimeSpan.FromSeconds(10));
+            serbian.Restart();
+            serbian.ShowWhen("== StartPage", TimeSpan.FromSeconds(30));
+            serbian.Do("menu");
+            Assert.Contains("label: Exchange rates (tap)", serbian.ShowWhen("label: Exchange rates", TimeSpan.FromSeconds(20)));
         }
 
         [Fact]

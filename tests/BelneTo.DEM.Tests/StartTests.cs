@@ -16,16 +16,23 @@ namespace BelneTo.DEM.Tests
     /// makes a fresh folder the app's data folder (Program.UseDataFolder) and starts
     /// Program.CreateApp, driven by its typed commands. In a process of its own, as on a phone:
     /// the app's static state is one app's per process (the XAML translator keeps the first app's
-    /// translation, the shared HTTP client its first address, the cache its first folder), and in
-    /// this one the test app of the "App" collection holds it.
+    /// translation, the cache its first folder), and in this one the test app of the "App"
+    /// collection holds it. A language (as LANG) sets the phone's culture.
     /// </summary>
     public sealed class Phone : IDisposable
     {
         private readonly string data = Directory.CreateTempSubdirectory("belneto-app").FullName;
-        private readonly Process host;
+        private readonly string language;
+        private Process host;
         private int commands;
 
-        public Phone()
+        public Phone(string language = null)
+        {
+            this.language = language;
+            this.Start();
+        }
+
+        private void Start()
         {
             var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
             {
@@ -36,9 +43,19 @@ namespace BelneTo.DEM.Tests
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
             start.ArgumentList.Add("--data");
             start.ArgumentList.Add(this.data);
+            if (this.language != null)
+                start.Environment["LANG"] = this.language;
             this.host = Process.Start(start);
             this.host.ErrorDataReceived += (s, e) => { };
             this.host.BeginErrorReadLine();
+        }
+
+        /// <summary>Ends the app and starts it again on the same data, as a phone does.</summary>
+        public void Restart()
+        {
+            this.Quit();
+            this.commands = 0;
+            this.Start();
         }
 
         /// <summary>
@@ -104,6 +121,12 @@ namespace BelneTo.DEM.Tests
 
         public void Dispose()
         {
+            this.Quit();
+            Directory.Delete(this.data, true);
+        }
+
+        private void Quit()
+        {
             try
             {
                 this.host.StandardInput.WriteLine("quit");
@@ -119,7 +142,6 @@ namespace BelneTo.DEM.Tests
                 this.host.WaitForExit();
             }
             this.host.Dispose();
-            Directory.Delete(this.data, true);
         }
     }
 
