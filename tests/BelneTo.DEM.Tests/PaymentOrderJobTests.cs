@@ -95,6 +95,20 @@ namespace BelneTo.DEM.Tests
                 for (var time = System.Diagnostics.Stopwatch.StartNew(); klein?["image-url"] == null && time.Elapsed < Wait; phone.Do("wait 0.5"))
                     klein = ((JArray)(await this.GetAsync("v1/payment/personal-beneficiaries?name=Klein"))["items"])[0];
                 Assert.Equal(bytes, await this.GetBytesAsync("v1/content/dem/documents/" + klein["image-url"] + "/"));
+
+                // A payment's choice of beneficiaries lists the one with a photo too.
+                PaymentFlow.OpenRow(phone, 1);
+                phone.ShowWhen("== StandardPaymentInitiatePage", Wait);
+                phone.Do("tap Creditor name");
+                phone.ShowWhen("== ChooseTemplateOrBeneficiaryPage", Wait);
+                phone.Do("tap >");
+                Assert.Contains("Petra Klein | 300000000000000606", phone.ShowWhen("Petra Klein", Wait));
+                PaymentFlow.OpenRow(phone, 14);
+                phone.ShowWhen("My templates", Wait);
+                phone.Do("tap >");
+                phone.ShowWhen("3. Petra Klein", Wait);
+                phone.Do("item 3");
+                phone.ShowWhen("DELETE BENEFICIARY", Wait);
             }
             finally
             {
