@@ -10,7 +10,6 @@ namespace BelneTo.DEM.Foundation.Usecases.ProductCatalog {
   /// <summary>
   /// Komponenta za prikaz sažetka informacija o proizvodu.
   /// </summary>
-  [XamlCompilation( XamlCompilationOptions.Compile )]
   public partial class ProductFeaturesTemplate : ContentView {
 
     #region BindableProperties
