@@ -281,7 +281,7 @@ namespace BelneTo.DEM.Tests
         {
             this.fixture.App.Config.Update(new Dictionary<string, object> { { "CacheItemSettings", new[] { new CacheItemSettings { Method = "GET", Uri = "cached/" } } } }, null);
             int calls = 0;
-            using var server = this.fixture.Serve(path => (200, "{\"call\":\"" + Interlocked.Increment(ref calls) + "\"}"));
+            using var server = this.fixture.Serve(path => path == "/cached/items" ? (200, "{\"call\":\"" + Interlocked.Increment(ref calls) + "\"}") : (404, "{}"));
             var api = this.fixture.App.ResolveService<IApiClient>();
             Task<ResponseData<Dictionary<string, string>>> Page(int number) =>
                 api.GetAsync<Dictionary<string, string>, object>(new RequestData<object>("cached/items", null, new Paging { PageNumber = number, PageSize = 5 }, null));
