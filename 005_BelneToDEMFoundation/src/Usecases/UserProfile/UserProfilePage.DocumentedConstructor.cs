@@ -32,15 +32,5 @@ namespace BelneTo.DEM.Foundation.Usecases.UserProfile
 {
     public partial class UserProfilePage
     {
-        /// <summary>
-        /// Code-behind for the profile screen; the XAML binds each section's field to the session
-        /// user and its save button to its own command (SavePhoneNumberCommand,
-        /// ChangeEmailCommand), which must exist on the binding context.
-        /// </summary>
-        public UserProfilePage()
-        {
-            // Builds the XAML tree; anything touching named elements must run after this call.
-            InitializeComponent();
-        }
     }
 }
